@@ -1,0 +1,81 @@
+using System;
+
+namespace JalvaRen.Middleware.Common.WebApi.BaseApi
+{
+    /// <summary>
+    /// Holds URL templates for the back-office services; each template ends in "{0}", which callers
+    /// fill with the action name, for example via string.Format.
+    /// </summary>
+    public class RequestUrl
+    {
+        public static string GetString(string key, string defaultValue)
+        {
+            string r = "";
+            string host = System.Configuration.ConfigurationManager.AppSettings[key] ?? defaultValue;
+            // A key that is present but blank would otherwise override the default; blank values
+            // fall back too.
+            if (string.IsNullOrWhiteSpace(host))
+            {
+                host = defaultValue;
+            }
+            // When both setting and default are blank the result is "", and the templates below
+            // become host-less paths such as "/api/base/General/{0}".
+            if (!string.IsNullOrWhiteSpace(host))
+            {
+                r = host.TrimEnd(new char[] { '/', '\\' });
+            }
+            return r;
+        }
+
+        /// <summary>
+        /// Static fields initialize in textual order, so these hosts must stay declared above the
+        /// templates that concatenate them, or the templates would be built from null and lose
+        /// their host.
+        /// </summary>
+        private static string _baseUrl = GetString("BaseApiHost", "");
+        private static string _baseJobUrl = GetString("BaseApiJobHost", "");
+        private static string _flowUrl = GetString("FlowApiHost", "");
+        private static string _supplyUrl = GetString("SupplyApiHost", "");
+        private static string _pdaUrl = GetString("PDAApiHost", "");
+        private static string _merchantassistantUrl = GetString("MerchantAssistantApiHost", "https://shopservice.example");
+        private static string _selfServiceUrl = GetString("SelfServiceShopping", "");
+        private static string _retailFlowUrl = GetString("RetailFlowApiHost", "");
+        private static string _erpUrl = GetString("ERPUrlHost", "");
+        private static string _currencyreport = GetString("CurrencyReport", "");
+        private static string _wpttUrl = GetString("WPTApiHost", "https://retail.example");
+        private static string _loanApiUrl = GetString("LoanApiHost", "");
+        private static string _MerchantAssistantApi = GetString("MerchantAssistantApiHost", "https://shopservice.example");
+
+        /// <summary>
+        /// Hosts are read once, when the type is first used; a configuration change takes effect
+        /// only after the application restarts.
+        /// </summary>
+        public static string UpCompatibleSync = Convert.ToString(_baseUrl + "/api/base/UpCompatible/{0}");
+        
+        public static string PDASync = Convert.ToString(_pdaUrl + "/api/PDA/PDAApi/{0}");
+        public static string SupplyBase = Convert.ToString(_supplyUrl + "/api/base/CloudSupply/{0}");
+        public static string SupplySync = Convert.ToString(_supplyUrl + "/api/CloudSupply/SyncOrder/{0}");
+        public static string TcpCommandBase = Convert.ToString(_baseUrl + "/api/base/TcpCommand/{0}");
+        public static string ClientSync = Convert.ToString(_baseUrl + "/api/base/ClientSync/{0}");
+        public static string ClientJobSync = Convert.ToString(_baseJobUrl + "/api/base/ClientSync/{0}");
+        public static string BaseManage = Convert.ToString(_baseUrl + "/api/base/manage/{0}");
+        public static string SelfService = Convert.ToString(_selfServiceUrl + "/api/base/SelfService/{0}");
+        public static string DataSync = Convert.ToString(_flowUrl + "/api/flow/DataSync/{0}");
+        public static string CustSync = Convert.ToString(_flowUrl + "/api/flow/CustSync/{0}");
+        public static string SelfServiceShoppingZzgData = Convert.ToString(_selfServiceUrl + "/api/miniprogram/ZzgDataApi/{0}");
+        public static string SelfServiceShoppingAPP = Convert.ToString(_selfServiceUrl + "/api/miniprogram/APP/{0}");
+        public static string RetailCustSync = Convert.ToString(_retailFlowUrl + "/api/RetailFlow/CustSync/{0}");
+        public static string RetailDataSync = Convert.ToString(_retailFlowUrl + "/api/RetailFlow/DataSync/{0}");
+        public static string LoanDataApi = Convert.ToString(_loanApiUrl + "/api/loan/uploader/{0}");
+        public static string FinancePlusLoanDataApi = Convert.ToString(_loanApiUrl + "/api/loan/FinancePlus/{0}");
+        public static string General = Convert.ToString(_baseUrl + "/api/base/General/{0}");
+        public static string ERPMsgUrl = Convert.ToString(_erpUrl + "/api/ERPApi/MessagePush/{0}");
+        public static string MerchantAssistant = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant/{0}");
+        public static string SummaryRecordSync = Convert.ToString(_currencyreport + "/api/CurrencyReport/SummaryRecord/{0}");
+        public static string JDShopingApi = Convert.ToString(_pdaUrl + "/api/MerchantAssistantApi/JDOrder/{0}");
+        public static string MerchantAssistant2 = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant2/{0}");
+        public static string WPT = Convert.ToString(_wpttUrl + "/api/mall/Order/{0}");
+        public static string MerchantAssistantCallBack = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistantCallBack/{0}");
+
+    }
+}

@@ -1,0 +1,47 @@
+using JalvaRen.Middleware.Data.MerchantAssistant.RequestDI;
+using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
+using JalvaRen.Middleware.REST.Util;
+using JalvaRen.Middleware.Business.MerchantAssistant.Base;
+using System;
+
+
+namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.UploadInfo
+{
+    ///<summary>
+    ///要货单审核
+    ///</summary>
+    public class MaPrApproveRequestCore:AccessTokenBaseBLL
+    {
+
+        /// <summary>
+        /// Lazily created shared instance with no locking around creation.
+        /// </summary>
+        private static MaPrApproveRequestCore instanse;
+        public static MaPrApproveRequestCore Instance
+        {
+            get { if (instanse == null) instanse = new MaPrApproveRequestCore(); return instanse; }
+        }
+
+        ///<summary>
+        ///要货单审核
+        ///</summary>
+        ///<param name='req'>参数</param>
+        public ReturnModel<string> Upload(MaPrApproveRequestReq req)
+        {
+            // Fallback result with empty data, used only on an exception.
+            ReturnModel<string> result = new ReturnModel<string> { Data = "" };
+            try
+            {
+                // Approves a request sheet for the given operator; the data layer's result is
+                // returned as is.
+                return AbsRequestDI.Create(req.MELROVANCustId).ApproveRequest(req.OperId, req.SheetNo);
+            }
+            catch (Exception ex)
+            {
+                // Converts the exception into the error result instead of letting it propagate.
+                ResultException(ref result, ex, this.GetType().ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name);
+                return result;
+            }
+        }
+    }
+}

@@ -1,0 +1,1 @@
+using System.Collections.Generic;namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination{public class Goods{public string ItemSubNo { set; get; }public int BuyCount { set; get; }public decimal InnerNewPrice { set; get; }}}

@@ -1,0 +1,24 @@
+using JalvaRen.Middleware.Business.PDA.Remote;
+using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using System.IO;
+
+namespace JalvaRen.Middleware.Business.PDA.Local
+{
+    public class BitItemSupLocal : BitItemSupRemote
+    {
+        public Stream GetList(BitItemSupRequest req)
+        {
+            var error = ValidateAccessToken(req.access_token);
+            if (error.StatusNo != "-100" && error.StatusNo != "-15")
+            {
+                return Result(error);
+            }
+            return base.GetList(req);
+        }
+
+        public Stream GetAllList(BitItemSupRequest2 req)
+        {
+            return base.GetAllList(req);
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using JalvaRen.Middleware.Business.PDA.Remote;
+using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using System.IO;
+
+namespace JalvaRen.Middleware.Business.PDA.Local
+{
+    public class IctTransferInLocal : IctTransferInRemote
+    {
+        public Stream Upload(IctTransferInRequest req)
+        {
+            var error = ValidateAccessToken(req.access_token);
+            if (error.StatusNo != "-100" && error.StatusNo != "-15")
+            {
+                return Result(error);
+            }
+            return base.Upload(req);
+        }
+    }
+}

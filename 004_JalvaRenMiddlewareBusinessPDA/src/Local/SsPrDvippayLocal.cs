@@ -1,0 +1,22 @@
+using System.IO;
+using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using JalvaRen.Middleware.Model.PDA.ResultDTO;
+using JalvaRen.Middleware.REST.Util;
+using JalvaRen.Middleware.Business.Data;
+using JalvaRen.Middleware.Business.Data.Dto;
+using KMRestful.Component.Util;
+
+namespace JalvaRen.Middleware.Business.PDA.Local
+{
+   /// <summary>
+   /// Card balance queries go to the remote base without an access token check.
+   /// </summary>
+   public class SsPrDvippayLocal: Remote.SsPrDvippayRemote
+    {
+       public new Stream GetCardBalanch(GetCardbalanchReq req)
+       {
+       return base.GetCardBalanch(req);
+       }
+
+    }
+}

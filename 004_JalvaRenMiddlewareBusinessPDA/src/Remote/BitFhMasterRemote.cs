@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using JalvaRen.Middleware.Business.PDA.Base;
+using JalvaRen.Middleware.Common.Component.Common.Imp;
+using JalvaRen.Middleware.Data.PDA.HttpRequest;
+using JalvaRen.Middleware.Model.PDA;
+using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using JalvaRen.Middleware.REST.Util;
+using JalvaRen.Middleware.REST.Util.Enum;
+using Newtonsoft.Json;
+using Encoding = System.Text.Encoding;
+
+namespace JalvaRen.Middleware.Business.PDA.Remote
+{
+    /// <summary>
+    /// 配货单主表
+    /// </summary>
+    public class BitFhMasterRemote : AccessTokenBaseBLL
+    {
+        /// <summary>
+        /// Master列表
+        /// </summary>
+        public Stream GetList(BitFhMasterRequest req)
+        {
+            var result = new ReturnModel<List<BitFhMaster>>(){ Data = new List<BitFhMaster>() };
+            try
+            {
+                if (req.sig != EncryptHelper.ValidateSig(req))
+                {
+                    result.Message = "签名错误";
+                    result.Success = false;
+                    return Result(result);
+                }
+
+                result = new Data.PDA.BitFhMaster().GetList(req.as_operno, req.as_from, req.as_to);
+                return Result(result);
+            }
+            catch (Exception e)
+            {
+                ResultException(ref result, e, GetType().ToString(), MethodBase.GetCurrentMethod().Name);
+                return Result(result);
+            }
+        }
+       
+    }
+}

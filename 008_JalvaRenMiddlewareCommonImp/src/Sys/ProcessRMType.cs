@@ -1,0 +1,4 @@
+namespace JalvaRen.Middleware.Common.Imp.Sys
+{
+    public enum ProcessRMType { SQL = 1, SqlStore = 2 }
+}

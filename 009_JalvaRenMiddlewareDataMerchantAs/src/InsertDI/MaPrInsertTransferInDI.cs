@@ -1,0 +1,221 @@
+using JalvaRen.Middleware.Common.Component.Data.Model;
+using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
+using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
+using JalvaRen.Middleware.REST.Util;
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+
+namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
+{
+    /// <summary>
+    /// 初始化单据明细DB
+    /// </summary>
+    public class MaPrInsertTransferInDI : BaseDI
+    {
+        /// <summary>
+        /// Single shared instance, created on first read of Instance and reused for every later
+        /// call.
+        /// </summary>
+        private static MaPrInsertTransferInDI instanse;
+
+        /// <summary>
+        /// Callers reach the data methods through this property rather than by constructing the
+        /// class themselves.
+        /// </summary>
+        public static MaPrInsertTransferInDI Instance
+        {
+            get
+            {
+                // The instance is built lazily, so nothing is allocated until the first caller
+                // needs it.
+                if (instanse == null)
+                {
+                    instanse = new MaPrInsertTransferInDI();
+                }
+                return instanse;
+            }
+        }
+
+        /// <summary>
+        /// 执行SQL语句
+        /// </summary>
+        /// <param name="sheetNo"></param>
+        /// <param name="custId"></param>
+        /// <returns></returns>
+        public ReturnModel<MaPrInsertTransferInResp> Process(string sheetNo, string custId)
+        {
+
+            #region 组织参数
+
+            // A blank or whitespace-only sheet number is sent as an empty string, never as null,
+            // so the routine always receives a @sheet_no value.
+            DbPars[] pars = {
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheetNo) ? "" : sheetNo },
+            };
+
+            #endregion
+
+            // Runs the stored routine ma_pr_insert_transfer_in against the local SQLite store
+            // chosen by custId. The result is mapped into MaPrInsertTransferInResp and wrapped in
+            // a ReturnModel.
+            return DBHelper.Instance.GetRM<MaPrInsertTransferInResp>("ma_pr_insert_transfer_in", pars, DbModelType.LocalSqlite, custId);
+        }
+
+     
+
+        /// <summary>
+        /// 插入主单
+        /// </summary>
+        /// <param name="req"></param>
+        /// <param name="custId"></param>
+        /// <returns></returns>
+        public ReturnModel<string> InsertMaster(MaTTransferInMasterReq req, string custId)
+        {
+            // The header insert for incoming transfers. It takes custId and writes to the same
+            // local store as its line items.
+            StringBuilder sqlTxt = new StringBuilder();
+            // Same columns as the sales return header plus TransNo, making seventeen columns and
+            // seventeen placeholders in matching order. Each placeholder must have a DbPars entry
+            // with the same ParameterName below.
+            sqlTxt.Append(@" INSERT INTO  [ma_t_transfer_in_master]
+                               ([Sheetno]
+                               ,[BranchId]
+                               ,[BranchIdDb]
+                               ,[VoucherNo]
+                               ,[CustNo]
+                               ,[SupNo]
+                               ,[OrderType]
+                               ,[Discount]
+                               ,[RealAmt]
+                               ,[PaidAmt]
+                               ,[OperId]
+                               ,[OperDate]
+                               ,[OrderMan]
+                               ,[TotalAmt]
+                               ,[Memo]
+                               ,[UpFlag]
+                               ,[TransNo])
+                         VALUES
+                               (@Sheetno 
+                               ,@BranchId 
+                               ,@BranchIdDb 
+                               ,@VoucherNo 
+                               ,@CustNo 
+                               ,@SupNo 
+                               ,@OrderType 
+                               ,@Discount 
+                               ,@RealAmt 
+                               ,@PaidAmt 
+                               ,@OperId 
+                               ,@OperDate 
+                               ,@OrderMan  
+                               ,@TotalAmt 
+                               ,@Memo 
+                               ,@UpFlag
+                               ,@TransNo)  
+                    ");
+            // Every value is sent as VarChar of size 500, including amounts, so numeric conversion
+            // is left to the database. Defaults: blank text fields, including TransNo, become "".
+            // Blank Discount, RealAmt, PaidAmt and TotalAmt become "0". A blank OperDate becomes
+            // null so no date is stored. For example, TotalAmt "" stores "0", while TransNo ""
+            // stores an empty string.
+            DbPars[] pars = {
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Sheetno", Value = string.IsNullOrWhiteSpace(req.SheetNo)  ? "" : req.SheetNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value =  string.IsNullOrWhiteSpace(req.BranchId)  ? "" : req.BranchId },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value =  string.IsNullOrWhiteSpace(req.BranchIdDb) ? "" : req.BranchIdDb },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value =  string.IsNullOrWhiteSpace(req.VoucherNo) ? "" : req.VoucherNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value =  string.IsNullOrWhiteSpace(req.CustNo) ? "" : req.CustNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value =  string.IsNullOrWhiteSpace(req.SupNo) ? "" : req.SupNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value =  string.IsNullOrWhiteSpace(req.OrderType) ? "" : req.OrderType },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value =  string.IsNullOrWhiteSpace(req.Discount) ? "0" : req.Discount },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value =  string.IsNullOrWhiteSpace(req.RealAmt) ? "0" : req.RealAmt },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value =  string.IsNullOrWhiteSpace(req.PaidAmt) ? "0" : req.PaidAmt },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value =  string.IsNullOrWhiteSpace(req.OperId) ? "" : req.OperId },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value =  string.IsNullOrWhiteSpace(req.OperDate) ? null : req.OperDate },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value =  string.IsNullOrWhiteSpace(req.OrderMan) ? "" : req.OrderMan },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value =  string.IsNullOrWhiteSpace(req.TotalAmt) ? "0" : req.TotalAmt },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value =  string.IsNullOrWhiteSpace(req.Memo)  ? "" : req.Memo },
+                            new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value =  string.IsNullOrWhiteSpace(req.UpFlag) ? "" : req.UpFlag },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TransNo", Value =  string.IsNullOrWhiteSpace(req.TransNo) ? "" : req.TransNo },
+            };
+            // Writes to the customer's local SQLite store selected by custId. The header and each
+            // detail row are separate calls, so a header can remain stored even if a later detail
+            // insert fails.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.LocalSqlite, custId);
+        }
+
+        /// <summary>
+        /// 插入从单
+        /// </summary>
+        /// <param name="req"></param>
+        /// <param name="custId"></param>
+        /// <returns></returns>
+        public ReturnModel<string> InsertDetail(MaTTransferInDetailReq req, string custId)
+        {
+            // Builds a single-row insert for one incoming-transfer line item, linked to its header
+            // only through SheetNo.
+            StringBuilder sqlTxt = new StringBuilder();
+            // Fourteen columns and fourteen placeholders, kept in the same order. FlowId is
+            // written unbracketed while the rest are bracketed; both forms name a column the same
+            // way in SQLite.
+            sqlTxt.Append(@"	 INSERT INTO  ma_t_transfer_in_detail 
+                       ( FlowId
+                       ,[SheetNo]
+                       ,[ItemId]
+                       ,[ItemSubno]
+                       ,[UnitNo]
+                       ,[UnitFactor]
+                       ,[OriginalPrice]
+                       ,[OriginalQty]
+                       ,[ActuralPrice]
+                       ,[ActuralQty]
+                       ,[SubAmt]
+                       ,[OldFlowId]
+                       ,[ProductDate]
+                       ,[SalePrice])
+                 VALUES
+                       ( @FlowId
+                       ,@SheetNo 
+                       ,@ItemId 
+                       ,@ItemSubno 
+                       ,@UnitNo 
+                       ,@UnitFactor 
+                       ,@OriginalPrice 
+                       ,@OriginalQty 
+                       ,@ActuralPrice 
+                       ,@ActuralQty 
+                       ,@SubAmt 
+                       ,@OldFlowId 
+                       ,@ProductDate
+                       ,@SalePrice)");
+            // Defaults: blank FlowId, UnitFactor, prices, quantities, SubAmt and SalePrice become
+            // "0". Blank SheetNo, ItemId, ItemSubno, UnitNo and OldFlowId become "". A blank
+            // ProductDate becomes null so no date is stored. SubAmt is stored as supplied and is
+            // not derived from price and quantity. For example, OriginalQty 5 with a blank SubAmt
+            // still stores "0". Lines sent without a FlowId all carry "0".
+            DbPars[] pars = {
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = string.IsNullOrWhiteSpace(req.FlowId)  ? "0" : req.FlowId },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value =  string.IsNullOrWhiteSpace(req.SheetNo)  ? "" : req.SheetNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value =  string.IsNullOrWhiteSpace(req.ItemId) ? "" : req.ItemId },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value =  string.IsNullOrWhiteSpace(req.ItemSubno) ? "" : req.ItemSubno },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitNo", Value =  string.IsNullOrWhiteSpace(req.UnitNo) ? "" : req.UnitNo },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitFactor", Value =  string.IsNullOrWhiteSpace(req.UnitFactor) ? "0" : req.UnitFactor },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalPrice", Value =  string.IsNullOrWhiteSpace(req.OriginalPrice) ? "0" : req.OriginalPrice },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalQty", Value =  string.IsNullOrWhiteSpace(req.OriginalQty) ? "0" : req.OriginalQty },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralPrice", Value =  string.IsNullOrWhiteSpace(req.ActuralPrice) ? "0" : req.ActuralPrice },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value =  string.IsNullOrWhiteSpace(req.ActuralQty)  ? "0" : req.ActuralQty },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SubAmt", Value =  string.IsNullOrWhiteSpace(req.SubAmt) ? "0" : req.SubAmt },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OldFlowId", Value =  string.IsNullOrWhiteSpace(req.OldFlowId) ? "" : req.OldFlowId },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ProductDate", Value =   string.IsNullOrWhiteSpace(req.ProductDate) ? null : req.ProductDate },
+                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value =   string.IsNullOrWhiteSpace(req.SalePrice) ? "0" : req.SalePrice },
+            };
+
+            // Writes the line item into the customer's local SQLite store selected by custId. The
+            // string result reports the outcome through ReturnModel.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.LocalSqlite, custId);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using JalvaRen.Middleware.Common.Imp.Sys.DB;
+
+namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
+{
+    /// <summary>
+    /// Ticket access variant that always uses the default database helper.
+    /// </summary>
+    public class TicketDefaultDI : AbsTicketDI
+    {
+        public override AbsHelper GetDBHelper()
+        {
+            return AbsHelper.CreateDefaultDBHelper();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO
+{
+    /// <summary>
+    /// Takes nothing beyond the base request fields.
+    /// </summary>
+    public class ItemPrintColumnReq : BaseReq
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.ServiceModel;
+
+namespace JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO
+{
+    /// <summary>
+    /// Extended info request for one item.
+    /// </summary>
+    public class MaPrGetItemInfoExtReq : BaseReq
+    {
+        public string ItemNo { get; set; }
+    }
+}

@@ -1,0 +1,81 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO
+{
+    /// <summary>
+    /// One received line of a transfer-in sheet, tied to its header by SheetNo. It has the same
+    /// line fields as the other sheets but no memo, spec or piece count.
+    /// </summary>
+    public class MaTTransferInDetailReq
+    {
+        /// <summary>
+        /// 流水号
+        /// </summary>
+        public string FlowId { get; set; }
+
+        /// <summary>
+        /// 单号
+        /// </summary>
+        public string SheetNo { get; set; }
+
+        /// <summary>
+        /// 商品编号
+        /// </summary>
+        public string ItemId { get; set; }
+
+        /// <summary>
+        /// 子类型
+        /// </summary>
+        public string ItemSubno { get; set; }
+
+        /// <summary>
+        /// 单位编号
+        /// </summary>
+        public string UnitNo { get; set; }
+
+        /// <summary>
+        /// 单位因子
+        /// </summary>
+        public string UnitFactor { get; set; }
+
+        /// <summary>
+        /// 原价
+        /// </summary>
+        public string OriginalPrice { get; set; }
+
+        /// <summary>
+        /// 原数量
+        /// </summary>
+        public string OriginalQty { get; set; }
+
+        /// <summary>
+        /// 实价
+        /// </summary>
+        public string ActuralPrice { get; set; }
+
+        /// <summary>
+        /// 实数量
+        /// </summary>
+        public string ActuralQty { get; set; }
+
+        /// <summary>
+        /// 小计
+        /// </summary>
+        public string SubAmt { get; set; }
+
+        /// <summary>
+        /// 原始流水
+        /// </summary>
+        public string OldFlowId { get; set; }
+
+        /// <summary>
+        /// 生产日期
+        /// </summary>
+        public string ProductDate { get; set; }
+
+        /// <summary>
+        /// 售价
+        /// </summary>
+        public string SalePrice { get; set; }
+
+      
+    }
+}

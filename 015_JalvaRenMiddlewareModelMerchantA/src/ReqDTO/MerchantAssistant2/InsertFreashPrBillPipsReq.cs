@@ -1,0 +1,28 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2
+{
+    /// <summary>
+    /// 采购验收单再验收
+    /// </summary>
+    public class InsertFreashPrBillPipsReq : BaseReq
+    {
+        /// <summary>
+        /// 单据号
+        /// </summary>
+        public string SheetNo { get; set; }
+
+        /// <summary>
+        /// 操作人
+        /// </summary>
+        public string OperId { get; set; }
+
+        /// <summary>
+        /// 波次号
+        /// </summary>
+        public string WaveNo { get; set; }
+
+        /// <summary>
+        /// 单据状态
+        /// </summary>
+        public string billstatus { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.RespDTO
+{
+	/// <summary>
+	/// 配送退货单表头信息
+	/// </summary>
+	public class MaPrGetDeliveryReturnListResp
+	{
+		/// <summary>
+		/// Delivery return header. It matches the receiving source header plus a Memo member.
+		/// </summary>
+		public string SheetNo { get; set; }
+		public string BranchId { get; set; }
+		public string BranchName { get; set; }
+		public string BranchIdDb { get; set; }
+		public string BranchNameDb { get; set; }
+		public string SupNo { get; set; }
+		public string SupName { get; set; }
+		public string CustNo { get; set; }
+		public string CustName { get; set; }
+		public string OrderMan { get; set; }
+		public string OperId { get; set; }
+		public string OperDate { get; set; }
+		/// <summary>
+		/// The amount and flags are strings, so they must be parsed or compared as text.
+		/// </summary>
+		public string TotalAmt { get; set; }
+		public string ApproveFlag { get; set; }
+		public string Status { get; set; }
+		public string VoucherNo { get; set; }
+		public string Memo { get; set; }
+	}
+}

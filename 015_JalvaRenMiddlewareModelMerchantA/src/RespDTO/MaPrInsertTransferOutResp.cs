@@ -1,0 +1,13 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.RespDTO
+{
+    /// <summary>
+    /// 新增门店供货通_调拨出库响应对象
+    /// </summary>
+    public class MaPrInsertTransferOutResp
+    {
+        /// <summary>
+        /// 单据号
+        /// </summary>
+        public string SheetNo { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace JalvaRen.Middleware.Model.MerchantAssistant.RespDTO
+{
+    /// <summary>
+    /// UpdateWPTOrderStatus
+    /// </summary>
+    public class UpdateWPTOrderStatusResp
+    {
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+
+namespace JalvaRen.Middleware.Model.PDA
+{
+    #region BitItemUnit
+
+    /// <summary>
+    /// BitItem object for NHibernate mapped table 'bit_itemUnit'.
+    /// </summary>
+    public class BitItemUnit
+    {
+        #region Member Variables
+
+        protected string _itemno;
+        protected string _itemsubno;
+        protected Decimal _unitfactor;
+        protected string _unitno;
+        protected Decimal _salesprice;
+        protected Decimal _retailprice;
+        protected Decimal _inprice;
+        protected string _itemname;
+
+        #endregion
+
+        #region Constructors
+
+        public BitItemUnit() { }
+
+        #endregion
+
+        #region Public Properties
+
+        public virtual string item_no
+        {
+            get { return _itemno; }
+            set { _itemno = value; }
+        }
+
+        public virtual string item_subno
+        {
+            get { return _itemsubno; }
+            set { _itemsubno = value; }
+        }
+
+        /// <summary>
+        /// The unit factor is a decimal, so fractional factors are kept as they are.
+        /// </summary>
+        public virtual decimal unit_factor
+        {
+            get { return _unitfactor; }
+            set { _unitfactor = value; }
+        }
+
+        public virtual string Unit_no
+        {
+            get { return _unitno; }
+            set { _unitno = value; }
+        }
+
+        public virtual decimal sales_price
+        {
+            get { return _salesprice; }
+            set { _salesprice = value; }
+        }
+
+        public virtual decimal retail_price
+        {
+            get { return _retailprice; }
+            set { _retailprice = value; }
+        }
+
+        public virtual decimal in_price
+        {
+            get { return _inprice; }
+            set { _inprice = value; }
+        }
+
+        public virtual string item_name
+        {
+            get { return _itemname; }
+            set { _itemname = value; }
+        }
+        #endregion
+    }
+
+    #endregion
+}

@@ -1,0 +1,67 @@
+using System;
+
+namespace JalvaRen.Middleware.Model.PDA
+{
+    /// <summary>
+    /// Transfer in header; branch_no is this branch and d_branch_no the other one.
+    /// </summary>
+    public class IctTransferInMaster
+    {
+        /// <summary>
+        /// 调拨单号
+        /// </summary>
+        public virtual string sheet_no { get; set; }
+        /// <summary>
+        /// 凭证号
+        /// </summary>
+        public virtual string voucher_no { get; set; }
+        /// <summary>
+        /// 营业点编号
+        /// </summary>
+        public virtual string branch_no { get; set; }
+        /// <summary>
+        /// The other branch in the transfer.
+        /// </summary>
+        public virtual string d_branch_no { get; set; }
+        /// <summary>
+        /// 操作员
+        /// </summary>
+        public virtual string oper_id { get; set; }
+        /// <summary>
+        /// 操作日期
+        /// </summary>
+        public virtual DateTime oper_date { get; set; }
+        /// <summary>
+        /// 经手人
+        /// </summary>
+        public virtual string order_man { get; set; }
+        /// <summary>
+        /// 总金额
+        /// </summary>
+        public virtual decimal total_amt { get; set; }
+        /// <summary>
+        /// 审核人
+        /// </summary>
+        public virtual string approve_oper { get; set; }
+        /// <summary>
+        /// 审核时间
+        /// </summary>
+        public virtual DateTime approve_date { get; set; }
+        /// <summary>
+        /// 审核标志
+        /// </summary>
+        public virtual string approve_flag { get; set; }
+        /// <summary>
+        /// 备忘录
+        /// </summary>
+        public virtual string memo { get; set; }
+        /// <summary>
+        /// 上传标志
+        /// </summary>
+        public virtual string up_flag { get; set; }
+        /// <summary>
+        /// 库区编码
+        /// </summary>
+        public virtual string wh_no { get; set; }
+    }
+}
