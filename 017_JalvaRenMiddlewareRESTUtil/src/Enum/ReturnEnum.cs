@@ -135,7 +135,33 @@ namespace JalvaRen.Middleware.REST.Util.Enum
         /// <summary>
         ///成功
         /// </summary>
-        Success = -100
+        Success = -100,
+
+        // 调用方使用的同义名称(与上面的值相同)
+        /// <summary>
+        /// 成功，同Success
+        /// </summary>
+        SUCCESS = Success,
+        /// <summary>
+        /// 返回记录为空，同ReturnEmptyRecord
+        /// </summary>
+        FW2_NOT_FOUND = ReturnEmptyRecord,
+        /// <summary>
+        /// 返回记录为空，同ReturnEmptyRecord
+        /// </summary>
+        DB_RESULT_NULL = ReturnEmptyRecord,
+        /// <summary>
+        /// 没有数据，同ReturnEmptyRecord
+        /// </summary>
+        emNodata = ReturnEmptyRecord,
+        /// <summary>
+        /// 没有记录，同ReturnEmptyRecord
+        /// </summary>
+        NoRecordError = ReturnEmptyRecord,
+        /// <summary>
+        /// 超时，同HasTimeOut
+        /// </summary>
+        timeOut = HasTimeOut
 
 
     }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using JalvaRen.Middleware.Common.Component.Model;
 using JalvaRen.Middleware.Common.Component.Data.Interface;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Component.Common.Imp.EntityMapping;

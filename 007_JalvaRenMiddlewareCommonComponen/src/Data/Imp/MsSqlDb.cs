@@ -6,7 +6,6 @@ using JalvaRen.Middleware.Common.Component.Data.Interface;
 using System.Data.Common;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Component.Common.Imp.EntityMapping;
-using JalvaRen.Middleware.Common.Component.Model;
 using JalvaRen.Middleware.Common.Component.Global;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
