@@ -2,7 +2,6 @@ using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.Data.Dto.Item;
 namespace JalvaRen.Middleware.Model.PDA.ReponseDTO
 {
     /// <summary>

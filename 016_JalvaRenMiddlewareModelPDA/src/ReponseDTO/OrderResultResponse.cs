@@ -2,8 +2,6 @@ using log4net;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.Data.Dto.Item;
-using JalvaRen.Middleware.Model.Data.Dto.Order;
 
 namespace JalvaRen.Middleware.Model.PDA.ReponseDTO
 {

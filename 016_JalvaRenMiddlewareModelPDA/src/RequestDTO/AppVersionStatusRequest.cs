@@ -34,5 +34,9 @@ namespace JalvaRen.Middleware.Model.PDA.RequestDTO
 		/// 版本编号
 		/// </summary>
 		public string currversion { get; set; }
+		/// <summary>
+		/// 签名
+		/// </summary>
+		public string sig { get; set; }
 	}
 }

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.Data.Category;
 using JalvaRen.Middleware.Model.Data.Promotion;
 
 
@@ -63,5 +62,13 @@ namespace JalvaRen.Middleware.Model.PDA.RequestDTO
         /// 仓库编号
         /// </summary>
         public virtual string wh_no { get; set; }
+        /// <summary>
+        /// Count value as a decimal.
+        /// </summary>
+        public virtual decimal ic_count { get; set; }
+        /// <summary>
+        /// The only bool in these types; it serializes as true or false.
+        /// </summary>
+        public virtual bool is_counts { get; set; }
     }
 }

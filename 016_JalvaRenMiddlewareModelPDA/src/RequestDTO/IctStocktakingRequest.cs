@@ -26,39 +26,6 @@ namespace JalvaRen.Middleware.Model.PDA.RequestDTO
 	#region 类型注释
 
 	/// <summary>
-	/// <para>描述：盘点单总单上传请求参数（头）</para>
-	/// </summary>
-
-	#endregion
-
-	public class IctStocktakingMasterRequest
-	{
-		/// <summary>
-		/// Sheet number shared with every row.
-		/// </summary>
-		public virtual string sheet_no { get; set; }
-		public virtual string branch_no { get; set; }
-		public virtual string oper_id { get; set; }
-		public virtual string oper_date { get; set; }
-		public virtual string approve_oper { get; set; }
-		public virtual string approve_date { get; set; }
-		public virtual string approve_flag { get; set; }
-		public virtual string memo { get; set; }
-		public virtual string up_flag { get; set; }
-		public virtual string wh_no { get; set; }
-		/// <summary>
-		/// Count value as a decimal.
-		/// </summary>
-		public virtual decimal ic_count { get; set; }
-		/// <summary>
-		/// The only bool in these types; it serializes as true or false.
-		/// </summary>
-		public virtual bool is_counts { get; set; }
-	}
-
-	#region 类型注释
-
-	/// <summary>
 	/// <para>描述：盘点单总单上传请求参数（体）</para>
 	/// </summary>
 

@@ -27,5 +27,9 @@ namespace JalvaRen.Middleware.Model.PDA.RequestDTO
         /// 手机imei
         /// </summary>
         public string imei { get; set; }
+        /// <summary>
+        /// 签名
+        /// </summary>
+        public string sig { get; set; }
     }
 }

@@ -17,5 +17,9 @@ namespace JalvaRen.Middleware.Model.PDA.RequestDTO
         /// 设备类型.1微商城,2收银pos,3 pda,4 云pos,5自助机,6云pda，7 ipad终端,8嵌入式终端
         /// </summary>
         public int producttype { get; set; }
+        /// <summary>
+        /// 签名
+        /// </summary>
+        public string sig { get; set; }
     }
 }

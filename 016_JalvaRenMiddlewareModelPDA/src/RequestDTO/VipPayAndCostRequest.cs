@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.Data.Dto.Ext;
 
 namespace JalvaRen.Middleware.Model.PDA.RequestDTO
 {

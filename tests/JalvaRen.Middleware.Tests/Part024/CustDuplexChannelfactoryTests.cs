@@ -85,6 +85,9 @@ namespace JalvaRen.Middleware.Tests.Part024
                 (proxy as ICommunicationObject)?.Abort();
                 host.Abort();
                 File.Delete(configPath);
+                // Mono's WCF client leaves an ambient transaction on the calling thread; later tests on
+                // this thread (SQLite connections enlist in it) would inherit it.
+                System.Transactions.Transaction.Current = null;
             }
         }
     }

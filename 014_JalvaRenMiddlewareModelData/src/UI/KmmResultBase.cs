@@ -1,0 +1,18 @@
+namespace JalvaRen.Middleware.Model.Data.UI
+{
+    /// <summary>
+    /// 云端接口的统一返回（无数据）：code "0000" 为成功
+    /// </summary>
+    public class KmmResultBase
+    {
+        /// <summary>
+        /// 返回码，"0000" 为成功
+        /// </summary>
+        public string code { get; set; }
+
+        /// <summary>
+        /// 返回信息
+        /// </summary>
+        public string msg { get; set; }
+    }
+}
