@@ -32,12 +32,12 @@ namespace JalvaRen.Middleware.Common.WebApi.BaseApi
         /// templates that concatenate them, or the templates would be built from null and lose
         /// their host.
         /// </summary>
-        private static string _baseUrl = GetString("BaseApiHost", "");
+        public static string _baseUrl = GetString("BaseApiHost", "");
         private static string _baseJobUrl = GetString("BaseApiJobHost", "");
         private static string _flowUrl = GetString("FlowApiHost", "");
         private static string _supplyUrl = GetString("SupplyApiHost", "");
         private static string _pdaUrl = GetString("PDAApiHost", "");
-        private static string _merchantassistantUrl = GetString("MerchantAssistantApiHost", "https://shopservice.example");
+        public static string _merchantassistantUrl = GetString("MerchantAssistantApiHost", "https://shopservice.example");
         private static string _selfServiceUrl = GetString("SelfServiceShopping", "");
         private static string _retailFlowUrl = GetString("RetailFlowApiHost", "");
         private static string _erpUrl = GetString("ERPUrlHost", "");
@@ -45,6 +45,7 @@ namespace JalvaRen.Middleware.Common.WebApi.BaseApi
         private static string _wpttUrl = GetString("WPTApiHost", "https://retail.example");
         private static string _loanApiUrl = GetString("LoanApiHost", "");
         private static string _MerchantAssistantApi = GetString("MerchantAssistantApiHost", "https://shopservice.example");
+        public static string _LogUploadApiHost = GetString("LogUploadApiHost", "");
 
         /// <summary>
         /// Hosts are read once, when the type is first used; a configuration change takes effect

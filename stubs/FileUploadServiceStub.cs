@@ -1,0 +1,139 @@
+// Stand-in for the cloud file service's multipart upload API (/api/FileTrans/FileUploadAliyun/InitiateMultipartUpload, UploadParts, CompleteUploadPart): an HttpListener on 127.0.0.1 that answers like the service (ReturnModel JSON) and records every request.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace JalvaRen.Middleware.Stubs
+{
+    public class FileUploadServiceStub : IDisposable
+    {
+        public class Part
+        {
+            public Dictionary<string, string> Headers { get; set; }
+            public byte[] Data { get; set; }
+        }
+
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly Thread _thread;
+        private int _uploadCount;
+
+        /// <summary>Request bodies of InitiateMultipartUpload, as received</summary>
+        public List<string> InitBodies { get; } = new List<string>();
+        /// <summary>Headers of InitiateMultipartUpload requests</summary>
+        public List<Dictionary<string, string>> InitHeaders { get; } = new List<Dictionary<string, string>>();
+        /// <summary>UploadParts requests: headers and bytes</summary>
+        public List<Part> Parts { get; } = new List<Part>();
+        /// <summary>Request bodies of CompleteUploadPart, as received</summary>
+        public List<string> CompleteBodies { get; } = new List<string>();
+
+        /// <summary>Host to put into the LogUploadApiHost setting, e.g. http://127.0.0.1:18086</summary>
+        public string Host { get; private set; }
+
+        /// <summary>port 0 picks a free port</summary>
+        public FileUploadServiceStub(int port = 0)
+        {
+            if (port == 0)
+            {
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
+            Host = "http://127.0.0.1:" + port;
+            _listener.Prefixes.Add(Host + "/");
+            _listener.Start();
+            _thread = new Thread(Loop) { IsBackground = true };
+            _thread.Start();
+        }
+
+        private void Loop()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try
+                {
+                    ctx = _listener.GetContext();
+                }
+                catch
+                {
+                    return;
+                }
+                try
+                {
+                    Handle(ctx);
+                }
+                catch
+                {
+                    ctx.Response.StatusCode = 500;
+                    ctx.Response.Close();
+                }
+            }
+        }
+
+        private void Handle(HttpListenerContext ctx)
+        {
+            byte[] body;
+            using (MemoryStream ms = new MemoryStream())
+            {
+                ctx.Request.InputStream.CopyTo(ms);
+                body = ms.ToArray();
+            }
+            Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string key in ctx.Request.Headers.AllKeys)
+            {
+                headers[key] = ctx.Request.Headers[key];
+            }
+            string path = ctx.Request.Url.AbsolutePath;
+            string data;
+            lock (this)
+            {
+                if (path.EndsWith("/InitiateMultipartUpload", StringComparison.OrdinalIgnoreCase))
+                {
+                    InitBodies.Add(Encoding.UTF8.GetString(body));
+                    InitHeaders.Add(headers);
+                    data = "upload-" + (++_uploadCount);
+                }
+                else if (path.EndsWith("/UploadParts", StringComparison.OrdinalIgnoreCase))
+                {
+                    Parts.Add(new Part { Headers = headers, Data = body });
+                    string partNumber;
+                    headers.TryGetValue("partNumber", out partNumber);
+                    data = "etag-" + partNumber;
+                }
+                else if (path.EndsWith("/CompleteUploadPart", StringComparison.OrdinalIgnoreCase))
+                {
+                    CompleteBodies.Add(Encoding.UTF8.GetString(body));
+                    data = "done";
+                }
+                else
+                {
+                    ctx.Response.StatusCode = 404;
+                    ctx.Response.Close();
+                    return;
+                }
+            }
+            byte[] resp = Encoding.UTF8.GetBytes("{\"Success\":true,\"StatusNo\":\"-100\",\"Message\":\"\",\"Data\":\"" + data + "\"}");
+            ctx.Response.ContentType = "application/json; charset=utf-8";
+            ctx.Response.ContentLength64 = resp.Length;
+            ctx.Response.OutputStream.Write(resp, 0, resp.Length);
+            ctx.Response.Close();
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                _listener.Stop();
+                _listener.Close();
+            }
+            catch
+            {
+            }
+        }
+    }
+}
