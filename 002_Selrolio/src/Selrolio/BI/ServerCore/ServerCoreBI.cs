@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Selrolio.BI.Sys;
+using Selrolio.Lib.Helper;
+using Selrolio.Middleware.UI;
+using Selrolio.Model.Sys;
+
+namespace Selrolio.BI.ServerCore
+{
+    /// <summary>
+    /// 一个门店的服务核心（每个门店通道一个实例，由 ObjectFactoryHelper 缓存）：检查数据库、登记运行、
+    /// 定时监控数据库，并承载全部门店共用的 REST 服务
+    /// </summary>
+    public class ServerCoreBI
+    {
+        /// <summary>
+        /// REST 服务的实现类型（PDA、商户助手 v1、v2），由 REST 服务部分加入程序时设置；未设置时不能启动 REST 服务
+        /// </summary>
+        public static Type PDAServiceType;
+        public static Type Dwt1ServiceType;
+        public static Type Dwt2ServiceType;
+
+        /// <summary>
+        /// 数据库监控间隔
+        /// </summary>
+        public static int MonitorInterval = 60 * 1000;
+
+        private static readonly object _restLock = new object();
+        private readonly object _lock = new object();
+        private readonly SysLogChannel _sysLogChannel;
+        private Timer _monitorTimer;
+        private string _runningConStr;
+
+        /// <summary>
+        /// 启动结果通知主界面（失败时主界面提示并把门店改为停止状态）
+        /// </summary>
+        public Action<SysLogChannel, bool, string> UIMainNoticeCallBack;
+        /// <summary>
+        /// REST 服务启动结果：ip、端口、是否成功、信息
+        /// </summary>
+        public Action<SysLogChannel, string, string, bool, string> UIMainRestStartEndCallBack;
+
+        public bool IsRunning { get; private set; }
+
+        public ServerCoreBI(SysLogChannel sysLogChannel)
+        {
+            _sysLogChannel = sysLogChannel;
+        }
+
+        /// <summary>
+        /// 启动门店服务。已在运行且数据库未改变时不做任何事；数据库连接串改变时重新启动
+        /// </summary>
+        public void Start()
+        {
+            lock (_lock)
+            {
+                var config = CustConfigHelper.GetCustConfig(_sysLogChannel.custId, _sysLogChannel.branchNo);
+                if (config == null)
+                {
+                    UIMainNoticeCallBack?.Invoke(_sysLogChannel, false, "没有找到门店配置");
+                    return;
+                }
+                var currCustConStr = ObjectFactoryHelper<CurrCustConStr>.GetInstrance(_sysLogChannel);
+                if (string.IsNullOrWhiteSpace(currCustConStr.Value))
+                {
+                    currCustConStr.Value = config.Item2.SqlConStr;
+                }
+                if (IsRunning && _runningConStr == currCustConStr.Value)
+                {
+                    return;
+                }
+                StopCore();
+
+                var model = ObjectFactoryHelper<UIMainMonitorModel>.GetInstrance(_sysLogChannel);
+                model.IsDBConnected = SysBI.TestConnection(currCustConStr.Value);
+                if (!model.IsDBConnected)
+                {
+                    SysLogHelper.Error(_sysLogChannel, "门店服务启动失败", "数据库连接失败");
+                    UIMainNoticeCallBack?.Invoke(_sysLogChannel, false, "数据库连接失败");
+                    return;
+                }
+                _runningConStr = currCustConStr.Value;
+                IsRunning = true;
+                SysBI.InsertUpdateAssistanRun(_sysLogChannel.productCode, _runningConStr, "1");
+                _monitorTimer = new Timer(MonitorJob, null, MonitorInterval, MonitorInterval);
+                SysLogHelper.Debug(_sysLogChannel, "门店服务启动", _sysLogChannel.Channel);
+            }
+            // REST 服务全部门店共用，第一个启动的门店按公共设置启动它
+            if (CustConfigHelper.GetCustSetComInstrance().RestIsRuning == "1" && !RESTServiceHelper.IsHadFirstLoad)
+            {
+                RunRestService();
+            }
+            UIMainNoticeCallBack?.Invoke(_sysLogChannel, true, "启动成功");
+        }
+
+        /// <summary>
+        /// 停止门店服务
+        /// </summary>
+        public void Stop()
+        {
+            lock (_lock)
+            {
+                StopCore();
+                SysBI.InsertUpdateAssistanRun(_sysLogChannel.productCode, ObjectFactoryHelper<CurrCustConStr>.TryGet(_sysLogChannel)?.Value, "0");
+                SysLogHelper.Debug(_sysLogChannel, "门店服务停止", _sysLogChannel.Channel);
+            }
+        }
+
+        /// <summary>
+        /// 停止门店服务并关闭 REST 服务，释放全部资源（切换到系统服务模式前调用）
+        /// </summary>
+        public void StopAll()
+        {
+            Stop();
+            lock (_restLock)
+            {
+                RESTServiceHelper.StopWebHost(RESTServiceHelper.HostPDA);
+                RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt1);
+                RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt2);
+                RESTServiceHelper.IsHadFirstLoad = false;
+            }
+        }
+
+        /// <summary>
+        /// 按公共设置的 IP、端口启动 REST 服务：http://ip:port/kmservice、/merchantassistant、/merchantassistant2。
+        /// 结果通过 UIMainRestStartEndCallBack 返回
+        /// </summary>
+        public void RunRestService()
+        {
+            var set = CustConfigHelper.GetCustSetComInstrance();
+            var ip = set.RestIP;
+            var port = set.RestPort;
+            bool isSuccess = false;
+            string msg = null;
+            lock (_restLock)
+            {
+                try
+                {
+                    if (string.IsNullOrWhiteSpace(ip) || !StringHelper.IsNumber(port))
+                    {
+                        throw new Exception("REST服务的IP或端口未设置");
+                    }
+                    if (PDAServiceType == null || Dwt1ServiceType == null || Dwt2ServiceType == null)
+                    {
+                        throw new Exception("REST服务未加载");
+                    }
+                    RESTServiceHelper.StopWebHost(RESTServiceHelper.HostPDA);
+                    RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt1);
+                    RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt2);
+                    var baseUrl = $"http://{ip}:{int.Parse(port)}/";
+                    RESTServiceHelper.HostPDA = RESTServiceHelper.StartWebHost(PDAServiceType, baseUrl + "kmservice");
+                    RESTServiceHelper.HostDwt1 = RESTServiceHelper.StartWebHost(Dwt1ServiceType, baseUrl + "merchantassistant");
+                    RESTServiceHelper.HostDwt2 = RESTServiceHelper.StartWebHost(Dwt2ServiceType, baseUrl + "merchantassistant2");
+                    RESTServiceHelper.IsHadFirstLoad = true;
+                    isSuccess = true;
+                }
+                catch (Exception ex)
+                {
+                    msg = ex.Message;
+                    SysLogHelper.Error(_sysLogChannel, ex);
+                }
+            }
+            UIMainRestStartEndCallBack?.Invoke(_sysLogChannel, ip, port, isSuccess, msg);
+        }
+
+        /// <summary>
+        /// 正在运行的作业（作业运行状态窗口显示）
+        /// </summary>
+        public List<QuartzJobShowModel> GetJobs()
+        {
+            var list = new List<QuartzJobShowModel>();
+            if (IsRunning)
+            {
+                list.Add(new QuartzJobShowModel { name = _sysLogChannel.Channel + " 数据库监控", desc = "检查门店数据库连接，连接串改变时重启门店服务", interval = (MonitorInterval / 1000) + "秒" });
+            }
+            return list;
+        }
+
+        private void StopCore()
+        {
+            _monitorTimer?.Dispose();
+            _monitorTimer = null;
+            IsRunning = false;
+        }
+
+        private void MonitorJob(object state)
+        {
+            try
+            {
+                var currCustConStr = ObjectFactoryHelper<CurrCustConStr>.GetInstrance(_sysLogChannel);
+                if (currCustConStr.Value != _runningConStr)
+                {
+                    // 连接串被改写（门店换了数据库）：重新启动
+                    Start();
+                    return;
+                }
+                ObjectFactoryHelper<UIMainMonitorModel>.GetInstrance(_sysLogChannel).IsDBConnected = SysBI.TestConnection(_runningConStr);
+            }
+            catch (Exception ex)
+            {
+                SysLogHelper.Error(_sysLogChannel, ex);
+            }
+        }
+    }
+}
