@@ -33,7 +33,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitCustPrice>(
-                    ProcessRMType.DataTable, @"pda_pr_get_cust_price", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_cust_price", pars,
                     DbModelType.SqlServer, "");
         }
 
@@ -55,7 +55,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitCustPriceForMeltaZo>(
-                    ProcessRMType.DataTable, @"pda_pr_get_cust_price", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_cust_price", pars,
                     DbModelType.SqlServer, "");
         }
    

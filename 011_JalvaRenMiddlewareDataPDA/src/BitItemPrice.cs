@@ -41,7 +41,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitItemPrice>(
-                    ProcessRMType.DataTable, @"pda_pr_get_warehouse_item_price", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_warehouse_item_price", pars,
                     DbModelType.SqlServer, "");
         }
 
@@ -170,7 +170,7 @@ namespace JalvaRen.Middleware.Data.PDA
             // GetModelStr returns one value; if the item_id matches no row in bi_t_item_i, the
             // LEFT JOINs yield nothing at all.
             return DBHelper.Instance.GetModelStr
-                   (ProcessRMType.ExecuSql, sqlStr, pars, DbModelType.SqlServer);
+                   (ProcessRMType.SQL, sqlStr, pars, DbModelType.SqlServer);
 
     }
 
@@ -199,7 +199,7 @@ namespace JalvaRen.Middleware.Data.PDA
                             select item_id from bi_t_item_barcode where item_subno=@item_subno)";
 
     return DBHelper.Instance.GetModelStr
-           (ProcessRMType.ExecuSql, sqlStr, pars, DbModelType.SqlServer);
+           (ProcessRMType.SQL, sqlStr, pars, DbModelType.SqlServer);
 }
 
   /// <summary>
@@ -285,7 +285,7 @@ namespace JalvaRen.Middleware.Data.PDA
         // Maps the three columns vip_price1, vip_price2 and vip_price3 onto BitItemPrice4; the
         // column aliases have to match its property names.
         return DBHelper.Instance.GetModel<JalvaRen.Middleware.Model.PDA.BitItemPrice4>
-               (ProcessRMType.ExecuSql, sqlStr, pars, DbModelType.SqlServer);
+               (ProcessRMType.SQL, sqlStr, pars, DbModelType.SqlServer);
   }
 
     }

@@ -39,7 +39,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitItemSmprice>(
-                    ProcessRMType.DataTable, @"pda_pr_get_item_smprice", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_item_smprice", pars,
                     DbModelType.SqlServer, "");
          
         }

@@ -34,7 +34,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitItemStock>(
-                    ProcessRMType.DataTable, @"pda_pr_get_offLine_stock", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_offLine_stock", pars,
                     DbModelType.SqlServer,"");
         }
 

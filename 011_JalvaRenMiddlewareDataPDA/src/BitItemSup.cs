@@ -28,8 +28,8 @@ namespace JalvaRen.Middleware.Data.PDA
                     Value = string.IsNullOrWhiteSpace(branch_no) ? "" : branch_no},
             };
 
-            return DBHelper.Instance.GetRMList<Model.PDA.BitItemSup>(ProcessRMType.procedure, "pda_pr_get_item_sup",
-                sqlPars, DbModelType.MsSql, "");
+            return DBHelper.Instance.GetRMList<Model.PDA.BitItemSup>(ProcessRMType.SqlStore, "pda_pr_get_item_sup",
+                sqlPars, DbModelType.SqlServer, "");
         }
 
         public ReturnModel<List<BitItemSup2>> GetAllList(BitItemSupRequest2 req, ref object[] obj)
@@ -56,7 +56,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             // TotalPages and TotalRecords are output parameters; their values come back to the
             // caller through obj, not in the returned list.
-            return DBHelper.Instance.GetRMList<BitItemSup2>("pda_pr_get_item_sup_app", sqlPars, ref obj, DbModelType.MsSql);
+            return DBHelper.Instance.GetRMList<BitItemSup2>("pda_pr_get_item_sup_app", sqlPars, ref obj, DbModelType.SqlServer);
         }
 
         public string GetCtrlPriceFlag(string branch_id, int item_id) 
@@ -88,7 +88,7 @@ namespace JalvaRen.Middleware.Data.PDA
 	                                and branch_id = @branch_id 
 		                            and def_sup_flag = 1 ";
 
-            return DBHelper.Instance.GetModelStr(ProcessRMType.sql, sql, sqlPars, DbModelType.MsSql);
+            return DBHelper.Instance.GetModelStr(ProcessRMType.SQL, sql, sqlPars, DbModelType.SqlServer);
         }
 
         public BitItemSup4 GetSupInfo(int item_id)
@@ -111,7 +111,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             // This lookup goes through NoLogDBHelper rather than DBHelper, the helper every other
             // method in this class uses.
-            return NoLogDBHelper.Instance.GetModelNoLog<BitItemSup4>(ProcessRMType.sql, sql, sqlPars, DbModelType.MsSql);
+            return NoLogDBHelper.Instance.GetModelNoLog<BitItemSup4>(ProcessRMType.SQL, sql, sqlPars, DbModelType.SqlServer);
         }
     }
 }

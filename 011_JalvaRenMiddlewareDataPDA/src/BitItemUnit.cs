@@ -36,7 +36,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitItemUnit>(
-                    ProcessRMType.DataTable, @"pda_pr_get_item_unit", pars,
+                    ProcessRMType.SqlStore, @"pda_pr_get_item_unit", pars,
                     DbModelType.SqlServer, "");
      
      
@@ -63,7 +63,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             return
                 DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.BitItemUnit>(
-                    ProcessRMType.DataTable, @"dwt_pr_get_item_unit", pars,
+                    ProcessRMType.SqlStore, @"dwt_pr_get_item_unit", pars,
                     DbModelType.SqlServer, "");
 
 
@@ -142,7 +142,7 @@ namespace JalvaRen.Middleware.Data.PDA
       string sqlStr = @"SELECT   unit_factor   FROM bi_t_item_unit WHERE item_subno = @item_subno  ";
 
       return DBHelper.Instance.GetModelStr
-              (ProcessRMType.ExecuSql, sqlStr, pars, DbModelType.SqlServer);
+              (ProcessRMType.SQL, sqlStr, pars, DbModelType.SqlServer);
   }
 
   /// <summary>
@@ -185,7 +185,7 @@ namespace JalvaRen.Middleware.Data.PDA
        string sqlStr = @"SELECT    item_subno,unit_factor     FROM bi_t_item_unit WHERE item_subno in ( " + itemStr + ")  ";
 
        return DBHelper.Instance.GetList<JalvaRen.Middleware.Model.PDA.BitItemUnit4>
-               (ProcessRMType.ExecuSql, sqlStr, pars, DbModelType.SqlServer);
+               (ProcessRMType.SQL, sqlStr, pars, DbModelType.SqlServer);
   }
 
     }

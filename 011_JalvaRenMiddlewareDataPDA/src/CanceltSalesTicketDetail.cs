@@ -116,7 +116,7 @@ namespace JalvaRen.Middleware.Data.PDA
           // Runs as a plain SQL statement through ProcessRM and returns its ReturnModel<string>;
           // one call inserts one detail line.
           return DBHelper.Instance.ProcessRM(
-                     ProcessRMType.ExecuSql, strSql.ToString(), pars,
+                     ProcessRMType.SQL, strSql.ToString(), pars,
                      DbModelType.SqlServer, "");
       }
 

@@ -10,7 +10,6 @@ using JalvaRen.Middleware.Model.MerchantAssistant;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -37,8 +36,8 @@ namespace  JalvaRen.Middleware.Data.PDA
             // reaches the procedure.
             DbPars[] param_sheet_no = new DbPars[1]{  new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheet_no) ? "" :sheet_no } 
 };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.PROCEDURE,
-                "pda_pr_insert_ticket_ori_cancel", param_sheet_no, DbModelType.SQL2008,"");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore,
+                "pda_pr_insert_ticket_ori_cancel", param_sheet_no, DbModelType.SqlServer,"");
 
         }
          /// <summary>
@@ -75,7 +74,7 @@ namespace  JalvaRen.Middleware.Data.PDA
 
                 };
             // Runs as a plain ADO command, not a procedure, on the SQL2008 model.
-            return   DBHelper.Instance.ProcessRM(ProcessRMType.ADO, str.ToString(), param, DbModelType.SQL2008);
+            return   DBHelper.Instance.ProcessRM(ProcessRMType.SQL, str.ToString(), param, DbModelType.SqlServer);
         }
     }
 }

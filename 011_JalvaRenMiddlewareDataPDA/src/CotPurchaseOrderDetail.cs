@@ -8,7 +8,6 @@ using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -36,7 +35,7 @@ namespace  JalvaRen.Middleware.Data.PDA
 
          
             // Returns the procedure's rows as a list wrapped in ReturnModel.
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotPurchaseOrderDetail>(ProcessRMType.PROCEDURE, "pda_pr_get_purchase_order_detail", param_sp, DbModelType.SQL2008);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotPurchaseOrderDetail>(ProcessRMType.SqlStore, "pda_pr_get_purchase_order_detail", param_sp, DbModelType.SqlServer);
 
             
         }

@@ -8,7 +8,6 @@ using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -37,7 +36,7 @@ namespace  JalvaRen.Middleware.Data.PDA
          
             // Same parameters as the detail query, so headers and lines can be fetched for the
             // same filter.
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotPurchaseOrderMaster>(ProcessRMType.PROCEDURE, "pda_pr_get_purchase_order_master", param_sp, DbModelType.SQL2008);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotPurchaseOrderMaster>(ProcessRMType.SqlStore, "pda_pr_get_purchase_order_master", param_sp, DbModelType.SqlServer);
 
             
         }

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
                           };
             // Rows returned by the sales order line procedure are mapped onto the model type;
             // blank filters are sent as empty strings.
-            return DBHelper.Instance.GetRMList<Model.PDA.CotSalesOrderOriDetail>(ProcessRMType.View, "pda_pr_get_sales_order_detail", parm);
+            return DBHelper.Instance.GetRMList<Model.PDA.CotSalesOrderOriDetail>(ProcessRMType.SqlStore, "pda_pr_get_sales_order_detail", parm);
         }
 
     }

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
                           };
             // Rows returned by the sales order header procedure are mapped onto the model type;
             // blank filters are sent as empty strings.
-            return DBHelper.Instance.GetRMList<Model.PDA.CotSalesOrderOriMaster>(ProcessRMType.View, "pda_pr_get_sales_order_master", parm);
+            return DBHelper.Instance.GetRMList<Model.PDA.CotSalesOrderOriMaster>(ProcessRMType.SqlStore, "pda_pr_get_sales_order_master", parm);
         }
 
     }

@@ -10,7 +10,6 @@ using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -52,7 +51,7 @@ namespace  JalvaRen.Middleware.Data.PDA
                        new DbPars( ){ SqlDbType = SqlDbType.Decimal, ParameterName = "@sub_amt", Value = req.sub_amt     } };
              
             // Runs as a parameterised ADO insert on the SQL2008 model.
-            return   DBHelper.Instance.ProcessRM(ProcessRMType.ADO, str.ToString(), param, DbModelType.SQL2008);
+            return   DBHelper.Instance.ProcessRM(ProcessRMType.SQL, str.ToString(), param, DbModelType.SqlServer);
         }
     }
 }

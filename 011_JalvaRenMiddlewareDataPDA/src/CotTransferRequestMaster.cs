@@ -8,7 +8,6 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -34,7 +33,7 @@ namespace  JalvaRen.Middleware.Data.PDA
                      new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50,  ParameterName = "@approve_date", Value = string.IsNullOrWhiteSpace(approve_date) ? "" :approve_date  } ,
                     new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50,  ParameterName = "@branch_no", Value =string.IsNullOrWhiteSpace(branch_no) ? ""  : branch_no }  
                 };
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotTransferRequestMaster>(ProcessRMType.PROCEDURE, "pda_pr_get_transfer_request_master", param, DbModelType.SQL2008);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotTransferRequestMaster>(ProcessRMType.SqlStore, "pda_pr_get_transfer_request_master", param, DbModelType.SqlServer);
          
         }
     }

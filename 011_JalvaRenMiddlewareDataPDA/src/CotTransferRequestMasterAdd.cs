@@ -11,7 +11,6 @@ using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 
 using Newtonsoft.Json;
 
@@ -37,7 +36,7 @@ namespace  JalvaRen.Middleware.Data.PDA
                      new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50,  ParameterName = "@approve_date", Value = string.IsNullOrWhiteSpace(approve_date) ? "" :approve_date  } ,
                     new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50,  ParameterName = "@branch_no", Value =string.IsNullOrWhiteSpace(branch_no) ? ""  : branch_no }  
                 };
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotTransferRequestMasterAdd>(ProcessRMType.PROCEDURE, "pda_pr_get_transfer_request_master", param, DbModelType.SQL2008);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.CotTransferRequestMasterAdd>(ProcessRMType.SqlStore, "pda_pr_get_transfer_request_master", param, DbModelType.SqlServer);
          
         }
          /// <summary>
@@ -51,8 +50,8 @@ namespace  JalvaRen.Middleware.Data.PDA
             DbPars[] param_sheet_no = new DbPars[1]{  new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheet_no) ? "" :sheet_no } 
 };
             // The trailing empty string is passed to ProcessRM alongside the procedure call.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.PROCEDURE,
-                "pda_pr_insert_request", param_sheet_no, DbModelType.SQL2008,"");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore,
+                "pda_pr_insert_request", param_sheet_no, DbModelType.SqlServer,"");
 
         }
          /// <summary>
@@ -81,7 +80,7 @@ namespace  JalvaRen.Middleware.Data.PDA
               new DbPars( ){ SqlDbType = SqlDbType.VarChar,  ParameterName = "@up_flag", Value = string.IsNullOrWhiteSpace(req.up_flag) ? "" : req.up_flag  }    };
              
             // Runs as a parameterised ADO insert.
-            return   DBHelper.Instance.ProcessRM(ProcessRMType.ADO, str.ToString(), param, DbModelType.SQL2008);
+            return   DBHelper.Instance.ProcessRM(ProcessRMType.SQL, str.ToString(), param, DbModelType.SqlServer);
         }
     }
 }

@@ -9,7 +9,6 @@ using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 using JalvaRen.Middleware.Model.PDA.ReponseDTO;
 
 using System.Reflection;
@@ -31,7 +30,7 @@ namespace  JalvaRen.Middleware.Data.PDA
             ReturnModel<string> result = new ReturnModel<string>() { Data = "" };
 
             DbPars[] param = new DbPars[]{  new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50, ParameterName = "@table_No", Value =string.IsNullOrWhiteSpace(table_No) ? "" :table_No } };
-            var models = DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.DownStamp>(ProcessRMType.PROCEDURE, "pda_pr_get_down_stamp", param, DbModelType.SQL2008);
+            var models = DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.DownStamp>(ProcessRMType.SqlStore, "pda_pr_get_down_stamp", param, DbModelType.SqlServer);
 
            // Count must be exactly 1; with two matching rows the caller gets no-data instead of
            // one of them.
@@ -73,7 +72,7 @@ namespace  JalvaRen.Middleware.Data.PDA
         public  ReturnModel<List<DownStampsResponse>>  GetDownStampsList(string table_No)
         {
             DbPars[] param = new DbPars[]{  new DbPars( ){ SqlDbType = SqlDbType.VarChar, Size = 50, ParameterName = "@table_No", Value =string.IsNullOrWhiteSpace(table_No) ? "" :table_No } };
-            return DBHelper.Instance.GetRMList<DownStampsResponse>(ProcessRMType.PROCEDURE, "pda_pr_get_down_stamps", param, DbModelType.SQL2008);
+            return DBHelper.Instance.GetRMList<DownStampsResponse>(ProcessRMType.SqlStore, "pda_pr_get_down_stamps", param, DbModelType.SqlServer);
 
         }
     }

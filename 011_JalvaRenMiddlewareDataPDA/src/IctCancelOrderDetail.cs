@@ -1,7 +1,5 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.Imp.Sys.WebApi;
-using JalvaRen.Middleware.Common.Imp.Sys.WebApi.SG;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.REST.Util;
@@ -48,7 +46,7 @@ namespace JalvaRen.Middleware.Data.PDA
                     new DbPars {SqlDbType = SqlDbType.DateTime, Size=50,  ParameterName ="@product_date",Value=string.IsNullOrWhiteSpace(req.product_date)||req.product_date.ToLower()=="null"?null:req.product_date },
                     new DbPars {SqlDbType = SqlDbType.Decimal, Size=50,  ParameterName ="@flow_id",Value= req.flow_id},
             };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.sql, sql.ToString(), paras);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), paras);
         }
     }
 }

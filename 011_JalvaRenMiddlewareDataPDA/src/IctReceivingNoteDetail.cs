@@ -49,7 +49,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             // Runs the statement as a non-query through the shared SqlClient helper with the
             // parameters above.
-            return ((AbsDBHelper)DBHelper.Instance).ProcessRM(ProcessRMType.Execute, builder.ToString(), dbPars, DbModelType.SqlClient, "");
+            return ((AbsDBHelper)DBHelper.Instance).ProcessRM(ProcessRMType.SQL, builder.ToString(), dbPars, DbModelType.SqlServer, "");
 
 
         }

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.Dbstored;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA;
@@ -32,7 +31,7 @@ namespace JalvaRen.Middleware.Data.PDA {
             };
             // Both filters go to the stored procedure, and the call's ReturnModel carries any
             // failure back to the caller without throwing here.
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.IctReceivingNoteMasterOri>(ProcessRMType.Procedure, "pda_pr_get_receiving_note_master", pars);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.IctReceivingNoteMasterOri>(ProcessRMType.SqlStore, "pda_pr_get_receiving_note_master", pars);
         }
     }
 
@@ -55,7 +54,7 @@ namespace JalvaRen.Middleware.Data.PDA {
             };
             // Lines are fetched by the same date and branch as the masters, so both lists should
             // be requested with identical arguments to match up.
-            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.IctReceivingNoteDetailOri>(ProcessRMType.Procedure, "pda_pr_get_receiving_note_detail", pars);
+            return DBHelper.Instance.GetRMList<JalvaRen.Middleware.Model.PDA.IctReceivingNoteDetailOri>(ProcessRMType.SqlStore, "pda_pr_get_receiving_note_detail", pars);
         }
     }
 
@@ -78,7 +77,7 @@ namespace JalvaRen.Middleware.Data.PDA {
             };
             // Approval runs in the stored procedure, which updates the stock books; it should run
             // only after the master and its lines are saved.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Procedure, "pda_pr_insert_receiving_note", pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_receiving_note", pars);
         }
 
         /// <summary>
@@ -91,7 +90,7 @@ namespace JalvaRen.Middleware.Data.PDA {
             // rather than being refused here.
             DbPars[] pars = {new DbPars() {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheet_no)  ? "" : sheet_no}};
             //直接调用存储过程
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Procedure, "pda_pr_insert_receiving_note", pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_receiving_note", pars);
         }
         /// <summary>
         /// 插入单据
@@ -133,7 +132,7 @@ namespace JalvaRen.Middleware.Data.PDA {
             };
             // A duplicate sheet_no or a bad date string fails in the database and comes back
             // through the ReturnModel.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Text, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
     }
 }

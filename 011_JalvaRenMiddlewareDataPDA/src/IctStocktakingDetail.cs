@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.Dbstored;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA;
@@ -53,7 +52,7 @@ namespace JalvaRen.Middleware.Data.PDA
             };
             // A duplicate line or failing conversion is reported through the ReturnModel, not
             // thrown here.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Text, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
 
 

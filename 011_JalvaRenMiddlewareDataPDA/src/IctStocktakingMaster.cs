@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.Dbstored;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA;
@@ -29,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
             // already be inserted, since it reads them by sheet number.
             DbPars[] pars = { new DbPars() {SqlDbType = SqlDbType.VarChar, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheet_no)  ? "" : sheet_no} };
             //直接调用存储过程
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Procedure, "pda_pr_insert_stocktaking", pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_stocktaking", pars);
         }
 
         /// <summary>
@@ -68,7 +67,7 @@ namespace JalvaRen.Middleware.Data.PDA
             };
             // Failures such as a duplicate sheet number come back in the ReturnModel; a failed
             // master insert should stop the line inserts and approval.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Text, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
 
 

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.Dbstored;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA;
@@ -53,7 +52,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars() {SqlDbType = SqlDbType.Decimal, ParameterName = "@sub_amt", Value = req.sub_amt},
             };
             // Conversion errors or duplicate lines are reported through the ReturnModel.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Text, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
     }
    

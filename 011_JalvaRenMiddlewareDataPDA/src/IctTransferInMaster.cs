@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.Dbstored;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA;
@@ -27,7 +26,7 @@ namespace JalvaRen.Middleware.Data.PDA
             // The procedure reads the saved master and lines by sheet number, so call this only
             // after every line is inserted.
             DbPars[] pars = { new DbPars() {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheet_no)  ? "" : sheet_no} };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Procedure, "pda_pr_insert_transfer_in", pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_transfer_in", pars);
 
         }
 
@@ -71,7 +70,7 @@ namespace JalvaRen.Middleware.Data.PDA
             };
             // A failed insert is returned in the ReturnModel and the lines and approval should not
             // follow.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Text, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
 
       

@@ -44,7 +44,7 @@ namespace JalvaRen.Middleware.Data.PDA
 		            		new DbPars(){ SqlDbType=SqlDbType.Decimal,ParameterName="@flow_id",Value=req.flow_id}            };
             // Runs the statement as plain text; failures come back inside the returned model
             // rather than as a thrown result from this method.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Open, strSql.ToString(), parm);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parm);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
 
             // Calls the upload procedure by name in the View mode; the sheet header and lines are
             // expected to have been inserted before this runs.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.View, "pda_pr_insert_transfer_out", parm);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_transfer_out", parm);
         }
         /// <summary>
         /// 增
@@ -63,7 +63,7 @@ namespace JalvaRen.Middleware.Data.PDA
 		            		new DbPars(){ SqlDbType=SqlDbType.VarChar,ParameterName="@up_flag",Value=string.IsNullOrWhiteSpace(req.up_flag)?"":req.up_flag}            };
             // Header insert and line inserts are separate calls with no shared transaction here,
             // so a failure part-way can leave a header without all its lines.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Open, strSql.ToString(), parm);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parm);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
                           };
             // Rows returned by the line procedure are mapped onto the model type by the helper;
             // column names in the procedure result must match that type.
-            return DBHelper.Instance.GetRMList<Model.PDA.IctTransferOutOriDetail>(ProcessRMType.View, "pda_pr_get_transfer_out_detail", parm);
+            return DBHelper.Instance.GetRMList<Model.PDA.IctTransferOutOriDetail>(ProcessRMType.SqlStore, "pda_pr_get_transfer_out_detail", parm);
         }
 
     }

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.PDA
                           };
             // Rows returned by the header procedure are mapped onto the model type by the helper;
             // column names in the procedure result must match that type.
-            return DBHelper.Instance.GetRMList<Model.PDA.IctTransferOutOriMaster>(ProcessRMType.View, "pda_pr_get_transfer_out_master", parm);
+            return DBHelper.Instance.GetRMList<Model.PDA.IctTransferOutOriMaster>(ProcessRMType.SqlStore, "pda_pr_get_transfer_out_master", parm);
         }
 
     }

@@ -27,7 +27,7 @@ namespace JalvaRen.Middleware.Data.PDA
             {
                 new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@branch_no",Value= string.IsNullOrWhiteSpace(branch_no)?"":branch_no }
             };
-            return DBHelper.Instance.Query(ProcessRMType.sp, "pda_pr_get_item_sup_cnt", paras);
+            return DBHelper.Instance.Query(ProcessRMType.SqlStore, "pda_pr_get_item_sup_cnt", paras);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace JalvaRen.Middleware.Data.PDA
             {
                 new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@branch_no",Value= string.IsNullOrWhiteSpace(branch_no)?"":branch_no }
             };
-            return DBHelper.Instance.Query(ProcessRMType.sp, "dwt_pr_get_item_sup_cnt", paras);
+            return DBHelper.Instance.Query(ProcessRMType.SqlStore, "dwt_pr_get_item_sup_cnt", paras);
         }
 
         public ReturnModel<List<Model.PDA.ItemSup>> GetList(ItemSupRequest req)
@@ -53,7 +53,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@item_no",Value= string.IsNullOrWhiteSpace(req.itemno)?"":req.itemno }
 
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.ItemSup>(ProcessRMType.sp, "pda_pr_get_item_sup_ext", paras);
+            return DBHelper.Instance.GetRMList<Model.PDA.ItemSup>(ProcessRMType.SqlStore, "pda_pr_get_item_sup_ext", paras);
 
 
         }
@@ -70,7 +70,20 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@item_no",Value= string.IsNullOrWhiteSpace(req.itemno)?"":req.itemno }
 
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.ItemSup>(ProcessRMType.sp, "dwt_pr_get_item_sup_ext", paras);
+            return DBHelper.Instance.GetRMList<Model.PDA.ItemSup>(ProcessRMType.SqlStore, "dwt_pr_get_item_sup_ext", paras);
+        }
+
+        /// <summary>
+        /// Same mapping as GetList, against the tris_ procedure (Tris back office).
+        /// </summary>
+        public ReturnModel<List<Model.PDA.ItemSup>> GetTrisList(ItemSupRequest req)
+        {
+            DbPars[] paras = new DbPars[]
+            {
+                new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@branch_no",Value= string.IsNullOrWhiteSpace(req.branch_no)?"":req.branch_no },
+                new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@item_no",Value= string.IsNullOrWhiteSpace(req.itemno)?"":req.itemno }
+            };
+            return DBHelper.Instance.GetRMList<Model.PDA.ItemSup>(ProcessRMType.SqlStore, "tris_pr_get_item_sup_ext", paras);
         }
     }
 }

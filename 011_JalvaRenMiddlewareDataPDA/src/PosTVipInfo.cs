@@ -46,7 +46,7 @@ namespace  JalvaRen.Middleware.Data.PDA
             // 4th character giving '1'. vip_discount falls back to 1 when discount is NULL, 0 or
             // at least 1, so 0.9 stays 0.9 and 1.2 becomes 1.
             string sql = "SELECT (case when substring(isnull(memo,'1111'),4,1) = '' or substring(isnull(memo,'1111'),4,1) is null then '1' else substring(isnull(memo,'1111'),4,1) END) yh_flag\t,\r\n\t\t        etype.sale_way as SaleWay ,\r\n\t\t        (case when isnull( etype.discount,1) = 0 THEN 1 WHEN  isnull( etype.discount,1) >= 1 THEN 1 ELSE isnull( etype.discount,1) END) vip_discount  ,\r\n\t\t       vip.card_type\r\n\t\t    FROM pos_t_vip_info vip \r\n\t\t    INNER JOIN pos_t_vip_type etype ON ( vip.card_type = etype.type_id )\r\n\t\t    WHERE vip.card_no = @vip_no\t ";
-     return    DBHelper.Instance.GetModel<PosTVipInfoResp>(ProcessRMType.ADO, sql, param, DbModelType.SQL2008);
+     return    DBHelper.Instance.GetModel<PosTVipInfoResp>(ProcessRMType.SQL, sql, param, DbModelType.SqlServer);
          }
     }
 }

@@ -31,8 +31,8 @@ namespace  JalvaRen.Middleware.Data.PDA
 
 // Every matching row is updated; none matching updates nothing.
 return
-DBHelper.Instance.ProcessRM(ProcessRMType.ADO,
-"update pos_t_ws_severinfo set Link_url=@Link_url where RTRIM(Wy_type)=@Wy_type", param, DbModelType.SQL2008);
+DBHelper.Instance.ProcessRM(ProcessRMType.SQL,
+"update pos_t_ws_severinfo set Link_url=@Link_url where RTRIM(Wy_type)=@Wy_type", param, DbModelType.SqlServer);
 }
 /// <summary>
 /// Returns one settings row for Wy_type, matched after right-trimming the stored value.
@@ -44,8 +44,8 @@ DbPars[] param = new DbPars[1]{  new DbPars( ){ SqlDbType = SqlDbType.VarChar, S
 };
 
 return 
-DBHelper.Instance.GetModel<JalvaRen.Middleware.Model.PDA.PosTWsSeverinfo>(ProcessRMType.ADO,
-"select * from pos_t_ws_severinfo   where RTRIM(Wy_type)=@Wy_type", param, DbModelType.SQL2008);
+DBHelper.Instance.GetModel<JalvaRen.Middleware.Model.PDA.PosTWsSeverinfo>(ProcessRMType.SQL,
+"select * from pos_t_ws_severinfo   where RTRIM(Wy_type)=@Wy_type", param, DbModelType.SqlServer);
 }
     }
 }

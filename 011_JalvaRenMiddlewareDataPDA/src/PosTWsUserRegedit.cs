@@ -28,7 +28,7 @@ namespace  JalvaRen.Middleware.Data.PDA
            
             DbPars[] param = new DbPars[]{};
 
-            var result = DBHelper.Instance.GetModel<JalvaRen.Middleware.Model.PDA.PosTWsUserRegedit>(ProcessRMType.ADO, "select * from pos_t_ws_user_regedit ", param, DbModelType.SQL2008);
+            var result = DBHelper.Instance.GetModel<JalvaRen.Middleware.Model.PDA.PosTWsUserRegedit>(ProcessRMType.SQL, "select * from pos_t_ws_user_regedit ", param, DbModelType.SqlServer);
 
             return result?.CustID;
         }

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
-using JalvaRen.Middleware.Tools;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
@@ -47,7 +46,7 @@ namespace  JalvaRen.Middleware.Data.PDA
                  new DbPars( ){ SqlDbType = SqlDbType.VarChar,  ParameterName = "@encryptBalance", Value =string.IsNullOrWhiteSpace(req.encryptBalance) ? "" :req.encryptBalance    },
                new DbPars( ){ SqlDbType = SqlDbType.VarChar,  Direction= ParameterDirection.Output, Size=255,ParameterName = "@err_msg", Value = ""   }  };
         
-            return   DBHelper.Instance.ProcessRM("ss_Pr_d_vippay", param, ref  obj, DbModelType.SQL2008);
+            return   DBHelper.Instance.ProcessRM("ss_Pr_d_vippay", param, ref  obj, DbModelType.SqlServer);
 
         }
 
@@ -60,7 +59,7 @@ namespace  JalvaRen.Middleware.Data.PDA
             DbPars[] param = new DbPars[]{  
                  new DbPars( ){ SqlDbType = SqlDbType.VarChar, ParameterName = "@vip_no", Value = string.IsNullOrWhiteSpace(vipNo) ? "" :vipNo   }
              };
-            return DBHelper.Instance.GetModel<GetCardbalanchResq>(ProcessRMType.PROCEDURE, "ss_Pr_get_cardbalanch", param, DbModelType.SQL2008);
+            return DBHelper.Instance.GetModel<GetCardbalanchResq>(ProcessRMType.SqlStore, "ss_Pr_get_cardbalanch", param, DbModelType.SqlServer);
         }
         
 

@@ -17,7 +17,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars(){ SqlDbType=SqlDbType.VarChar,Size=50,ParameterName="@branch_no",Value=string.IsNullOrWhiteSpace(branch_no)?"":branch_no},
             };
             // Runs the stored procedure and wraps the rows in a ReturnModel list.
-            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetCashierList>(ProcessRMType.Procedure, "ss_pr_get_cashierlist", pars);
+            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetCashierList>(ProcessRMType.SqlStore, "ss_pr_get_cashierlist", pars);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace JalvaRen.Middleware.Data.PDA
             var pars = new DbPars[] {
                 new DbPars(){ SqlDbType=SqlDbType.VarChar,ParameterName="@branch_no",Value=string.IsNullOrWhiteSpace(branch_no)?"":branch_no},
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetCashlist>(ProcessRMType.Procedure, "ss_pr_get_cashlist", pars);
+            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetCashlist>(ProcessRMType.SqlStore, "ss_pr_get_cashlist", pars);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace JalvaRen.Middleware.Data.PDA
             var pars = new DbPars[] {
                        new DbPars(){ SqlDbType=SqlDbType.VarChar,ParameterName="@sheet_no",Value=string.IsNullOrWhiteSpace(sheet_no)?"":sheet_no},
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetItemDetailPre>(ProcessRMType.Procedure, "ss_pr_get_item_detail_pre", pars);
+            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetItemDetailPre>(ProcessRMType.SqlStore, "ss_pr_get_item_detail_pre", pars);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace JalvaRen.Middleware.Data.PDA
                         new DbPars(){ SqlDbType=SqlDbType.VarChar,Size=255 ,ParameterName="@memo",Value=string.IsNullOrWhiteSpace(req.memo)?"":req.memo}
             };
             // Runs as a plain parameterised query; values never enter the SQL text.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Query, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace JalvaRen.Middleware.Data.PDA
                         new DbPars(){ SqlDbType=SqlDbType.VarChar,Size=255,ParameterName="@res_item",Value=string.IsNullOrWhiteSpace(req.res_item)?"":req.res_item},
                         new DbPars(){ SqlDbType=SqlDbType.VarChar,Size=255,ParameterName="@item_clsno",Value=string.IsNullOrWhiteSpace(req.item_clsno)?"":req.item_clsno},
             };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Query, sb.ToString(), pars);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace JalvaRen.Middleware.Data.PDA
         {
             var pars = new DbPars[] {
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetVipType>(ProcessRMType.Procedure, "ss_pr_get_viptype_list", pars);
+            return DBHelper.Instance.GetRMList<Model.PDA.SsPrGetVipType>(ProcessRMType.SqlStore, "ss_pr_get_viptype_list", pars);
         }
     }
 }

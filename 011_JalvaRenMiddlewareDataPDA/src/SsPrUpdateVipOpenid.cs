@@ -47,7 +47,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 }
                 else
                 {
-                    return rtvResult.CommonResult1(ReturnEnum.保存数据发生错误).CommonResult2(new Model.PDA.SsPrUpdateVipOpenid
+                    return rtvResult.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new Model.PDA.SsPrUpdateVipOpenid
                     {
                         ret = obj[0]?.ToString(),
                         msg = obj[1]?.ToString()

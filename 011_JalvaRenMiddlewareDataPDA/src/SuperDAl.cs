@@ -36,7 +36,7 @@ namespace JalvaRen.Middleware.Data.PDA
                     new DbPars {SqlDbType = SqlDbType.VarChar, Size=50, ParameterName ="@sheet_no",Value= sheet_no }
                 };
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:BaseDAL Delete :", "delete ,sheet_no:" + sheet_no + ", tablename:" + tablename);
-                return DBHelper.Instance.ProcessRM(ProcessRMType.sql, sb.ToString(), paras);
+                return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), paras);
             }
             catch (Exception ex)
             {

@@ -29,7 +29,7 @@ namespace JalvaRen.Middleware.Data.PDA
             {
                     new DbPars {SqlDbType = SqlDbType.VarChar,Size=50, ParameterName ="@sheet_no",Value= string.IsNullOrWhiteSpace(sheet_no)?"":sheet_no }
             };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.sp, "pda_pr_insert_transferrequest", paras);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, "pda_pr_insert_transferrequest", paras);
 
 
         }
@@ -53,7 +53,7 @@ namespace JalvaRen.Middleware.Data.PDA
                     new DbPars {SqlDbType = SqlDbType.Decimal, ParameterName ="@up_flag",Value=req.up_flag },
                     new DbPars {SqlDbType = SqlDbType.VarChar, ParameterName ="@approve_flag",Value=string.IsNullOrWhiteSpace(req.approve_flag)?"":req.approve_flag },
             };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.sql, sql.ToString(), paras);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), paras);
 
 
 
@@ -80,7 +80,7 @@ namespace JalvaRen.Middleware.Data.PDA
                     new DbPars {SqlDbType = SqlDbType.Decimal, ParameterName ="@actural_qty",Value=req.actural_qty },
                     new DbPars {SqlDbType = SqlDbType.Decimal, ParameterName ="@sub_amt",Value=req.sub_amt },
             };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.sql, sql.ToString(), paras);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), paras);
 
 
         }
@@ -95,7 +95,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars {SqlDbType = SqlDbType.VarChar, ParameterName ="@approve_date",Value= string.IsNullOrWhiteSpace(approve_date)?"":approve_date },
                     new DbPars {SqlDbType = SqlDbType.VarChar, ParameterName ="@branch_no",Value= string.IsNullOrWhiteSpace(branch_no)?"":branch_no }
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.TransferRequestDetail>(ProcessRMType.sp, "pda_pr_get_transferrequest_detail", paras);
+            return DBHelper.Instance.GetRMList<Model.PDA.TransferRequestDetail>(ProcessRMType.SqlStore, "pda_pr_get_transferrequest_detail", paras);
 
         }
         /// <summary>
@@ -109,7 +109,7 @@ namespace JalvaRen.Middleware.Data.PDA
                 new DbPars {SqlDbType = SqlDbType.VarChar, ParameterName ="@approve_date",Value= string.IsNullOrWhiteSpace(approve_date)?"":approve_date },
                                     new DbPars {SqlDbType = SqlDbType.VarChar, ParameterName ="@branch_no",Value= string.IsNullOrWhiteSpace(branch_no)?"":branch_no }
             };
-            return DBHelper.Instance.GetRMList<Model.PDA.TransferRequestMaster>(ProcessRMType.sp, "pda_pr_get_transferrequest_master", paras);
+            return DBHelper.Instance.GetRMList<Model.PDA.TransferRequestMaster>(ProcessRMType.SqlStore, "pda_pr_get_transferrequest_master", paras);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace JalvaRen.Middleware.Data.MsSql.Imp
         /// </summary>
         /// <param name="productCode"></param>
         /// <returns></returns>
-        public abstract string InsertUpdateSerialByConfig(string productCode, string dbConfig = null);
+        public abstract string InsertUpdateSerialByConfig(string productCode, string dbConfig = null, string serialNo = null);
 
         /// <summary>
         /// 清除PDA临时数据

@@ -5,7 +5,7 @@ using JalvaRen.Middleware.Common.Component.Data.Helper;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using System.Data;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using SqlScript;
+using static JalvaRen.Middleware.Data.MsSql.Imp.SqlScript;
 
 namespace JalvaRen.Middleware.Data.MsSql.Imp
 {

@@ -82,7 +82,7 @@ namespace JalvaRen.Middleware.Data.MsSql.Imp
         /// <param name="CustId"></param>
         /// <param name="dbConfig"></param>
         /// <returns></returns>
-        public string InsertUpdateCustNoPart(int CustId, string dbConfig = null)
+        public string InsertUpdateCustNoPart(int CustId, string ProductCode, string dbConfig = null)
         {
             var productCode = BaseAppConfigHelper.Current.ConfigItems.Where(n => n.ProductCode == "15").FirstOrDefault();
             if (productCode != null)

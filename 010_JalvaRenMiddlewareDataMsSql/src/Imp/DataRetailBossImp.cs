@@ -3,7 +3,7 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.MsSql.Interface;
 using JalvaRen.Middleware.Model.Data.RetailBoss;
-using SqlScript;
+using static JalvaRen.Middleware.Data.MsSql.Imp.SqlScript;
 using System;
 using System.Data.SqlClient;
 

@@ -4,7 +4,7 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.MsSql.Interface;
 using JalvaRen.Middleware.Model.Data.Boss;
-using SqlScript;
+using static JalvaRen.Middleware.Data.MsSql.Imp.SqlScript;
 using System.Data;
 
 namespace JalvaRen.Middleware.Data.MsSql.Imp

@@ -1,4 +1,3 @@
-using Quanerel.Core;
 using System;
 using System.Linq;
 

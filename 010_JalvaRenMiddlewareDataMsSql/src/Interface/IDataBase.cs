@@ -232,7 +232,7 @@ namespace JalvaRen.Middleware.Data.MsSql.Interface
         /// 入库序列号
         /// </summary>
         /// <returns></returns>
-        string InsertUpdateSerialByConfig(string productCode, string dbConfig = null);
+        string InsertUpdateSerialByConfig(string productCode, string dbConfig = null, string serialNo = null);
 
         /// <summary>
         /// 入库序列号

@@ -2,6 +2,7 @@ using JalvaRen.Middleware.Model.Data.UI;
 using System.Collections.Generic;
 using System.Data;
 using JalvaRen.Middleware.Model.Data.YSManage;
+using JalvaRen.Middleware.Model.PDA;
 
 namespace JalvaRen.Middleware.Data.MsSql.Interface
 {

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Data.PDA.LogicHelp;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.REST.Util;
 

@@ -2,7 +2,6 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 using System;
 using System.Data;
@@ -87,7 +86,7 @@ namespace JalvaRen.Middleware.Data.PDA.InsertVipCost
             else
             {
                 result.
-                    CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.OtherExceptionCode).
+                    CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ThrowException).
                     CommonResult2(retZT.Item2).
                     CommonResult3(retZT.Item2).
                     CommonResult4("JalvaRen.Middleware.Data.PDA.InsertVipCost", "ToInsertVipCostZT").

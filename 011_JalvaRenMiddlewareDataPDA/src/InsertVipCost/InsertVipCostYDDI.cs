@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 using System.Data;
 using System.Reflection;
@@ -84,7 +83,7 @@ namespace JalvaRen.Middleware.Data.PDA.InsertVipCost
             else 
             {
                 result.
-                    CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.OtherExceptionCode).
+                    CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ThrowException).
                     CommonResult2(retZT.Item2).
                     CommonResult3(retZT.Item2).
                     CommonResult4("JalvaRen.Middleware.Data.PDA.InsertVipCost", "ToInsertVipCostZT").

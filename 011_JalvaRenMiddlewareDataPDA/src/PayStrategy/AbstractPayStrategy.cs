@@ -69,11 +69,11 @@ namespace JalvaRen.Middleware.Data.PDA.PayStrategy
 
                 if (trans != null)
                 {
-                    TransDBHelper.Create(trans).ProcessRM(ProcessRMType.Create, StrSql.ToString(), pars, "");
+                    TransDBHelper.Create(trans).ProcessRM(ProcessRMType.SQL, StrSql.ToString(), pars, "");
                 }
                 else
                 {
-                    DBHelper.Instance.ProcessRM(ProcessRMType.Create, StrSql.ToString(), pars);
+                    DBHelper.Instance.ProcessRM(ProcessRMType.SQL, StrSql.ToString(), pars);
                 }
             }
         }
@@ -99,11 +99,11 @@ namespace JalvaRen.Middleware.Data.PDA.PayStrategy
 
             if (trans != null)
             {
-                TransDBHelper.Create(trans).ProcessRM(ProcessRMType.Create, StrSql.ToString(), pars, "");
+                TransDBHelper.Create(trans).ProcessRM(ProcessRMType.SQL, StrSql.ToString(), pars, "");
             }
             else
             {
-                DBHelper.Instance.ProcessRM(ProcessRMType.Create, StrSql.ToString(), pars);
+                DBHelper.Instance.ProcessRM(ProcessRMType.SQL, StrSql.ToString(), pars);
             }
         }
 
