@@ -55,7 +55,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
                     };
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:BaseDAL Delete :", "delete ,sheet_no:" + sheetNo + ", tablename:" + tableName);
 
-                return DBHelper.Instance.ProcessRM(ProcessRMType.Master, sqlBuilder.ToString(), sqlParams, DbModelType.CommunityManagement,custId);
+                return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlBuilder.ToString(), sqlParams, DbModelType.SqlServer,custId);
             }
             catch (Exception ex)
             {
@@ -101,7 +101,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
                     };
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:BaseDAL Delete :", "delete ,sheet_no:" + sheetNo + ", tablename:" + tableName);
 
-                return DBHelper.Instance.ProcessRM(ProcessRMType.Master, sqlBuilder.ToString(), sqlParams, DbModelType.CommunityManagement,custid);
+                return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlBuilder.ToString(), sqlParams, DbModelType.SqlServer,custid);
             }
             catch (Exception ex)
             {
@@ -239,7 +239,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
 				Value=string.IsNullOrWhiteSpace(req.UpFlag) ? "":req.UpFlag
 			}
             };
-			return DBHelper.Instance.ProcessRM(ProcessRMType.Master,sqlBuilder.ToString(),sqlParams,DbModelType.CommunityManagement,custId);
+			return DBHelper.Instance.ProcessRM(ProcessRMType.SQL,sqlBuilder.ToString(),sqlParams,DbModelType.SqlServer,custId);
 		}
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
 				Value=string.IsNullOrWhiteSpace(req.SalePrice) ? "0":req.SalePrice
 			}
             };
-			return DBHelper.Instance.ProcessRM(ProcessRMType.Master,sqlBuilder.ToString(),sqlParams,DbModelType.CommunityManagement,custid);
+			return DBHelper.Instance.ProcessRM(ProcessRMType.SQL,sqlBuilder.ToString(),sqlParams,DbModelType.SqlServer,custid);
 		}
     }
 }

@@ -43,7 +43,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
             };
             // The lookup always runs on the default connection, because the target database is not
             // yet known.
-            ReturnModel<string>  returnModel = AbsHelper.CreateDefaultDBHelper().Query(ProcessRMType.Master, "select ServerLinkStr from CustomerDB where BossCustId= @BossCustId ", pars);
+            ReturnModel<string>  returnModel = AbsHelper.CreateDefaultDBHelper().Query(ProcessRMType.SQL, "select ServerLinkStr from CustomerDB where BossCustId= @BossCustId ", pars);
             if (returnModel.Success)
             {
                 // The stored value carries an OLE DB provider prefix that SqlClient connection

@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
-using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MaPr;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.REST.Util;
 using System.Collections.Generic;
@@ -30,7 +29,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BranchDI
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@BranchNo",Value=BranchNo},
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@DeliveryFlag",Value=DeliveryFlag}
                 };
-            return GetDBHelper().GetRMList<MaPrGetBranchListQueryResp>(Common.Imp.Sys.ProcessRMType.Proc, "ma_pr_get_branch_list_query", p);
+            return GetDBHelper().GetRMList<MaPrGetBranchListQueryResp>(Common.Imp.Sys.ProcessRMType.SqlStore, "ma_pr_get_branch_list_query", p);
         }
     }
 }

@@ -40,7 +40,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BusinessTemplateDI
                 {
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=req.RowVersion}
                 };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_template_list", p);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_template_list", p);
         }
 
         public  ReturnModel<DataSet> GetBranchTemplateList(BusinessTemplateReq req)
@@ -49,10 +49,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BusinessTemplateDI
                 {
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=req.RowVersion}
                 };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_branchtemplate_list", p);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_branchtemplate_list", p);
 
         } 
-        public ReturnModel<DataSet> GetItemTemplateList(BusinessTemplateReq req)
+        public virtual ReturnModel<DataSet> GetItemTemplateList(BusinessTemplateReq req)
         {
             List<DbPars> pList = new List<DbPars>() {
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=req.RowVersion}
@@ -67,7 +67,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BusinessTemplateDI
                 pList.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId });
                 pList.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@rowcount", Value = req.QueryCount });
             }
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_itemtemplate_list", pList.ToArray());
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_itemtemplate_list", pList.ToArray());
         }
 
     }

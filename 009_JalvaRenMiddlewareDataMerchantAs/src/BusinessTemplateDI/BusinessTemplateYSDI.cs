@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2;
 using JalvaRen.Middleware.REST.Util;
 
 namespace JalvaRen.Middleware.Data.MerchantAssistant.BusinessTemplateDI
@@ -41,7 +40,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BusinessTemplateDI
                                                new DbPars{SqlDbType = SqlDbType.VarChar ,Size=500, ParameterName="@rowcount", Value=req.QueryCount}  };
             // Returns the raw DataSet from ma_pr_get_itemtemplate_list without checking any status
             // column.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.GetDataSetByProc, "ma_pr_get_itemtemplate_list", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_itemtemplate_list", pars);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
     /// Base for customer data access. Create picks the subclass by product code, and the shared
     /// methods use whatever database that subclass's GetDBHelper returns.
     /// </summary>
-    public class AbsCustomerDI
+    public class AbsCustomerDI : ICustomerDI
     {
         public static AbsCustomerDI Create(string CustId)
         {
@@ -58,7 +58,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
                 {
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=string.IsNullOrWhiteSpace(rowVersion) ?"":rowVersion }
                 };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_customer_list", p);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_customer_list", p);
         }
         /// <summary>
         /// Copies the customer list into the SQLite file at sqliteDbPath as table "ClientInfo".
@@ -72,7 +72,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=string.IsNullOrWhiteSpace(rowVersion) ?"":rowVersion}
                 };
                 // This call passes CommData.SQLTimeOut2 as its timeout, unlike GetCustomerList.
-                var obj = GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_customer_list", p, Common.Component.Global.CommData.SQLTimeOut2);
+                var obj = GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_customer_list", p, Common.Component.Global.CommData.SQLTimeOut2);
                 // Only the first result table is copied. A result with no tables throws here and
                 // takes the catch path.
                 CustomerHelper.Create(sqliteDbPath, obj.Data.Tables[0], "ClientInfo").InitDB();
@@ -97,7 +97,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
             DbPars[] p =
                 {
                 };
-            return GetDBHelper().GetRMList<MaPrGetCustomerPifaPriceClassListResp>(ProcessRMType.Proc, "ma_pr_get_customer_PifaPriceClass_list", p);
+            return GetDBHelper().GetRMList<MaPrGetCustomerPifaPriceClassListResp>(ProcessRMType.SqlStore, "ma_pr_get_customer_PifaPriceClass_list", p);
 
         }
         public ReturnModel<string> UpdateCustomerInfo(MaPrUpdateCustomerInfoReq req)
@@ -125,7 +125,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
                     new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CreditAmt" , Value= req.CreditAmt }
 
                 };
-            return GetDBHelper().ProcessRM(ProcessRMType.Proc, "ma_pr_update_customer_info", p);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_update_customer_info", p);
         }
     }
 }

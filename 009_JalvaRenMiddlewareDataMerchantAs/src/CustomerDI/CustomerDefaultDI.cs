@@ -22,7 +22,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
                 {
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=req.RowVersion}
                 };
-            return GetDBHelper().SelectSqlByDataSet(Common.Imp.Sys.ProcessRMType.Proc, "ma_pr_get_customer_list_query", p);
+            return GetDBHelper().SelectSqlByDataSet(Common.Imp.Sys.ProcessRMType.SqlStore, "ma_pr_get_customer_list_query", p);
         }
     }
 }

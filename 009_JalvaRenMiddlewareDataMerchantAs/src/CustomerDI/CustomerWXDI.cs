@@ -31,7 +31,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@row_version",Value=req.RowVersion},
                     new DbPars() { SqlDbType = SqlDbType.VarChar,Size=500,ParameterName="@OperId",Value=req.OperId}
                 };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Proc, "ma_pr_get_customer_list_query", p);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_customer_list_query", p);
         }   
     }
 }

@@ -85,7 +85,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeleteTableDI
                         new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no" ,Value=sheetNo }
                     };
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:BaseDAL Delete :", "delete ,sheet_no:" + sheetNo + ", tablename:" + tableName);
-                var obj = DBHelper.ProcessRM(Common.Imp.Sys.ProcessRMType.Text, sb.ToString(), p);
+                var obj = DBHelper.ProcessRM(Common.Imp.Sys.ProcessRMType.SQL, sb.ToString(), p);
                 return obj;
             }
             catch (Exception ex)
@@ -118,7 +118,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeleteTableDI
                         new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no" ,Value=sheetNo }
                     };
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:BaseDAL Delete :", "delete ,sheet_no:" + sheetNo + ", tablename:" + tableName);
-                var obj = DBHelper.ProcessRM(Common.Imp.Sys.ProcessRMType.Text, sb.ToString(), p);
+                var obj = DBHelper.ProcessRM(Common.Imp.Sys.ProcessRMType.SQL, sb.ToString(), p);
                 return obj;
             }
             catch (Exception ex)

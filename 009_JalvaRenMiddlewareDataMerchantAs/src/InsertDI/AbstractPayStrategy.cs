@@ -66,12 +66,12 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // not enlist this insert.
             if (trans != null)
             {
-                DBHelper.Instance.ProcessRM(ProcessRMType.EXECUTE, sb.ToString(), pars, DbModelType.Sqlserver, "");
+                DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, "");
             }
             else
             {
                 // Without a transaction the row goes to the customer database named by custId.
-                DBHelper.Instance.ProcessRM(ProcessRMType.EXECUTE, sb.ToString(), pars, DbModelType.X4, custId);
+                DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, custId);
             }
         }
     }

@@ -41,7 +41,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                 new DbPars{ SqlDbType=System.Data.SqlDbType.VarChar,Size=500,ParameterName="@sheet_no",Value=string.IsNullOrWhiteSpace(sheetNo)?"":sheetNo}
             };
             // The procedure's result is mapped to MaPrInsertDeliveryReceivingResp by the helper.
-            return DBHelper.Instance.GetRM<MaPrInsertDeliveryReceivingResp>("ma_pr_insert_delivery_receiving", pars, DbModelType.X4, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertDeliveryReceivingResp>("ma_pr_insert_delivery_receiving", pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
              };
             // Returns the helper's ReturnModel without checking it. The caller must inspect the
             // result to know whether the row was written.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.EXECUTE, sb.ToString(), pars, DbModelType.Sqlserver, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, "");
         }
         /// <summary>
         /// Inserts one receipt item line into the customer database named by custid. The header and
@@ -169,7 +169,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                  new DbPars{ SqlDbType=System.Data.SqlDbType.VarChar,Size=500,ParameterName="@ProductDate",Value=string.IsNullOrWhiteSpace(req.ProductDate)?null:req.ProductDate},
             };
             // SubAmt is stored as given and is not computed from ActuralPrice and ActuralQty here.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.EXECUTE, sb.ToString(), pars, DbModelType.X4, custid);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, custid);
         }
     }
 }

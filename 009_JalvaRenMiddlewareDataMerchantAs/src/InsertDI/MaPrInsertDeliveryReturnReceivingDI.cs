@@ -43,7 +43,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             };
             // custId is passed through to choose the customer's SQL Server connection. The
             // procedure's result is read into the response type by the helper.
-            return DBHelper.Instance.GetRM<MaPrInsertDeliveryReturnReceivingResp>("ma_pr_insert_delivery_return_receiving", pars, DbModelType.MaSqlServer, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertDeliveryReturnReceivingResp>("ma_pr_insert_delivery_return_receiving", pars, DbModelType.SqlServer, custId);
         }
         /// <summary> 新增退货主表 </summary>
         public ReturnModel<string> InsertMaster(MaTDeliveryReturnReceivingMasterReq req, string custId)
@@ -110,7 +110,7 @@ INSERT INTO [ma_t_delivery_return_receiving_master]
             };
             // Plain INSERT of a single header row. Duplicate sheet numbers are not checked here,
             // so whatever the table enforces decides the outcome.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.INSERT, sql.ToString(), pars, DbModelType.MaSqlServer, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary> 新增退货明细表 </summary>
@@ -171,7 +171,7 @@ INSERT INTO  [ma_t_delivery_return_receiving_detail]
                 new DbPars(){SqlDbType=SqlDbType.VarChar,Size=500,ParameterName="@SalePrice",Value=string.IsNullOrWhiteSpace(req.SalePrice)?"0":req.SalePrice}
             };
             // Each line is inserted on its own, not in a shared transaction with the header.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.INSERT, sql.ToString(), pars, DbModelType.MaSqlServer, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custId);
         }
     }
 }

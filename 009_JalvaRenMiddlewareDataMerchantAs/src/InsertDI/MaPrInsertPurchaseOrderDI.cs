@@ -1,8 +1,5 @@
-using JalvaRen.Middleware.Common.WebApi.Sys;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.PDA.ReqDTO;
-using JalvaRen.Middleware.Model.PDA.RespDTO;
 using JalvaRen.Middleware.REST.Util;
 using System;
 using System.Data;
@@ -51,7 +48,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                   };
             // The procedure runs against the database picked by custId, and its result is mapped
             // into MaPrInsertPurchaseOrderResp.
-            return Common.Imp.Sys.DBHelper.Instance.GetRM<MaPrInsertPurchaseOrderResp>("ma_pr_insert_purchase_order", paras, Common.Component.Data.Model.DbModelType.MsSql, custId);
+            return Common.Imp.Sys.DBHelper.Instance.GetRM<MaPrInsertPurchaseOrderResp>("ma_pr_insert_purchase_order", paras, Common.Component.Data.Model.DbModelType.SqlServer, custId);
         }
         #endregion
 
@@ -133,7 +130,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // Runs the INSERT once and returns the helper's ReturnModel as is; this method itself
             // adds no check on the outcome, so a failed insert reaches the caller only through
             // that result.
-            return Common.Imp.Sys.DBHelper.Instance.ProcessRM(Common.Imp.Sys.ProcessRMType.Single, SelectSql.ToString(), paras, Common.Component.Data.Model.DbModelType.MsSql, custId);
+            return Common.Imp.Sys.DBHelper.Instance.ProcessRM(Common.Imp.Sys.ProcessRMType.SQL, SelectSql.ToString(), paras, Common.Component.Data.Model.DbModelType.SqlServer, custId);
         }
         #endregion 
 
@@ -207,7 +204,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                   };
             // Runs the INSERT once and returns the helper's ReturnModel as is. Each line item is
             // written by its own call, so a note with several items takes several calls.
-            return Common.Imp.Sys.DBHelper.Instance.ProcessRM(Common.Imp.Sys.ProcessRMType.Single, SelectSql.ToString(), paras, Common.Component.Data.Model.DbModelType.MsSql, custId);
+            return Common.Imp.Sys.DBHelper.Instance.ProcessRM(Common.Imp.Sys.ProcessRMType.SQL, SelectSql.ToString(), paras, Common.Component.Data.Model.DbModelType.SqlServer, custId);
         }
         #endregion 
     }

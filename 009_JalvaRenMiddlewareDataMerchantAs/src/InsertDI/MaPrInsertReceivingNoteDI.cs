@@ -51,7 +51,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                 };
             // The result is mapped to MaPrInsertReceivingNoteResp, so the columns the procedure
             // returns have to line up with that type.
-            return DBHelper.Instance.GetRM<MaPrInsertReceivingNoteResp>("ma_pr_insert_receiving_note", pars, DbModelType.MSSql, custid);
+            return DBHelper.Instance.GetRM<MaPrInsertReceivingNoteResp>("ma_pr_insert_receiving_note", pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
         /// Inserts one header row. It goes to the MySql connection with an empty connection key,
@@ -122,7 +122,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             };
             // The empty last argument is the connection key passed to DBHelper for this MySql
             // insert.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sberr.ToString(), pars, DbModelType.MySql, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, "");
         }
         /// <summary>
         /// Inserts one line row of a receiving note into the database picked by custid. It does not
@@ -184,7 +184,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             };
             // Runs on MSSql with custid, the same connection as Process, not the MySql one that
             // InsertMaster uses.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sberr.ToString(), pars, DbModelType.MSSql, custid);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                 };
             // The result is mapped to MaPrInsertReceivingReturnResp, so the columns the procedure
             // returns must fit that type.
-            return DBHelper.Instance.GetRM<MaPrInsertReceivingReturnResp>("ma_pr_insert_receiving_return", pars, DbModelType.MSSql, custid);
+            return DBHelper.Instance.GetRM<MaPrInsertReceivingReturnResp>("ma_pr_insert_receiving_return", pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
         /// Inserts one return header row through MySql with an empty connection key, while the
@@ -116,7 +116,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             };
             // The empty final argument is the connection key given to DBHelper for this MySql
             // insert.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sberr.ToString(), pars, DbModelType.MySql, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, "");
         }
         /// <summary>
         /// Inserts one return line into the database chosen by custid. No header check is made
@@ -175,7 +175,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@SalePrice" ,Value= string.IsNullOrWhiteSpace(req.SalePrice)?"0":req.SalePrice}
                             };
             // Uses MSSql with custid, matching Process and not InsertMaster.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sberr.ToString(), pars, DbModelType.MSSql, custid);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                                                                         };
             // The sheet's master and detail rows must already be stored before this call, since
             // the procedure receives only the sheet number.
-            return DBHelper.Instance.GetRM<MaPrInsertRequestResp>("ma_pr_insert_request", pars, DbModelType.MERCHANTASSISTANT, custid);
+            return DBHelper.Instance.GetRM<MaPrInsertRequestResp>("ma_pr_insert_request", pars, DbModelType.SqlServer, custid);
         }
 
 
@@ -123,7 +123,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // InsertDetail writes to the merchant-assistant database for custId. The two inserts
             // therefore run on separate connections and are not one transaction; a failed detail
             // insert leaves the master row in place.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sql.ToString(), pars, DbModelType.PDA, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.PDADBMsSql, "");
 
         }
 
@@ -189,7 +189,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ProductDate", Value =string.IsNullOrWhiteSpace(req.ProductDate)?null:req.ProductDate},
                                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value =string.IsNullOrWhiteSpace(req.SalePrice)?"0":req.SalePrice}
                         };
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sql.ToString(), pars, DbModelType.MERCHANTASSISTANT, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custId);
         }
 
 

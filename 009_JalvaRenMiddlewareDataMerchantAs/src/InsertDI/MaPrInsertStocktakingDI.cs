@@ -44,7 +44,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                                                                         };
             // The procedure receives only the sheet number, so the master and detail rows for that
             // sheet must be inserted before this is called.
-            return DBHelper.Instance.GetRM<MaPrInsertStocktakingResp>("ma_pr_insert_stocktaking", pars, DbModelType.MERCHANTASSISTANT, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertStocktakingResp>("ma_pr_insert_stocktaking", pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                         };
             // Each insert runs through its own ProcessRM call, so master and details are not
             // wrapped in one transaction here; a detail failure does not undo the master row.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sql.ToString(), pars, DbModelType.MERCHANTASSISTANT, custid);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custid);
 
         }
 
@@ -194,7 +194,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                         };
             // Returns the insert result unchanged; the caller must check it before calling
             // Process, because a missing line is not detected here.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Insert, sql.ToString(), pars, DbModelType.MERCHANTASSISTANT, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custId);
         }
 
 

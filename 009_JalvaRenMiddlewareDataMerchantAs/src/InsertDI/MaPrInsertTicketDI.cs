@@ -35,7 +35,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             DbPars[] pars = {
                   new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheetNo) ? "" : sheetNo }
                                                                         };
-            return DBHelper.Instance.GetRM<MaPrInsertTicketResp>("ma_pr_insert_ticket", pars, DbModelType.MERCHANTASSISTANT, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertTicketResp>("ma_pr_insert_ticket", pars, DbModelType.SqlServer, custId);
         }
 
     }

@@ -35,7 +35,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             DbPars[] pars = {
                   new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(sheetNo) ? "" : sheetNo }
                                                                         };
-            return DBHelper.Instance.GetRM<MaPrInsertTicketOrderResp>("ma_pr_insert_ticket_order", pars, DbModelType.MERCHANTASSISTANT, CustId);
+            return DBHelper.Instance.GetRM<MaPrInsertTicketOrderResp>("ma_pr_insert_ticket_order", pars, DbModelType.SqlServer, CustId);
         }
 
     }

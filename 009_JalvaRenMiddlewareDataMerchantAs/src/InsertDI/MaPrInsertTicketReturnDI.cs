@@ -62,7 +62,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // Runs the stored routine ma_pr_insert_ticket_return against the local SQLite store
             // chosen by custId. The result is mapped into MaPrInsertTicketReturnResp and wrapped
             // in a ReturnModel.
-            return DBHelper.Instance.GetRM<MaPrInsertTicketReturnResp>("ma_pr_insert_ticket_return", pars, DbModelType.LocalSqlite, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertTicketReturnResp>("ma_pr_insert_ticket_return", pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary>
@@ -137,11 +137,11 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                              new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value =  string.IsNullOrWhiteSpace(req.Memo)  ? "" : req.Memo },
                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value =  string.IsNullOrWhiteSpace(req.UpFlag) ? "" : req.UpFlag },
             };
-            // Unlike InsertDetail and Process, this header insert targets DbModelType.MsSql with
+            // Unlike InsertDetail and Process, this header insert targets DbModelType.SqlServer with
             // an empty customer id, so it does not use the per-customer SQLite store. The header
             // and its line items may therefore be written to different databases. Each call is a
             // separate statement, so a header can be stored even if a later detail insert fails.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.MsSql, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, "");
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
 
             // Writes the line item into the customer's local SQLite store selected by custId. The
             // string result reports the outcome through ReturnModel.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.LocalSqlite, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // Runs the stored routine ma_pr_insert_transfer_in against the local SQLite store
             // chosen by custId. The result is mapped into MaPrInsertTransferInResp and wrapped in
             // a ReturnModel.
-            return DBHelper.Instance.GetRM<MaPrInsertTransferInResp>("ma_pr_insert_transfer_in", pars, DbModelType.LocalSqlite, custId);
+            return DBHelper.Instance.GetRM<MaPrInsertTransferInResp>("ma_pr_insert_transfer_in", pars, DbModelType.SqlServer, custId);
         }
 
      
@@ -144,7 +144,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // Writes to the customer's local SQLite store selected by custId. The header and each
             // detail row are separate calls, so a header can remain stored even if a later detail
             // insert fails.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.LocalSqlite, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary>
@@ -215,7 +215,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
 
             // Writes the line item into the customer's local SQLite store selected by custId. The
             // string result reports the outcome through ReturnModel.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.String, sqlTxt.ToString(), pars, DbModelType.LocalSqlite, custId);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // against a partial document.
             return DBHelper.Instance.GetRM<MaPrInsertTransferOutResp>(
                "ma_pr_insert_transfer_out",
-               parsproc, DbModelType.UseSqlString4, custid
+               parsproc, DbModelType.SqlServer, custid
                );
         }
 
@@ -238,7 +238,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // detail rows and the procedure use UseSqlString4 with custid. A change to either
             // argument here alters which target the header is written to, independently of its
             // lines.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Execute, strSql.ToString(), parsproc, DbModelType.UseSqlString2, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parsproc, DbModelType.SqlUseServer2, "");
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             // Each call inserts exactly one detail line, so a document with n lines needs n calls.
             // No duplicate check is made here: calling twice with the same FlowId and SheetNo
             // issues two inserts.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.Execute, strSql.ToString(), parsproc, DbModelType.UseSqlString4, custid);
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parsproc, DbModelType.SqlServer, custid);
         }
     }
 }

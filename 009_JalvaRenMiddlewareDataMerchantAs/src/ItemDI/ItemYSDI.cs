@@ -6,7 +6,6 @@ using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.Response;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.REST.Util.Enum;
 using System.Text;
@@ -66,7 +65,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
 
             // Runs the insert as plain parameterized SQL, not a stored procedure, and returns the
             // helper's string result.
-            return GetDBHelper().ProcessRM(ProcessRMType.ExecSqlToString, sql.ToString(),
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql.ToString(),
                                             para
                                               );
 
@@ -78,7 +77,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public override ReturnModel<DataSet> GetPosItemDetailList(MaPrGetPosItemDetailListReq req)
+        public override ReturnModel<DataSet> GetPosItemDetailList(MaPrGetPosItemDetailReq req)
         {
             // Values are passed through unchanged, so null request fields reach the procedure as
             // they are; only the first five parameters carry an explicit size of 500.
@@ -148,7 +147,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                 });
             }
 
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.GetDataSetByProc,
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore,
                 "ma_pr_get_pos_item_detail_list", pars.ToArray());
         }
 
@@ -230,7 +229,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
             {
                 // The procedure's own Msg becomes the error text, and the data returned by the
                 // procedure is kept on the result alongside the failure code.
-                rm.CommonResult1(ReturnEnum.GetPosItemDetailFail)
+                rm.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                     .CommonResult2(rm.Data ?? new MaPrGetPosItemDetailResp())
                     .CommonResult3(rm.Data.Msg?.ToString())
                     .CommonResult5("");
@@ -264,7 +263,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                                      new DbPars(){SqlDbType=SqlDbType.VarChar,Size=500,ParameterName="@operid",Value=operid}
                                   };
 
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.GetDataSetByProc, "ma_pr_get_item_lists", para);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_item_lists", para);
 
         }
 
@@ -287,7 +286,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
 
             // Each row of the procedure result is mapped to one MaPrGetItemDetailPreResp in the
             // returned list.
-            return GetDBHelper().GetRMList<MaPrGetItemDetailPreResp>(ProcessRMType.GetDataSetByProc, "ma_pr_get_item_detail_pre", parss);
+            return GetDBHelper().GetRMList<MaPrGetItemDetailPreResp>(ProcessRMType.SqlStore, "ma_pr_get_item_detail_pre", parss);
 
         }
     }

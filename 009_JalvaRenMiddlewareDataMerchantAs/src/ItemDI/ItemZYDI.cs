@@ -58,7 +58,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                 new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 255, ParameterName = "@cler_no", Value = req.ClerNo},
             };
 
-            return GetDBHelper().ProcessRM(ProcessRMType.Sql, sb.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
 
         }
 
@@ -67,7 +67,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public override ReturnModel<DataSet> GetPosItemDetailList(MaPrGetPosItemDetailListReq req)
+        public override ReturnModel<DataSet> GetPosItemDetailList(MaPrGetPosItemDetailReq req)
         {
             // Request values are passed unchanged, including nulls. The procedure must handle
             // missing branch, item or member numbers.
@@ -86,7 +86,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
             {
                 pars.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, ParameterName = "@sellway", Value = req.sellway });
             }
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure, "ma_pr_get_pos_item_detail_list", pars.ToArray());
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pos_item_detail_list", pars.ToArray());
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
             // null result or null Data is returned unchanged.
             if (rm != null && rm.Data != null && (rm.Data.Ret != "1"))
             {
-                rm.CommonResult1(REST.Util.Enum.ReturnEnum.STOREGET_ERR_NO_PROMO).CommonResult2(rm.Data ?? new MaPrGetPosItemDetailResp())
+                rm.CommonResult1(REST.Util.Enum.ReturnEnum.SQLServerStoreLogicError).CommonResult2(rm.Data ?? new MaPrGetPosItemDetailResp())
                .CommonResult3(rm.Data.Msg?.ToString()).CommonResult5("");
             }
 
@@ -144,7 +144,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                  new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@branchno",Value =branchNo},
                   new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@operid",Value =operid}
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure, "ma_pr_get_item_lists", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_item_lists", pars);
         }
     }
 }

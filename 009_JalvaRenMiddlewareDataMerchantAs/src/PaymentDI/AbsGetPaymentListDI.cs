@@ -50,7 +50,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PaymentDI
         {
             // The procedure is called with no parameters, so req does not affect the result.
             DbPars[] dbpars = new DbPars[] { };
-            return GetDBHelper().GetRMList<MaPrGetPaymentListResp>(ProcessRMType.CALLPROC, "ma_pr_get_payment_list", dbpars);
+            return GetDBHelper().GetRMList<MaPrGetPaymentListResp>(ProcessRMType.SqlStore, "ma_pr_get_payment_list", dbpars);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PaymentDI
             DbPars[] dbpars = new DbPars[] { };
             // Like GetPaymentList, this passes no parameters and returns the procedure output as a
             // DataSet.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.CALLPROC, "ma_pr_get_payment_lists_pay", dbpars,"0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_payment_lists_pay", dbpars,"0");
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Extended;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
@@ -63,7 +62,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
             DbPars[] pars = new[] { new DbPars { SqlDbType = System.Data.SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = string.IsNullOrWhiteSpace(SheetNo) ? "" : SheetNo } };
             // Branch rows are read by sheet number. A blank sheet number is sent as "", which the
             // procedure receives as an empty key, not null.
-            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentBranchListResp>(ProcessRMType.PROC, "ma_pr_get_priceadjustment_branch_list", pars);
+            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentBranchListResp>(ProcessRMType.SqlStore, "ma_pr_get_priceadjustment_branch_list", pars);
         }
 
         /// <summary>
@@ -77,7 +76,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
             // @SheetNo. The name must match each procedure's declaration.
             DbPars[] pars = new[] { new DbPars {SqlDbType = System.Data.SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value = string.IsNullOrWhiteSpace(SheetNo) ? "" : SheetNo}
             };
-            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentInfoResp>(ProcessRMType.PROC, "ma_pr_get_priceadjustment_info", pars);
+            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentInfoResp>(ProcessRMType.SqlStore, "ma_pr_get_priceadjustment_info", pars);
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
                 new DbPars { SqlDbType = System.Data.SqlDbType.VarChar, Size = 500, ParameterName = "@end_date", Value = string.IsNullOrWhiteSpace(EndDate) ? "" : EndDate } ,
                 new DbPars { SqlDbType = System.Data.SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = OperId }
             };
-            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentListResp>(ProcessRMType.PROC, "ma_pr_get_priceadjustment_list", pars);
+            return GetDBHelper().GetRMList<MaPrGetPriceadjustmentListResp>(ProcessRMType.SqlStore, "ma_pr_get_priceadjustment_list", pars);
         }
 
         #endregion
@@ -151,7 +150,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
                 new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@ExecuteDate", Value = string.IsNullOrWhiteSpace(req.ExecuteDate) ? null : req.ExecuteDate }  ,
                 new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@Memo", Value = string.IsNullOrWhiteSpace(req.Memo) ? "" : req.Memo }  ,
                 new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@UpFlag", Value = string.IsNullOrWhiteSpace(req.UpFlag) ? "" : req.UpFlag }  };
-            return GetDBHelper().ProcessRM(ProcessRMType.TEXT, strSql.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, strSql.ToString(), pars);
         }
 
         /// <summary>
@@ -232,7 +231,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@OldDeliveryPrice", Value = string.IsNullOrWhiteSpace(req.OldDeliveryPrice) ? "0" : req.OldDeliveryPrice},
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@NewDeliveryPrice", Value = string.IsNullOrWhiteSpace(req.NewDeliveryPrice) ? "0" : req.NewDeliveryPrice}
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.TEXT, strSql.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, strSql.ToString(), pars);
         }
 
         /// <summary>
@@ -257,7 +256,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
             DbPars[] pars = new[]{
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@SheetNo", Value = string.IsNullOrWhiteSpace(req.SheetNo) ? "" : req.SheetNo},
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@BranchId", Value = string.IsNullOrWhiteSpace(req.BranchId) ? "" : req.BranchId}};
-            return GetDBHelper().ProcessRM(ProcessRMType.TEXT, strSql.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, strSql.ToString(), pars);
         }
 
         /// <summary>
@@ -276,7 +275,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
             };
             // In the base class the result comes straight from the procedure through ProcessRM.
             // Editions that override this method may build the result differently.
-            return GetDBHelper().ProcessRM(ProcessRMType.PROC, "ma_pr_approve_priceadjustment", pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_priceadjustment", pars);
         }
 
         #endregion
@@ -366,7 +365,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@OldDeliveryPrice", Value = string.IsNullOrWhiteSpace(req.OldDeliveryPrice) ? "0" : req.OldDeliveryPrice},
 				new DbPars { SqlDbType = System.Data.SqlDbType.VarChar,Size=500, ParameterName = "@NewDeliveryPrice", Value = string.IsNullOrWhiteSpace(req.NewDeliveryPrice) ? "0" : req.NewDeliveryPrice}
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.TEXT, strSql.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, strSql.ToString(), pars);
         }
     }
 

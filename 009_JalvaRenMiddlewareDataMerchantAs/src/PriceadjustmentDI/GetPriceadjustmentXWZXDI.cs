@@ -241,7 +241,7 @@ INSERT INTO  ma_t_priceadjustment_detail
             };
             // INSERT mode runs the statement with the parameters above against the customer
             // database chosen by GetDBHelper.
-            return GetDBHelper().ProcessRM(ProcessRMType.INSERT, str.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, str.ToString(), pars);
         }
     }
 }

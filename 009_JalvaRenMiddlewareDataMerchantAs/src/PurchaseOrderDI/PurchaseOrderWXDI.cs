@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@cust_no", Value =req.CustNo },
             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value =req.SheetNo }
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.AutoRun_ReturnModel, "ma_pr_get_purchase_orderplan_list", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_purchase_orderplan_list", pars, "0");
         }
 
         public override ReturnModel<List<MaPrGetPurchaseOrderInfoResp>> GetPurchaseOrderInfo(MaPrGetPurchaseOrderInfoReq req)
@@ -51,7 +51,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
                     new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_type", Value =string.IsNullOrWhiteSpace(req.SheetType) ?"":req.SheetType }
                 };
             }
-            return GetDBHelper().GetRMList<MaPrGetPurchaseOrderInfoResp>(ProcessRMType.AutoRun_ReturnModel, "ma_pr_get_purchase_order_info", pars);
+            return GetDBHelper().GetRMList<MaPrGetPurchaseOrderInfoResp>(ProcessRMType.SqlStore, "ma_pr_get_purchase_order_info", pars);
         }
     }
 }

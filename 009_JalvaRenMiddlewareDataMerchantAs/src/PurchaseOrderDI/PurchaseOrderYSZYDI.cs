@@ -56,7 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value =req.OperId },
             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value =req.SheetNo }
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.AutoRun_ReturnModel, "ma_pr_get_purchase_orderplan_list", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_purchase_orderplan_list", pars, "0");
         }
     }
 }

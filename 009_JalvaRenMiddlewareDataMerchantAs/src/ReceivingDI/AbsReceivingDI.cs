@@ -53,7 +53,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                                               Value=string.IsNullOrWhiteSpace(SheetNo)?"":SheetNo,
                                                           }
                                                       };
-            return this.GetDBHelper().GetRMList<MaPrGetReceivingNoteInfoResp>(ProcessRMType.查询, "ma_pr_get_receiving_note_info", itemPara);
+            return this.GetDBHelper().GetRMList<MaPrGetReceivingNoteInfoResp>(ProcessRMType.SqlStore, "ma_pr_get_receiving_note_info", itemPara);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
             pardbs.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value =br });
             // The last argument "0" is passed to the helper for every DataSet query in this class;
             // keep it the same as in the other list calls.
-            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.查询, "ma_pr_get_receiving_note_list", pardbs.ToArray(), "0");
+            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_receiving_note_list", pardbs.ToArray(), "0");
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                                               Value=string.IsNullOrWhiteSpace(SheetNo)?"":SheetNo,
                                                           }
                                                       };
-            return this.GetDBHelper().GetRMList<MaPrGetReceivingNoteOriinfoResp>(ProcessRMType.查询, "ma_pr_get_receiving_note_oriinfo", itemPara);
+            return this.GetDBHelper().GetRMList<MaPrGetReceivingNoteOriinfoResp>(ProcessRMType.SqlStore, "ma_pr_get_receiving_note_oriinfo", itemPara);
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                                                   Value=string.IsNullOrWhiteSpace(SupNo)?"":SupNo,
                                                               }
                                                       };
-            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.查询, "ma_pr_get_receiving_note_orilist", itemPara, "0");
+            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_receiving_note_orilist", itemPara, "0");
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                                               Value=string.IsNullOrWhiteSpace(SheetNo)?"":SheetNo,
                                                           }
                                                       };
-            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.查询, "ma_pr_get_receiving_return_info", itemPara, "0");
+            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_receiving_return_info", itemPara, "0");
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
         /// </summary>
         /// <param name="req">开始时间、结束时间、是否审核、供应商编号、单号、门店编号</param>
         /// <returns></returns>
-        public ReturnModel<DataSet> GetReceivingReturnList(MaPrGetReceivingReturnListReq req)
+        public virtual ReturnModel<DataSet> GetReceivingReturnList(MaPrGetReceivingReturnListReq req)
         {
             // Same filter convention as the receiving-note list, with a sheet-number filter added.
             // req must not be null, because its properties are read directly.
@@ -243,7 +243,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
             // handling in GetReceivingNoteList.
             pardbs.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value =req.BranchNo });
 
-            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.查询, "ma_pr_get_receiving_return_list", pardbs.ToArray(), "0");
+            return this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_receiving_return_list", pardbs.ToArray(), "0");
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                               Value=string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag,
                                           }
                                       };
-            return this.GetDBHelper().ProcessRM(ProcessRMType.添加, sbSql.ToString(), parmNames);
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SQL, sbSql.ToString(), parmNames);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public ReturnModel<string> InsertReceivingNoteDetail(MaTReceivingNoteDetailReq req)
+        public virtual ReturnModel<string> InsertReceivingNoteDetail(MaTReceivingNoteDetailReq req)
         {
             // This is the base detail insert with the fourteen columns common to every product
             // edition; the product checks below may replace it with a longer one.
@@ -648,7 +648,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
             }
             // One call inserts one detail row. The header and detail inserts are separate calls,
             // so there is nothing here that makes them succeed or fail together.
-            return this.GetDBHelper().ProcessRM(ProcessRMType.添加, sbSql.ToString(), lisPars.ToArray());
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SQL, sbSql.ToString(), lisPars.ToArray());
         }
         /// <summary>
         /// 新增供应商退货主表信息
@@ -813,7 +813,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                               Value=string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag,
                                           }
                                       };
-            return this.GetDBHelper().ProcessRM(ProcessRMType.添加, sbSql.ToString(), parmNames);
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SQL, sbSql.ToString(), parmNames);
         }
 
         /// <summary>
@@ -958,7 +958,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                           },
 
                                       };
-            return this.GetDBHelper().ProcessRM(ProcessRMType.添加, sbSql.ToString(), parmNames);
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SQL, sbSql.ToString(), parmNames);
         }
 
         /// <summary>
@@ -967,7 +967,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
         /// <param name="operId"></param>
         /// <param name="sheetNo"></param>
         /// <returns></returns>
-        public ReturnModel<string> ApproveReceivingNote(string operId, string sheetNo)
+        public virtual ReturnModel<string> ApproveReceivingNote(string operId, string sheetNo)
         {
             // sheetNo is passed to the procedure as one string. Handling of several sheets, as the
             // summary suggests, depends on the format the procedure expects.
@@ -989,13 +989,13 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                       };
             // Approval is run through ProcessRM with the 查询 type, not 添加, which is the same type
             // the read-only list calls use.
-            return this.GetDBHelper().ProcessRM(ProcessRMType.查询, "ma_pr_approve_receiving_note", parmNames);
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_receiving_note", parmNames);
         }
         /// <summary>
         /// Approves a supplier-return sheet. It mirrors ApproveReceivingNote, with the same
         /// parameters and the same blank-to-empty handling.
         /// </summary>
-        public ReturnModel<string> ApproveReceivingReturn(string operId, string sheetNo)
+        public virtual ReturnModel<string> ApproveReceivingReturn(string operId, string sheetNo)
         {
             DbPars[] parmNames ={
                                            new DbPars()
@@ -1013,7 +1013,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                                               Value=string.IsNullOrWhiteSpace(sheetNo)?"":sheetNo,
                                           }
                                       };
-            return this.GetDBHelper().ProcessRM(ProcessRMType.查询, "ma_pr_approve_receiving_return", parmNames);
+            return this.GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_receiving_return", parmNames);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sup_no", Value = (string.IsNullOrWhiteSpace(req.SupNo) ? "" : req.SupNo) },
                new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_no", Value = (string.IsNullOrWhiteSpace(req.SheetNo) ? "" : req.SheetNo) }
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure, "ma_pr_get_receiving_return_list", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_receiving_return_list", pars);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
 
             // The approval procedure runs through the transaction helper. It uses this helper's
             // connection string, with the procedure name as key and its parameters as value.
-            var retJSN = ProcessTransHelper.Create(GetDBHelper().ConnStr).ProcessTrans(new System.Collections.Generic.Dictionary<string, DbPars[]>
+            ProcessTransHelper.Create(GetDBHelper().ConnStr).ProcessTrans(new System.Collections.Generic.Dictionary<string, DbPars[]>
                                                                                    {{ "ma_pr_approve_receiving_note",pars }});
 
             // The result is built from fixed success values: both messages are "成功" and the counts
@@ -86,7 +86,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
             var retMode = new ReturnModel<string>();
 
             // Same transactional call as receipt approval, but with the return-note procedure.
-            var retJSN = ProcessTransHelper.Create(GetDBHelper().ConnStr).ProcessTrans(new System.Collections.Generic.Dictionary<string, DbPars[]>
+            ProcessTransHelper.Create(GetDBHelper().ConnStr).ProcessTrans(new System.Collections.Generic.Dictionary<string, DbPars[]>
                                                                                    {{ "ma_pr_approve_receiving_return",pars }});
 
             return retMode.SuccessResult1().SuccessResult2("成功").SuccessResult3("成功").SuccessResult4(this.GetType().ToString(), System.Reflection.MethodBase.GetCurrentMethod().Name).SuccessResult5(1).SuccessResult6(1);
@@ -156,7 +156,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI
                 new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value = (string.IsNullOrWhiteSpace(req.SalePrice) ? "0" : req.SalePrice)  },
                 new DbPars(){ SqlDbType = SqlDbType.VarChar, Size = 200, ParameterName = "@BranchId", Value =(string.IsNullOrWhiteSpace(req.BranchId)?"":req.BranchId) }                 
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.Sql, sb.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
 
         }
     }

@@ -52,7 +52,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RegionDI
             var dbpars = new DbPars[] { 
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@AreaType", Value=req.AreaType}
             };
-            return GetDBHelper().SelectSqlByDataSet(SqlName: "ma_pr_get_region_list", Pars: dbpars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_region_list", dbpars);
         }
     }
 

@@ -56,7 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@sheet_no", Value=string.IsNullOrWhiteSpace(SheetNo)?"":SheetNo},
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@sheet_type", Value=string.IsNullOrWhiteSpace(sheetType)?"":sheetType}
             };
-            return GetDBHelper().SelectSqlByDataSet(SqlName: "ma_pr_get_request_info", Pars: dbpars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_info", dbpars);
         }
 
         public ReturnModel<DataSet> GetRequestOriList(string beginDate, string endDate, string operId)
@@ -66,7 +66,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@end_date", Value=string.IsNullOrWhiteSpace(endDate)?"":endDate},
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@OperId", Value=string.IsNullOrWhiteSpace(operId)?"":operId}
             };
-            return GetDBHelper().SelectSqlByDataSet(SqlName: "ma_pr_get_request_orilist", Pars: dbpars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_orilist", dbpars);
         }
         /// <summary>
         /// The stored procedure's result is mapped into MaPrInsertRequestResp by GetRM. A blank
@@ -122,7 +122,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                 // TemplateId is passed as given, with no blank-to-default substitution.
                 plist.Add(new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TemplateId", Value = req.TemplateId });
             }
-            return GetDBHelper().ProcessRM(ProcessRMType.insert, sb.ToString(), plist.ToArray());
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), plist.ToArray());
         }
         /// <summary>
         /// Inserts one line of a request sheet. As with the master row, blank numbers become "0"
@@ -168,7 +168,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                 plist.Add(new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Pcs", Value = req.Pcs });
             }
 
-            return GetDBHelper().ProcessRM(ProcessRMType.insert, sb.ToString(), plist.ToArray());
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), plist.ToArray());
         }
         /// <summary>
         /// Approval is done entirely by the stored procedure. Blank ids are sent as empty strings,
@@ -180,7 +180,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@OperId", Value=(string.IsNullOrWhiteSpace(operId)?"":operId)},
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@SheetNo", Value=(string.IsNullOrWhiteSpace(sheetNo)?"":sheetNo)}
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.store, "ma_pr_approve_request", dbpars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_request", dbpars);
         }
         /// <summary>
         /// Unlike the methods above, these request fields are passed as they arrive, so blanks and
@@ -196,7 +196,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@itemid", Value=req.ItemId},
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@itemsubno", Value=req.ItemSubNo}
             };
-            return GetDBHelper().SelectSqlByDataSet(SqlName: "ma_pr_get_request_itemsum", Pars: dbpars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_itemsum", dbpars);
         }
         public virtual ReturnModel<DataSet> GetRequestList(MaPrGetRequestListReq req)
         {
@@ -206,7 +206,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@OperId", Value=req.OperId},
                    new DbPars{SqlDbType=SqlDbType.VarChar, Size=500, ParameterName="@BranchNo", Value=req.BranchNo}
             };
-            return GetDBHelper().SelectSqlByDataSet(SqlName: "ma_pr_get_request_list", Pars: dbpars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_list", dbpars);
         }
     }
 

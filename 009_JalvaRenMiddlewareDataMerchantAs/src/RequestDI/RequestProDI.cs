@@ -96,7 +96,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
 
             // The trailing "0" is passed straight to the helper unchanged. This is the same
             // procedure and parameter set used by RequestYSZYDI.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure, "ma_pr_get_request_itemsum", dbpars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_itemsum", dbpars, "0");
         }
     }
 }

@@ -94,7 +94,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
                                                };
 
 
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure, "ma_pr_get_request_itemsum", dbpars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_request_itemsum", dbpars, "0");
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.RequestDI
 
             // The result comes back as a DataSet wrapped in ReturnModel, using the same trailing
             // "0" as the summary query.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.StoreProcedure,
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore,
                 "ma_pr_get_request_list", dbpars, "0");
         }
     }

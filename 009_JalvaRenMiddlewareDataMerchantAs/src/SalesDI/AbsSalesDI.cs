@@ -4,21 +4,14 @@ using System.Text;
 using System.Collections.Generic;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.LocalData;
-using JalvaRen.Middleware.Common.Imp.Module;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Model.Data.Response;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
-using JalvaRen.Middleware.Common.Imp.CommProcess;
-using JalvaRen.Middleware.Common.Imp.Sys.BLL;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
-using JalvaRen.Middleware.Model.Data.Response.SysData;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.MerchantAssistant.DataModel;
 using JalvaRen.Middleware.Common.Component.Data.Model.Search;
 using JalvaRen.Middleware.Common.Component.Data.Model.Update;
 
@@ -93,7 +86,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@sheet_no",
                       Value=string.IsNullOrWhiteSpace(SheetNo)?"":(SheetNo)},
             };
-            return GetDBHelper().GetRMList<MaPrGetSalesDetailResp>(ProcessRMType.SelectOne, "ma_pr_get_sales_detail", pars);
+            return GetDBHelper().GetRMList<MaPrGetSalesDetailResp>(ProcessRMType.SqlStore, "ma_pr_get_sales_detail", pars);
 
 
         }
@@ -111,7 +104,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
             };
             // The trailing "0" is passed through to the helper unchanged; all DataSet queries here
             // use the same value.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_sales_info", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sales_info", pars, "0");
 
 
         }
@@ -143,7 +136,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
             // Unlike the other filters, a blank pay status defaults to "0" instead of an empty
             // string, so the procedure always receives a concrete status.
             Pars.Add(new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PayStatus", Value = string.IsNullOrWhiteSpace(payStatus) ? "0" : payStatus });
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_sales_list", Pars.ToArray(), "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sales_list", Pars.ToArray(), "0");
 
         }
 
@@ -160,7 +153,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@sheet_no",
                       Value=req.SheetNo},
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_sales_order_info", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sales_order_info", pars, "0");
 
 
         }
@@ -188,7 +181,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                       Value=string.IsNullOrWhiteSpace(custNo)?"":(custNo)}
                     
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_sales_order_list", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sales_order_list", pars, "0");
 
         }
 
@@ -212,7 +205,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                     new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@custno",
                       Value=string.IsNullOrWhiteSpace(custNo)?"":(custNo)}
             };
-            return GetDBHelper().GetRMList<MaPrGetSalesOrderOriListResp>(ProcessRMType.SelectOne, "ma_pr_get_sales_order_orilist", pars);
+            return GetDBHelper().GetRMList<MaPrGetSalesOrderOriListResp>(ProcessRMType.SqlStore, "ma_pr_get_sales_order_orilist", pars);
 
 
         }
@@ -237,7 +230,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                     new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@custno",
                       Value=string.IsNullOrWhiteSpace(custNo)?"":(custNo)}
             };
-            return GetDBHelper().GetRMList<MaPrGetSalesOriListResp>(ProcessRMType.SelectOne, "ma_pr_get_sales_orilist", pars);
+            return GetDBHelper().GetRMList<MaPrGetSalesOriListResp>(ProcessRMType.SqlStore, "ma_pr_get_sales_orilist", pars);
 
 
            
@@ -255,7 +248,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@sheet_no",
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)},
             };
-            return GetDBHelper().GetRMList<MaPrGetSalesReturnInfoResp>(ProcessRMType.SelectOne, "ma_pr_get_sales_return_info", pars);
+            return GetDBHelper().GetRMList<MaPrGetSalesReturnInfoResp>(ProcessRMType.SqlStore, "ma_pr_get_sales_return_info", pars);
 
 
            
@@ -281,7 +274,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                     new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@custno",
                       Value=string.IsNullOrWhiteSpace(custNo)?"":(custNo)}
             };
-            return GetDBHelper().GetRMList<MaPrGetSalesReturnListResp>(ProcessRMType.SelectOne, "ma_pr_get_sales_return_list", pars);
+            return GetDBHelper().GetRMList<MaPrGetSalesReturnListResp>(ProcessRMType.SqlStore, "ma_pr_get_sales_return_list", pars);
 
 
            
@@ -304,7 +297,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                     new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@SheetNo",
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)}
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.SelectOne, "ma_pr_discard_sales_order", pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_discard_sales_order", pars);
 
 
 
@@ -326,7 +319,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                     new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@SheetNo",
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)}
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.SelectOne, "ma_pr_approve_sales", pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_sales", pars);
 
 
 
@@ -350,7 +343,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)}
 
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.SelectOne, "ma_pr_approve_sales_order", pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_sales_order", pars);
 
 
 
@@ -374,7 +367,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)}
 
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.SelectOne, "ma_pr_approve_sales_return", pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_approve_sales_return", pars);
 
 
 
@@ -393,7 +386,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@SheetNo",
                       Value=string.IsNullOrWhiteSpace(sheetNo)?"":(sheetNo)}
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_saleticket_pay", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_saleticket_pay", pars, "0");
 
 
         }
@@ -420,7 +413,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  new DbPars{ SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@OperId",
                       Value=( req.OperId)}
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SelectOne, "ma_pr_get_saleticket_paybill", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_saleticket_paybill", pars, "0");
 
 
         }
@@ -516,7 +509,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                  , new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName="@EncryptBalance",
                       Value=req.EncryptBalance}
             };
-         var result=   this.GetDBHelper().ProcessRM(ProcessRMType.NonQuery, strData.ToString(), pars);
+         var result=   this.GetDBHelper().ProcessRM(ProcessRMType.SQL, strData.ToString(), pars);
 
 
         }
@@ -533,7 +526,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
 
           };
             var sql = "SELECT count(1) as upflag FROM ma_t_sales_order_pay_bak where SheetNo = @sheetNo ";
-            var result = GetDBHelper().Query(ProcessRMType.NonQuery, sql, pars);
+            var result = GetDBHelper().Query(ProcessRMType.SQL, sql, pars);
             if (result.Success)
             {
                 if (!string.IsNullOrWhiteSpace(result?.Data?.ToString()))
@@ -566,7 +559,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                 ;
                 DbPars[] pars = new DbPars[] { };
 
-                return this.GetDBHelper().GetList<InsertSaleTicketPayReq2>(ProcessRMType.NonQuery, strData.ToString(), pars);
+                return this.GetDBHelper().GetList<InsertSaleTicketPayReq2>(ProcessRMType.SQL, strData.ToString(), pars);
             }
             catch (Exception ex)
             {
@@ -597,7 +590,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
 
                 // The delete runs through the list-reading call; the rows it returns are
                 // discarded.
-                this.GetDBHelper().GetList<InsertSaleTicketPayReq2>(ProcessRMType.NonQuery, strData.ToString(), pars);
+                this.GetDBHelper().GetList<InsertSaleTicketPayReq2>(ProcessRMType.SQL, strData.ToString(), pars);
             }
             catch (Exception ex)
             {

@@ -1,19 +1,12 @@
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Imp.LocalData;
-using JalvaRen.Middleware.Common.Imp.Module;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Model.Data.Response;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
-using JalvaRen.Middleware.Common.Imp.CommProcess;
-using JalvaRen.Middleware.Common.Imp.Sys.BLL;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
-using JalvaRen.Middleware.Model.Data.Response.SysData;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.MerchantAssistant.DataModel;
 using JalvaRen.Middleware.Common.Component.Data.Model.Search;
 using JalvaRen.Middleware.Common.Component.Data.Model.Update;
 

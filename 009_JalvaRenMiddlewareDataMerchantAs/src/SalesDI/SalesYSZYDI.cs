@@ -94,7 +94,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
                 new DbPars(){SqlDbType = SqlDbType.VarChar, Size = 500,ParameterName = "@sheet_no", Value =req.SheetNo},
                 new DbPars(){SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sheet_type", Value = req.SheetType},
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Realized, "ma_pr_get_sales_order_info", dbPars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sales_order_info", dbPars, "0");
         }
     }
 }

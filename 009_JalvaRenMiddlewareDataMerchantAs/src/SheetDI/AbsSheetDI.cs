@@ -62,7 +62,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SheetDI
                 new DbPars {SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@as_from", Value = string.IsNullOrWhiteSpace(asFrom) ? "" : asFrom},
                 new DbPars {SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@as_to", Value = string.IsNullOrWhiteSpace(asTo) ?  "" : asTo},
             };
-            return GetDBHelper().GetRMList<MaPrDsSheetListResp>(ProcessRMType.Realized, "ma_pr_ds_sheet_list", dbPars);
+            return GetDBHelper().GetRMList<MaPrDsSheetListResp>(ProcessRMType.SqlStore, "ma_pr_ds_sheet_list", dbPars);
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
             DbPars[] pars ={ 
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = string.IsNullOrWhiteSpace(operId) ? "" : operId }
                       };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_get_sup_list", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sup_list", pars);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
             DbPars[] pars ={ 
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupId", Value = string.IsNullOrWhiteSpace(supId) ? "" : supId }
                       };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_get_sup_detail", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_sup_detail", pars);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@DeductAmt", Value =string.IsNullOrWhiteSpace(req.DeductAmt) ? "0" : req.DeductAmt },
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = string.IsNullOrWhiteSpace(req.Memo) ? "" : req.Memo }
                       };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_update_sup_info", pars);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_update_sup_info", pars);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
             DbPars[] pars ={ 
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@row_version", Value = string.IsNullOrWhiteSpace(rowVersion) ? "" : rowVersion }
                       };
-            return GetDBHelper().GetRMList<MaPrGetSupplierListResp>(ProcessRMType.Procedure, "ma_pr_get_supplier_list", pars);
+            return GetDBHelper().GetRMList<MaPrGetSupplierListResp>(ProcessRMType.SqlStore, "ma_pr_get_supplier_list", pars);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
             DbPars[] pars ={ 
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = string.IsNullOrWhiteSpace(operId) ? "" : operId }
                       };
-            return GetDBHelper().GetRMList<MaPrGetSupplierListQueryResp>(ProcessRMType.Procedure, "ma_pr_get_supplier_list_query", pars);
+            return GetDBHelper().GetRMList<MaPrGetSupplierListQueryResp>(ProcessRMType.SqlStore, "ma_pr_get_supplier_list_query", pars);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
                             };
                 // Uses the longer CommData.SQLTimeOut2 timeout, since this full list query feeds
                 // the offline copy.
-                var rs = GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_get_supplier_list", pars, CommData.SQLTimeOut2);
+                var rs = GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_supplier_list", pars, CommData.SQLTimeOut2);
                 // Only the first result table is copied into the SQLite table SupInfo at
                 // sqliteDbPath; if the query returns no data, rs.Data or Tables[0] throws and the
                 // error is logged below.

@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = string.IsNullOrWhiteSpace(operId) ? "" : operId },
                                new DbPars { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetType", Value = string.IsNullOrWhiteSpace(sheettype) ? "" : sheettype },
                       };
-            return GetDBHelper().GetRMList<MaPrGetSupplierListQueryResp>(ProcessRMType.Procedure, "ma_pr_get_supplier_list_query", pars);
+            return GetDBHelper().GetRMList<MaPrGetSupplierListQueryResp>(ProcessRMType.SqlStore, "ma_pr_get_supplier_list_query", pars);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SystemDI
         public ReturnModel<DataSet> GetSystemList(MaPrGetSystemListReq req)
         {
             DbPars[] parsArr = new DbPars[] { };
-            var result = this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_get_system_list", parsArr, "0");
+            var result = this.GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_system_list", parsArr, "0");
             return result;
         }
         public void InitSystemList(string sqliteDbPath)
@@ -45,7 +45,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SystemDI
             try
             {
                 DbPars[] parsArr = new DbPars[] { };
-                var result = GetDBHelper().SelectSqlByDataSet(ProcessRMType.Procedure, "ma_pr_get_system_list", parsArr, CommData.SQLTimeOut2);
+                var result = GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_system_list", parsArr, CommData.SQLTimeOut2);
                 SqliteHelper.Create(sqliteDbPath, result.Data.Tables[0], "SysSetting").InitDB();
             }
             catch (Exception ex)
@@ -60,7 +60,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SystemDI
             DbPars[] parsArr = new DbPars[] {
                 new DbPars{ SqlDbType=SqlDbType.VarChar,ParameterName="@sys_var_id",Value=key ?? ""}
             };
-            var result = GetDBHelper().Query(ProcessRMType.Sql, @"select sys_var_value from sys_t_system where sys_var_id = @sys_var_id ", parsArr);
+            var result = GetDBHelper().Query(ProcessRMType.SQL, @"select sys_var_value from sys_t_system where sys_var_id = @sys_var_id ", parsArr);
             return result.Data.ToString();
         }
 

@@ -7,11 +7,9 @@ using JalvaRen.Middleware.Common.Component.Data.Help;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Data.Common;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.Base.Query;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Common.Component.Data.Model.AbsModel;
 using JalvaRen.Middleware.Common.Component.Data.Model.QueryM;
@@ -83,7 +81,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
             // The statement is built separately so the same master insert can also be returned as
             // a TransResp for callers that batch several statements.
             TransResp transResp = GetInsertSalesTicketMasterTransResp(req);
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, transResp.SqlStore, transResp.Pamrs);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, transResp.SqlStore, transResp.Pamrs);
 
         }
 
@@ -167,7 +165,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
             // Shares its statement builder with the batched path, so both paths insert the same
             // columns.
             TransResp transResp = GetInsertSalesTicketDetailTransResp(req);
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, transResp.SqlStore, transResp.Pamrs);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, transResp.SqlStore, transResp.Pamrs);
 
         }
 
@@ -302,7 +300,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
                     new DbPars(){SqlDbType= SqlDbType.VarChar, Size = 500, ParameterName="@UpFlag", Value=string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag}
                 };
 
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, sb.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
 
         }
 
@@ -340,7 +338,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
                    new DbPars(){SqlDbType= SqlDbType.VarChar, Size = 500, ParameterName="@Memo", Value=req.Memo}, 
                 };
 
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, sb.ToString(), pars);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sb.ToString(), pars);
 
         }
 
@@ -395,7 +393,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
                 pars.Add(new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@wmName", Value = req.wmName });
             }
 
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, sql, pars.ToArray());
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars.ToArray());
 
         }
 
@@ -410,7 +408,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
             // Detail rows use the same builder as the partial-refund batch, so a single insert and
             // a refund insert share one statement.
             TransResp transResp = GetInsertXQWMOrderDetailTransResp(req);
-            return GetDBHelper().ProcessRM(ProcessRMType.Exec, transResp.SqlStore, transResp.Pamrs);
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, transResp.SqlStore, transResp.Pamrs);
 
         }
         /// <summary>
@@ -449,7 +447,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
         {
             TransResp transResp = GetPushXQWMOrderTransResp(Oper_id, Batch_no, cash_no, Pay_way, Branch_no, Id, Type);
 
-            DBHelper.Instance.ProcessRM(ProcessRMType.Proc, transResp.SqlStore, transResp.Pamrs, DbModelType.HTOrderCenter, "");
+            DBHelper.Instance.ProcessRM(ProcessRMType.SQL, transResp.SqlStore, transResp.Pamrs, DbModelType.SqlServer, "");
         }
         /// <summary>
         /// 外卖订单推送
@@ -562,7 +560,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
     /// <summary>
     /// 默认票务实现
     /// </summary>
-    public class TicketDefaultDI : AbsTicketDI
+    public partial class TicketDefaultDI : AbsTicketDI
     {
 
     }

@@ -5,7 +5,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
     /// <summary>
     /// Ticket access variant that always uses the default database helper.
     /// </summary>
-    public class TicketDefaultDI : AbsTicketDI
+    public partial class TicketDefaultDI : AbsTicketDI
     {
         public override AbsHelper GetDBHelper()
         {

@@ -92,7 +92,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TransferDI
             };
             // The routine is invoked through the FUNCTION path, not as a procedure, and its rows
             // come back as a DataSet.
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.FUNCTION, "ma_pr_get_transferout_list", pars, "0");
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_transferout_list", pars, "0");
         }
     }
 }

@@ -76,7 +76,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.WPTDI
             string sql = "SELECT * from meltadex_t_order_master where Sheet_No=@SheetNo";
             // Any row with a matching Sheet_No counts as existing. GetModel returning null means
             // no row matched.
-            var result = this.GetDBHelper().GetModel<GetMainOrderMasterResp>(ProcessRMType.Master, sql, pars);
+            var result = this.GetDBHelper().GetModel<GetMainOrderMasterResp>(ProcessRMType.SQL, sql, pars);
             if (result != null)
             {
                 return true;

@@ -77,7 +77,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.WPTDI
             string sql = "SELECT * from meltadex_t_order_master where Sheet_No=@SheetNo";
             // Each existence check also pays for a connection-string lookup first, because of how
             // GetDBHelper works.
-            var result = this.GetDBHelper().GetModel<GetMainOrderMasterResp>(ProcessRMType.Master, sql, pars);
+            var result = this.GetDBHelper().GetModel<GetMainOrderMasterResp>(ProcessRMType.SQL, sql, pars);
             if (result != null)
             {
                 return true;

@@ -47,7 +47,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.WPTDI.UpdateWPTOrderHelper
 
         protected override void ExecuteInMainDB(DbPars[] reqPars)
         {
-            CurrentDBHelper.ProcessRM(ProcessRMType.Procedure, "ma_kmmicro_Pr_set_orderstatus", reqPars);
+            CurrentDBHelper.ProcessRM(ProcessRMType.SqlStore, "ma_kmmicro_Pr_set_orderstatus", reqPars);
         }
 
         public override bool CheckWPTOrderExist(UpdateWPTOrderStatusReq req)
@@ -55,7 +55,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.WPTDI.UpdateWPTOrderHelper
             DbPars[] dbPars = new DbPars[] {
                 new DbPars{SqlDbType=SqlDbType.VarChar,Size=8000,ParameterName="@SheetNo",Value=req.SheetNo}
             };
-            var result = CurrentDBHelper.GetModel<GetMainOrderMasterResp>(ProcessRMType.Procedure, "ma_kmmicro_Pr_get_ordermaster", dbPars);
+            var result = CurrentDBHelper.GetModel<GetMainOrderMasterResp>(ProcessRMType.SqlStore, "ma_kmmicro_Pr_get_ordermaster", dbPars);
             if (result != null)
             {
                 return true;

@@ -22,7 +22,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI.VipPayHelper.V
         public static AbsVipPayInfoHelper Create(MaPrGetVipPayDetailReq req, AbsHelper dBHelper)
         {
             AbsVipPayInfoHelper obj = null;
-            var resultSetDB = DBHelper.Instance.GetRM<MaPrGetZbDbsetResp>("ma_pr_get_zb_dbset", new DbPars[] { }, DbModelType.DataBase);
+            var resultSetDB = DBHelper.Instance.GetRM<MaPrGetZbDbsetResp>("ma_pr_get_zb_dbset", new DbPars[] { }, DbModelType.SqlServer);
             LogWriter.Current.WriteText(AllowLogType.Pda, "AbsVipPayInfoHelper", "ma_pr_get_zb_dbset dbResult:" + JsonConvert.SerializeObject(resultSetDB));
             if (resultSetDB.Success && resultSetDB.Data.pos_vip_HQ00 == "1")
             {

@@ -39,7 +39,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI.VipPayHelper.V
 
                 if (mainResult?.Data?.Ret?.ToString() != "1")
                 {
-                    mainResult.CommonResult1(ReturnEnum.CheckSalesItemIsNullError)
+                    mainResult.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                    .CommonResult2(mainResult.Data ?? new MaPrGetVipPayDetailResp()).CommonResult3(mainResult.Data.Msg?.ToString()).CommonResult4("JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI", "BranchLinkMainVipPayInfoHelper").CommonResult5("");
                 }
                 return mainResult;
@@ -56,7 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI.VipPayHelper.V
         /// </summary>
         private void SysBranchInfo(ReturnModel<MaPrGetVipPayDetailResp> mainResult)
         {
-            var branchResult = this.CurrentDBHelper.ProcessRM(ProcessRMType.Sql, mainResult.Data.LsExei.ToString(), new DbPars[0]);//门店执行sql
+            var branchResult = this.CurrentDBHelper.ProcessRM(ProcessRMType.SQL, mainResult.Data.LsExei.ToString(), new DbPars[0]);//门店执行sql
             LogWriter.Current.WriteText(AllowLogType.Pda, "BranchLinkMainVipPayInfoHelper", "SysBranchInfo result:" + JsonConvert.SerializeObject(branchResult));
         }
 

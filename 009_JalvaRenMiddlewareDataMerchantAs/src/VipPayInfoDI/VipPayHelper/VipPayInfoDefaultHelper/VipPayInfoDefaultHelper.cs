@@ -24,7 +24,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI.VipPayHelper.V
                 var branchShopResult = GetBranchResult(ref objs);
                 if (branchShopResult?.Data?.Ret?.ToString() != "1")
                 {
-                    branchShopResult.CommonResult1(ReturnEnum.CheckSalesItemIsNullError)
+                    branchShopResult.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                    .CommonResult2(branchShopResult.Data ?? new MaPrGetVipPayDetailResp()).CommonResult3(branchShopResult.Data.Msg?.ToString()).CommonResult4("JalvaRen.Middleware.Data.MerchantAssistant.VipPayInfoDI.VipPayInfoHelper", "VipPayInfoDefaultHelper").CommonResult5("");
                 }
                 return branchShopResult;
