@@ -33,7 +33,7 @@ namespace JalvaRen.Middleware.Business.TCPClient
 
                 TempVersion versionId =JsonConvert.DeserializeObject<TempVersion>(reqStr);
                 CommUpgrade commupdgrade = new SilenceUpgrage();
-                var responses = CommUpgrade.GetUpdateInfo(string.Format(BaseApi.RequestUrl.General, "CheckVersion2"), versionId.ID);
+                var responses = CommUpgrade.GetUpdateInfo(string.Format(JalvaRen.Middleware.Common.WebApi.BaseApi.RequestUrl.General, "CheckVersion2"), versionId.ID);
 
                 if (responses.IsNeedUpgrade)
                 {

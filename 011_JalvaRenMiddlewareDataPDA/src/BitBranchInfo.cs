@@ -17,6 +17,15 @@ namespace JalvaRen.Middleware.Data.PDA
 
         public ReturnModel<List<Model.PDA.BitBranchInfo>> GetYuDingList(string row_version) { return Get("yd_pr_get_branch_info", row_version); }
 
+        /// <summary>
+        /// branch_id of the branch with this branch_no ("" when there is none).
+        /// </summary>
+        public string GetBranchId(string branch_no)
+        {
+            return DBHelper.Instance.GetModelStr(ProcessRMType.SQL, "select branch_id from bi_t_branch_info where branch_no = @branch_no",
+                new[] { PdaSql.Str("@branch_no", branch_no ?? "", 50) }, DbModelType.SqlServer);
+        }
+
         private ReturnModel<List<Model.PDA.BitBranchInfo>> Get(string proc, string row_version)
         {
             return DBHelper.Instance.GetRMList<Model.PDA.BitBranchInfo>(ProcessRMType.SqlStore, proc,

@@ -48,6 +48,14 @@ namespace JalvaRen.Middleware.REST.Util
             }
             return Model;
         }
+
+        /// <summary>
+        /// Fail without data: Data becomes new T(), as in the overload above with null data.
+        /// </summary>
+        public static ReturnModel<T> Fail<T>(this ReturnModel<T> Model, string code, string msg) where T : new()
+        {
+            return Fail(Model, code, msg, default(T));
+        }
         #endregion
 
         #region ReturnModel_Success

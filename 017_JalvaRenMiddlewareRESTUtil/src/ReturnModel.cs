@@ -100,7 +100,7 @@ namespace JalvaRen.Middleware.REST.Util
         /// </summary>
         /// <param name="recordcount"></param>
         /// <returns></returns>
-        public ReturnModel<T> SuccessResult6(int recordcount)
+        public ReturnModel<T> SuccessResult6(int recordcount = 1)
         {
 
             this.Success = true;
@@ -227,7 +227,7 @@ namespace JalvaRen.Middleware.REST.Util
             return this;
         }
 
-        public ReturnModel<T> CommonResult6(int recordcount)
+        public ReturnModel<T> CommonResult6(int recordcount = 1)
         {
             this.Success = true;
             this.RecordCount = recordcount;

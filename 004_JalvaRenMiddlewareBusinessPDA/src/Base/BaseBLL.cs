@@ -1,26 +1,20 @@
 using System;
 using System.IO;
-using JalvaRen.Middleware.Business.Data.Base;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.PDA;
-using JalvaRen.Middleware.Data.PDA.Db;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
 using JalvaRen.Middleware.Model.MerchantAssistant;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.ResqDTO;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Model.PDA.Synchronize;
-using JalvaRen.Middleware.Model.PDA.SyncService.Model;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Model.MerchantAssistant.ParamDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespsqlDTO;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Business.PDA.Core;
 
@@ -55,7 +49,7 @@ namespace JalvaRen.Middleware.Business.PDA.Base
         public Stream PwdAuthValidate(ApiAccessTokenRequest req)
         {
             var resp = new ReturnModel<string>() { Data = "" };
-            var validate = new ApiAccessToken();
+            var validate = new JalvaRen.Middleware.Data.PDA.HttpRequest.ApiAccessToken();
 
             // The result of the call replaces the default resp created above.
             resp = validate.PwdAuthValidate(req, branchKey);

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using JalvaRen.Middleware.Business.Data;
-using LordaTec;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Model.Data;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResponseDTO;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using System.IO;

@@ -244,7 +244,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetBitSupcustInfoList(BitSupcustInfoRequest req)
+        public virtual System.IO.Stream GetBitSupcustInfoList(BitSupcustInfoRequest req)
         {
             BitSupcustInfoLocal bll = new BitSupcustInfoLocal();
             return bll.GetList(req);
@@ -255,7 +255,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetCotPurchaseOrderDetailList(CotPurchaseOrderDetailRequest req)
+        public virtual System.IO.Stream GetCotPurchaseOrderDetailList(CotPurchaseOrderDetailRequest req)
         {
             CotPurchaseOrderDetailLocal bll = new CotPurchaseOrderDetailLocal();
             return bll.GetList(req);
@@ -266,7 +266,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetCotPurchaseOrderMasterList(CotPurchaseOrderMasterRequest req)
+        public virtual System.IO.Stream GetCotPurchaseOrderMasterList(CotPurchaseOrderMasterRequest req)
         {
             CotPurchaseOrderMasterLocal bll = new CotPurchaseOrderMasterLocal();
             return bll.GetList(req);
@@ -277,7 +277,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetCotSalesOrderOriDetailList(CotSalesOrderOriDetailRequest req)
+        public virtual System.IO.Stream GetCotSalesOrderOriDetailList(CotSalesOrderOriDetailRequest req)
         {
             CotSalesOrderOriDetailLocal bll = new CotSalesOrderOriDetailLocal();
             return bll.GetList(req);
@@ -288,7 +288,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetCotSalesOrderOriMasterList(CotSalesOrderOriMasterRequest req)
+        public virtual System.IO.Stream GetCotSalesOrderOriMasterList(CotSalesOrderOriMasterRequest req)
         {
             CotSalesOrderOriMasterLocal bll = new CotSalesOrderOriMasterLocal();
             return bll.GetList(req);
@@ -299,7 +299,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetIctCheckInitList(IctCheckInitRequest req)
+        public virtual System.IO.Stream GetIctCheckInitList(IctCheckInitRequest req)
         {
             IctCheckInitLocal bll = new IctCheckInitLocal();
             return bll.GetList(req);
@@ -310,7 +310,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetIctDeliveryMasterList(IctDeliveryMasterRequest req)
+        public virtual System.IO.Stream GetIctDeliveryMasterList(IctDeliveryMasterRequest req)
         {
             IctDeliveryMasterLocal bll = new IctDeliveryMasterLocal();
             return bll.GetList(req);
@@ -321,7 +321,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetIctDeliveryDetailList(IctDeliveryDetailRequest req)
+        public virtual System.IO.Stream GetIctDeliveryDetailList(IctDeliveryDetailRequest req)
         {
             IctDeliveryDetailLocal bll = new IctDeliveryDetailLocal();
             return bll.GetList(req);
@@ -332,7 +332,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetIctTransferOutOriDetailList(IctTransferOutOriDetailRequest req)
+        public virtual System.IO.Stream GetIctTransferOutOriDetailList(IctTransferOutOriDetailRequest req)
         {
             IctTransferOutOriDetailLocal bll = new IctTransferOutOriDetailLocal();
             return bll.GetList(req);
@@ -343,7 +343,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetIctTransferOutOriMasterList(IctTransferOutOriMasterRequest req)
+        public virtual System.IO.Stream GetIctTransferOutOriMasterList(IctTransferOutOriMasterRequest req)
         {
             IctTransferOutOriMasterLocal bll = new IctTransferOutOriMasterLocal();
             return bll.GetList(req);
@@ -354,7 +354,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetPostSpecPriceList(PostSpecPriceRequest req)
+        public virtual System.IO.Stream GetPostSpecPriceList(PostSpecPriceRequest req)
         {
             PostSpecPriceLocal bll = new PostSpecPriceLocal();
             return bll.GetList(req);
@@ -365,7 +365,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetSatOperatorList(SatOperatorRequest req)
+        public virtual System.IO.Stream GetSatOperatorList(SatOperatorRequest req)
         {
             SatOperatorLocal bll = new SatOperatorLocal();
             return bll.GetList(req);
@@ -376,7 +376,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetSatOperator(SatOperatorRequest1 req)
+        public virtual System.IO.Stream GetSatOperator(SatOperatorRequest1 req)
         {
             SatOperatorLocal bll = new SatOperatorLocal();
             return bll.GetSatOperator(req);
@@ -387,7 +387,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetSatOperGrantList(SatOperGrantRequest req)
+        public virtual System.IO.Stream GetSatOperGrantList(SatOperGrantRequest req)
         {
             SatOperGrantLocal bll = new SatOperGrantLocal();
             return bll.GetList(req);
@@ -398,7 +398,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public System.IO.Stream GetSystSystemList(SystSystemRequest req)
+        public virtual System.IO.Stream GetSystSystemList(SystSystemRequest req)
         {
             SystSystemLocal bll = new SystSystemLocal();
             return bll.GetList(req);

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.Data.PDA;
 using System.IO;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Business.PDA.Core;

@@ -5,37 +5,30 @@ using JalvaRen.Middleware.Business.PDA.Base;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp;
-using JalvaRen.Middleware.Common.Imp.Json;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.WebApi;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Data.PDA;
-using JalvaRen.Middleware.Data.PDA.Db;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
-using JalvaRen.Middleware.Data.PDA.sqlserver;
 using JalvaRen.Middleware.Model.MerchantAssistant;
-using JalvaRen.Middleware.Model.MerchantAssistant.ParamDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.ResqDTO;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Model.PDA.Synchronize;
-using JalvaRen.Middleware.Model.PDA.SyncService.Model;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;
 using JalvaRen.WCF.Contract;
 using JalvaRen.Middleware.Model.Data.Promotion;
-using LordaTec;
 
 namespace JalvaRen.Middleware.Business.PDA.Core
 {
     /// <summary>
     /// 本地 报错日志
     /// </summary>
-    public class LocalCommonBLLDebug : LocalCommonBLL
+    public partial class LocalCommonBLLDebug : LocalCommonBLL
     {
         /// <summary>
         /// 根据VipPayLst.SsPrVipPayCd 查询记录

@@ -394,7 +394,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">系统类型接口协议</param>
         /// <returns>系统类型列表</returns>
-        public Stream GetSystSystemList(SystSystemRequest req)
+        public virtual Stream GetSystSystemList(SystSystemRequest req)
         {
             var remote = new SystSystemRemote();
             return remote.GetList(req);
@@ -405,7 +405,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">客户信息列表上传协议</param>
         /// <returns>客户信息列表上传响应协议</returns>
-        public Stream ClientInfoUpload(BitClientInfo_InsertRequest req)
+        public virtual Stream ClientInfoUpload(BitClientInfo_InsertRequest req)
         {
             var remote = new BitClientInfoRemote();
             return remote.Upload(req);
@@ -416,7 +416,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">入库单上传协议</param>
         /// <returns>入库单上传响应协议</returns>
-        public Stream IctReceivingNoteUpload(IctReceivingNoteRequest req)
+        public virtual Stream IctReceivingNoteUpload(IctReceivingNoteRequest req)
         {
             var remote = new IctReceivingNoteRemote();
             return remote.Upload(req);
@@ -427,7 +427,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public Stream GetItemStockList(ItemStockRequest req)
+        public virtual Stream GetItemStockList(ItemStockRequest req)
         {
             var remote = new ItemStockRemote();
             return remote.GetItemStockList(req);
@@ -438,7 +438,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">采购入库单主表类请求协议</param>
         /// <returns>采购入库单主表</returns>
-        public Stream GetIctReceivingNoteMasterOriList(IctReceivingNoteMasterOriRequest req)
+        public virtual Stream GetIctReceivingNoteMasterOriList(IctReceivingNoteMasterOriRequest req)
         {
             var remote = new IctReceivingNoteMasterOriRemote();
             return remote.GetList(req);
@@ -449,19 +449,19 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">采购入库单明细表类请求协议</param>
         /// <returns>采购入库单明细表</returns>
-        public Stream GetIctReceivingNoteDetailOriList(IctReceivingNoteDetailOriRequest req)
+        public virtual Stream GetIctReceivingNoteDetailOriList(IctReceivingNoteDetailOriRequest req)
         {
             var remote = new IctReceivingNoteDetailOriRemote();
             return remote.GetList(req);
         }
 
-        public Stream IctPrintCodeUpload(IctPrintCodeRequest req)
+        public virtual Stream IctPrintCodeUpload(IctPrintCodeRequest req)
         {
             var remote = new IctPrintCodeRemote();
             return remote.Upload(req);
         }
 
-        public Stream GetItemvipSpecPriceList(ItemvipSpecPriceRequest req)
+        public virtual Stream GetItemvipSpecPriceList(ItemvipSpecPriceRequest req)
         {
             var remote = new ItemvipSpecPriceRemote();
             return remote.GetList(req);
@@ -472,7 +472,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req">PDA版本列表请求协议</param>
         /// <returns>PDA版本列表</returns>
-        public Stream GetPdaInfoList(PdaInfoRequest req)
+        public virtual Stream GetPdaInfoList(PdaInfoRequest req)
         {
             var remote = new PdaInfoRemote();
             return remote.GetList(req);
@@ -483,7 +483,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public Stream GetPdaInfoList2(PdaInfoRequest2 req)
+        public virtual Stream GetPdaInfoList2(PdaInfoRequest2 req)
         {
             var remote = new PdaInfoRemote();
             // This is the second version of the version query with its own request type;
@@ -572,13 +572,13 @@ namespace JalvaRen.Middleware.Business.PDA.Core
             return remote.GetCotTransferDetailList(req);
         }
 
-        public Stream IctFastStocktakingUpload(IctFastStocktakingRequest req)
+        public virtual Stream IctFastStocktakingUpload(IctFastStocktakingRequest req)
         {
             var remote = new IctFastStocktakingRemote();
             return remote.Upload(req);
         }
 
-        public Stream IctStocktakingUpload(IctStocktakingRequest req)
+        public virtual Stream IctStocktakingUpload(IctStocktakingRequest req)
         {
             var remote = new IctStocktakingRemote();
             return remote.Upload(req);
@@ -589,7 +589,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// WholeSales_Upload serves plain sales tickets, and WholeSalesOrder_Upload serves
         /// wholesale-order tickets.
         /// </summary>
-        public Stream SmtSalesTicketUpload(SmtSalesTicketRequest req)
+        public virtual Stream SmtSalesTicketUpload(SmtSalesTicketRequest req)
         {
             var remote = new SmtSalesTicketRemote();
             // Only the ticket request is passed on. Any response shaping happens in the remote.
@@ -620,31 +620,31 @@ namespace JalvaRen.Middleware.Business.PDA.Core
             return remote.Upload(req);
         }
 
-        public Stream IctCancelOrderUpload(IctCancelOrderRequest req)
+        public virtual Stream IctCancelOrderUpload(IctCancelOrderRequest req)
         {
             var remote = new IctCancelOrderRemote();
             return remote.Upload(req);
         }
 
-        public Stream GetAccessToken(ApiAccessTokenRequest req)
+        public virtual Stream GetAccessToken(ApiAccessTokenRequest req)
         {
             var remote = new ApiAccessTokenRemote();
             return remote.GetList(req);
         }
 
-        public Stream Unbind(UnbindRequest req)
+        public virtual Stream Unbind(UnbindRequest req)
         {
             var remote = new AppUserRemote();
             return remote.Unbind(req);
         }
 
-        public Stream GetAppUserList(AppUserRequest req)
+        public virtual Stream GetAppUserList(AppUserRequest req)
         {
             var remote = new AppUserRemote();
             return remote.GetAppUserList(req);
         }
 
-        public Stream GetSsPrPickSale(SsPrPickSaleRequest req)
+        public virtual Stream GetSsPrPickSale(SsPrPickSaleRequest req)
         {
             var remote = new SsPrPickSaleRemote();
             return remote.GetList(req);
@@ -655,7 +655,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// SsPrGetItemDetailRemote.GetList with the same request type. A change to that method
         /// affects all three endpoints.
         /// </summary>
-        public Stream GetItemInfos(SsPrGetItemDetailRequest req)
+        public virtual Stream GetItemInfos(SsPrGetItemDetailRequest req)
         {
             var remote = new SsPrGetItemDetailRemote();
             return remote.GetList(req);
@@ -671,7 +671,7 @@ namespace JalvaRen.Middleware.Business.PDA.Core
             return remote.GetItemList(req);
         }
 
-        public Stream InsertRetail(PosTSalessRequest req)
+        public virtual Stream InsertRetail(PosTSalessRequest req)
         {
             // This instance is overwritten by the out argument of the call below. Both the initial
             // value and the out value are then ignored; only the returned stream reaches the
@@ -683,43 +683,43 @@ namespace JalvaRen.Middleware.Business.PDA.Core
             return remote.LingShouKaiDanUpload(req, out rg);
         }
 
-        public Stream GetItemDetail(SsPrGetItemDetailRequest req)
+        public virtual Stream GetItemDetail(SsPrGetItemDetailRequest req)
         {
             var remote = new SsPrGetItemDetailRemote();
             return remote.GetList(req);
         }
 
-        public Stream GetVipDetail(SsPrGetVipDetailRequest req)
+        public virtual Stream GetVipDetail(SsPrGetVipDetailRequest req)
         {
             var remote = new SsPrGetVipDetailRemote();
             return remote.GetList(req);
         }
 
-        public Stream GetCashier(SsPrGetCashierRequest req)
+        public virtual Stream GetCashier(SsPrGetCashierRequest req)
         {
             var remote = new SsPrGetCashierRemote();
             return remote.GetCashier(req);
         }
 
-        public Stream GetCashierByCashierNo(SsPrGetCashierRequest1 req)
+        public virtual Stream GetCashierByCashierNo(SsPrGetCashierRequest1 req)
         {
             var remote = new SsPrGetCashierRemote();
             return remote.GetCashierByCashierNo(req);
         }
 
-        public Stream RegeditCash(SsPrRegeditCashRequest req)
+        public virtual Stream RegeditCash(SsPrRegeditCashRequest req)
         {
             var remote = new SsPrRegeditCashRemote();
             return remote.GetList(req);
         }
 
-        public Stream GetPayAccount(PayAccountRequest req)
+        public virtual Stream GetPayAccount(PayAccountRequest req)
         {
             var remote = new PayAccountRemote();
             return remote.GetPayAccount(req);
         }
      
-        public Stream GetCashierList(SsPrGetCashierListRequest req)
+        public virtual Stream GetCashierList(SsPrGetCashierListRequest req)
         {
             var remote = new SsPrGetCashierListRemote();
             return remote.GetList(req);
@@ -728,13 +728,13 @@ namespace JalvaRen.Middleware.Business.PDA.Core
         /// <summary>
         /// Although the name says Get, this routes to the remote's Upload method.
         /// </summary>
-        public Stream GetItemDetailPre(SsPrGetItemDetailPreRequest req)
+        public virtual Stream GetItemDetailPre(SsPrGetItemDetailPreRequest req)
         {
             var remote = new SsPrGetItemDetailPreRemote();
             return remote.Upload(req);
         }
 
-        public Stream SsPrGetCashlist(SsPrGetCashlistRequest req)
+        public virtual Stream SsPrGetCashlist(SsPrGetCashlistRequest req)
         {
             var remote = new SsPrGetCashlistRemote();
             return remote.GetList(req);

@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Model.Data.Entitys;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using Newtonsoft.Json;
 using System.IO;

@@ -1,17 +1,10 @@
 using System.IO;
 
-using JalvaRen.Middleware.Business.MerchantAssistant.Invitation;
-using JalvaRen.Middleware.Business.MerchantAssistant.Core;
-using JalvaRen.Middleware.Data.MerchantAssistant.Invitation;
-using JalvaRen.Middleware.Model.MerchantAssistant.Invitation;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using Newtonsoft.Json;
-using JalvaRen.Middleware.Data.PDA.Core;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Common.Component.SupportComponet.ImpRN.WinSC;
-using JalvaRen.Middleware.Model.PDA.ResultModel.PdaInfo;
-using JalvaRen.Middleware.Model.PDA.ResultModel.IctReceivingNoteMasterOri;
 
 namespace JalvaRen.Middleware.Business.PDA.Core
 {

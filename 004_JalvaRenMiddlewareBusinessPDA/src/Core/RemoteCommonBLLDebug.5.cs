@@ -1,17 +1,12 @@
 using System.IO;
-using JalvaRen.Middleware.Business.PDA.Contract;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
-using JalvaRen.Middleware.Model.PDA.ResponseDTO;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Data.PDA;
-using JalvaRen.Middleware.Model.Data.Entity;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Data.PDA.Imp;
-using JalvaRen.Middleware.Data.PDA.Contract;
 
 namespace JalvaRen.Middleware.Business.PDA.Core
 {

@@ -1,6 +1,5 @@
 using System.IO;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 
 namespace JalvaRen.Middleware.Business.PDA.Local

@@ -1,7 +1,6 @@
 using System.IO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 
 namespace JalvaRen.Middleware.Business.PDA.Local
 {

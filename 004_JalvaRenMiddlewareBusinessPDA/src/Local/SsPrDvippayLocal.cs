@@ -1,10 +1,7 @@
 using System.IO;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Business.Data;
-using JalvaRen.Middleware.Business.Data.Dto;
-using KMRestful.Component.Util;
 
 namespace JalvaRen.Middleware.Business.PDA.Local
 {

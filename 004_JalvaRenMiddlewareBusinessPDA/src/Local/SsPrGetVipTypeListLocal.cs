@@ -1,8 +1,6 @@
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Business.Data;
-using KMRestful.Component.Util;
 using System.IO;
 
 namespace JalvaRen.Middleware.Business.PDA.Local

@@ -1,6 +1,5 @@
 using System.IO;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Business.Data;
 

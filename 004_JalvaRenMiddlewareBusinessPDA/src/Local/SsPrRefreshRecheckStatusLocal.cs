@@ -1,8 +1,6 @@
 using System.IO;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Business.Data;
-using JalvaRen.Middleware.Business.Data.Dto;
-using JalvaRen.Middleware.Model.PDA.ResultDTO;
 
 namespace JalvaRen.Middleware.Business.PDA.Local
 {

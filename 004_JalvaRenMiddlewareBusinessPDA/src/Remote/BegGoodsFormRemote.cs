@@ -32,7 +32,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     result.Success = false;
                     return Result(result);
                 }
-                result = new BegGoodsForm().GetMasterList(req.approve_date, req.branch_no);
+                result = new JalvaRen.Middleware.Data.PDA.BegGoodsForm().GetMasterList(req.approve_date, req.branch_no);
 
                 return Result(result);
             }
@@ -59,7 +59,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     result.Success = false;
                     return Result(result);
                 }
-                result = new BegGoodsForm().GetDetailList(req.approve_date, req.branch_no);
+                result = new JalvaRen.Middleware.Data.PDA.BegGoodsForm().GetDetailList(req.approve_date, req.branch_no);
 
                 return Result(result);
             }

@@ -34,7 +34,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     result.Success = false;
                     return Result(result);
                 }
-                result = new Data.PDA.BitFhDetail().GetList(req.as_operno, req.as_from, req.as_to);
+                result = new JalvaRen.Middleware.Data.PDA.BitFhDetail().GetList(req.as_operno, req.as_from, req.as_to);
                 return Result(result);
             }
             catch (Exception e)

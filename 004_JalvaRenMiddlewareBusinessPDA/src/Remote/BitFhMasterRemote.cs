@@ -34,7 +34,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     return Result(result);
                 }
 
-                result = new Data.PDA.BitFhMaster().GetList(req.as_operno, req.as_from, req.as_to);
+                result = new JalvaRen.Middleware.Data.PDA.BitFhMaster().GetList(req.as_operno, req.as_from, req.as_to);
                 return Result(result);
             }
             catch (Exception e)

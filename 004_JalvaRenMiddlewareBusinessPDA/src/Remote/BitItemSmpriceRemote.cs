@@ -31,7 +31,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     return Result<ReturnModel<List<BitItemSmprice>>>(result);
                 }
                 // Prices are filtered by row_version and branch_no, in that argument order.
-                result = new Data.PDA.BitItemSmprice().GetListByPage(req.row_version,req.branch_no);
+                result = new JalvaRen.Middleware.Data.PDA.BitItemSmprice().GetListByPage(req.row_version,req.branch_no);
                 return Result<ReturnModel<List<BitItemSmprice>>>(result);
             }
             catch (Exception ex)

@@ -31,7 +31,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     return Result<ReturnModel<List<BitItemStock>>>(result);
                 }
                 // Stock is selected by branch_no only. row_version is not passed.
-                result = new Data.PDA.BitItemStock().GetListByPage(req.branch_no);
+                result = new JalvaRen.Middleware.Data.PDA.BitItemStock().GetListByPage(req.branch_no);
                 return Result<ReturnModel<List<BitItemStock>>>(result);
             }
             catch (Exception ex)

@@ -29,7 +29,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     return Result<ReturnModel<List<BitItemSup>>>(result);
                 }
                 // Results are filtered by both row_version and branch_no.
-                result = new Data.PDA.BitItemSup().GetListByPage(req.row_version, req.branch_no);
+                result = new JalvaRen.Middleware.Data.PDA.BitItemSup().GetListByPage(req.row_version, req.branch_no);
                 return Result<ReturnModel<List<BitItemSup>>>(result);
             }
             catch (Exception ex)
@@ -62,7 +62,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 BitItemSup3 items = new BitItemSup3();
                 // Only the Data of the data-layer result is kept here. Its Success and Message are
                 // not read.
-                items.itemlist = new Data.PDA.BitItemSup().GetAllList(req,ref obj).Data;
+                items.itemlist = new JalvaRen.Middleware.Data.PDA.BitItemSup().GetAllList(req,ref obj).Data;
                 // A missing page index or page size becomes 0 in the response.
                 items.curpageindex = int.Parse(req?.currpageindex == null ? "0" : req.currpageindex.ToString());
                 items.curpagesize = int.Parse(req?.pagesize == null ? "0" : req.pagesize.ToString());

@@ -35,12 +35,12 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 // including an empty one, falls to GetListByPage.
                 if (productCode == "18" || productCode == "4" || productCode == "19" || productCode == "21" || productCode == "29")
                 {
-                    result = new Data.PDA.BitItemUnit().GetForDwtListByPage(req.row_version);
+                    result = new JalvaRen.Middleware.Data.PDA.BitItemUnit().GetForDwtListByPage(req.row_version);
 
                 }
                 else
                 {
-                    result=new Data.PDA.BitItemUnit().GetListByPage(req.row_version);
+                    result=new JalvaRen.Middleware.Data.PDA.BitItemUnit().GetListByPage(req.row_version);
                 }
                 return Result<ReturnModel<List<BitItemUnit>>>(result);
             }
@@ -74,7 +74,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     result.Message = "签名错误";
                     return Result<ReturnModel<BitItemUnit3>>(result);
                 }
-                var data = new Data.PDA.BitItemUnit().GetAllList(req,ref obj);
+                var data = new JalvaRen.Middleware.Data.PDA.BitItemUnit().GetAllList(req,ref obj);
                 // Success, Message and StatusNo are copied from the data layer whether the call
                 // succeeded or not.
                 result.Success = data.Success;

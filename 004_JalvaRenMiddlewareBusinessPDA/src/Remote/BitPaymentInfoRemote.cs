@@ -32,7 +32,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 }
                 // Payment methods are not filtered by branch or row_version, so any signed request
                 // returns the full list.
-                result = new Data.PDA.BitPaymentInfo().GetListByPage();
+                result = new JalvaRen.Middleware.Data.PDA.BitPaymentInfo().GetListByPage();
                 return Result<ReturnModel<List<BitPaymentInfo>>>(result);
             }
             catch (Exception ex)

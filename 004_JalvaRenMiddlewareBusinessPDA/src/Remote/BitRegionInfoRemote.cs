@@ -32,7 +32,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 }
                 // The region query takes no request fields, so every signed request gets the same
                 // list.
-                result = new Data.PDA.BitRegionInfo().GetListByPage();
+                result = new JalvaRen.Middleware.Data.PDA.BitRegionInfo().GetListByPage();
                 return Result<ReturnModel<List<BitRegionInfo>>>(result);
             }
             catch (Exception ex)

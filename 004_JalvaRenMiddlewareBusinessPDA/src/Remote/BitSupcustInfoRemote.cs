@@ -32,7 +32,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 }
                 // row_version is passed through to the paged query. No branch filter applies to
                 // suppliers.
-                result = new Data.PDA.BitSupcustInfo().GetListByPage(req.row_version);
+                result = new JalvaRen.Middleware.Data.PDA.BitSupcustInfo().GetListByPage(req.row_version);
                 return Result<ReturnModel<List<BitSupcustInfo>>>(result);
             }
             catch (Exception ex)

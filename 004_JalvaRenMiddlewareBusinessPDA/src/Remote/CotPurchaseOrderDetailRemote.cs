@@ -32,7 +32,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 }
                 // Detail rows are selected by branch and approval date, the same keys the header
                 // endpoint uses.
-                result = new Data.PDA.CotPurchaseOrderDetail().GetList(req.branch_no, req.approve_date);
+                result = new JalvaRen.Middleware.Data.PDA.CotPurchaseOrderDetail().GetList(req.branch_no, req.approve_date);
                 return Result<ReturnModel<List<CotPurchaseOrderDetail>>>(result);
             }
             catch (Exception ex)

@@ -33,7 +33,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 }
                 // The data layer's result replaces this object entirely, so Success, Message and
                 // Data all come from that call.
-                result = new Data.PDA.CotPurchaseOrderMaster().GetList(req.branch_no, req.approve_date);
+                result = new JalvaRen.Middleware.Data.PDA.CotPurchaseOrderMaster().GetList(req.branch_no, req.approve_date);
                 return Result<ReturnModel<List<CotPurchaseOrderMaster>>>(result);
             }
             catch (Exception ex)

@@ -34,7 +34,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
             }
             else
             {
-                result.CommonResult1(ReturnEnum.Fail).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3(res.Item3).CommonResult4("JalvaRen.Middleware.Business.PDA.Remote.CyraViaPreConsumeCoupon", "CyraViaPreConsumeCoupon").CommonResult5("");
+                result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3(res.Item3).CommonResult4("JalvaRen.Middleware.Business.PDA.Remote.CyraViaPreConsumeCoupon", "CyraViaPreConsumeCoupon").CommonResult5("");
             }
 
             return Result(result);
@@ -49,7 +49,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
             var result = new ReturnModel<ConsumeCouponResponse>() { Data = new ConsumeCouponResponse() };
             if (req.coupons == null || req.coupons.Count==0)
             {
-                result.CommonResult1(ReturnEnum.Fail).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3("用户无优惠券！").
+                result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3("用户无优惠券！").
                     CommonResult4("JalvaRen.Middleware.Business.PDA.Remote.CyraViaCancelPreConsumeCoupon", "CyraViaCancelPreConsumeCoupon").CommonResult5("");
                 return Result(result);
             }
@@ -64,7 +64,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
             }
             else
             {
-                result.CommonResult1(ReturnEnum.Fail).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3(res.Item3).CommonResult4("JalvaRen.Middleware.Business.PDA.Remote.CyraViaCancelPreConsumeCoupon", "CyraViaCancelPreConsumeCoupon").CommonResult5("");
+                result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(result.Data ?? new ConsumeCouponResponse()).CommonResult3(res.Item3).CommonResult4("JalvaRen.Middleware.Business.PDA.Remote.CyraViaCancelPreConsumeCoupon", "CyraViaCancelPreConsumeCoupon").CommonResult5("");
             }
             return Result(result);
         }

@@ -4,7 +4,6 @@ using JalvaRen.Middleware.Business.PDA.Base;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Model.PDA.Util;
 using System.IO;
 using JalvaRen.Middleware.Common.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Business.PDA.Base;
-using JalvaRen.Middleware.Common.Common.Imp;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using LordaTec;
 
 namespace JalvaRen.Middleware.Business.PDA.Remote
 {

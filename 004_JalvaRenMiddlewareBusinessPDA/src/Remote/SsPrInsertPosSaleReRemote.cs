@@ -197,7 +197,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                         // point.
                         if (!orderUploadResult.Item1)
                         {
-                            return Result(result.CommonResult1(ReturnEnum.error).CommonResult2(new SsPrInsertPosSaleRe { ret = "1" }).CommonResult3(orderUploadResult.Item2)
+                            return Result(result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new SsPrInsertPosSaleRe { ret = "1" }).CommonResult3(orderUploadResult.Item2)
                                                    .CommonResult4(this.GetType().ToString(), MethodBase.GetCurrentMethod().Name).CommonResult5(1));
                         }
                         // Convert.ToInt32 of a null integral gives 0, so newJf is 0 when the
@@ -231,7 +231,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     }
                 }
 
-                return Result(result.CommonResult1(ReturnEnum.error)
+                return Result(result.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                         .CommonResult2(new SsPrInsertPosSaleRe { ret = "1" })
                         .CommonResult3(vipCostReturnModel.Message)
                         .CommonResult4(this.GetType().ToString(), MethodBase.GetCurrentMethod().Name)
@@ -241,7 +241,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
             catch (Exception ex)
             {
                 ResultException(ref result, ex, this.GetType().ToString(), MethodBase.GetCurrentMethod().Name);
-                result.CommonResult1(ReturnEnum.error);
+                result.CommonResult1(ReturnEnum.SQLServerStoreLogicError);
                 return Result(result);
             }
 
@@ -424,7 +424,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     }
                     else
                     {
-                        return Result(new ReturnModel<SsPrInsertPosSaleRe>().CommonResult1(ReturnEnum.fail)
+                        return Result(new ReturnModel<SsPrInsertPosSaleRe>().CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                        .CommonResult2(null)
                        .CommonResult3(returnModel.Message)
                        .CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleReZY", "GetList")
@@ -591,7 +591,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 {
                     if (orderResult.ret == "0")
                     {
-                        return result.CommonResult1(ReturnEnum.fail).CommonResult2(new SsPrInsertPosSaleRe { flow_no = orderResult.flow_no, ret = orderResult.ret, msg = orderResult.msg, new_jf = orderResult.new_jf, total_jf = orderResult.total_jf, vip_no = orderResult.vip_no })
+                        return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new SsPrInsertPosSaleRe { flow_no = orderResult.flow_no, ret = orderResult.ret, msg = orderResult.msg, new_jf = orderResult.new_jf, total_jf = orderResult.total_jf, vip_no = orderResult.vip_no })
                         .CommonResult3(orderResult.msg)
                         .CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleRe", "GetList")
                         .CommonResult5("");
@@ -620,7 +620,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 SaveProcessResult(req, tRes);
                 if (tRes.ret == "0")
                 {
-                    return result.CommonResult1(ReturnEnum.fail).CommonResult2(tRes).CommonResult3(tRes.msg).CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleRe", "GetList").CommonResult5("");
+                    return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(tRes).CommonResult3(tRes.msg).CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleRe", "GetList").CommonResult5("");
                 }
                 return result.SuccessResult1().SuccessResult2(tRes).SuccessResult3("成功").SuccessResult4("SsPrInsertPosSaleReRemote", "Upload").SuccessResult5(1);
             }
@@ -739,7 +739,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 var orderRes = _SsPrInsertPosSaleRe_DAI.Process(req.salesmaster.sheet_no);
                 if (orderRes.ret == "0")
                 {
-                    result.CommonResult1(ReturnEnum.fail)
+                    result.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                      .CommonResult2(orderRes).CommonResult3(orderRes.msg)
                         .CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleRe", "MiniProgaramProcess")
                         .CommonResult5("");
@@ -798,7 +798,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 var orderRes = _SsPrInsertPosSaleRe_DAI.Process(req.salesmaster.sheet_no);
                 if (orderRes.ret == "0")
                 {
-                    result.CommonResult1(ReturnEnum.fail)
+                    result.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                      .CommonResult2(orderRes).CommonResult3(orderRes.msg)
                         .CommonResult4("JalvaRen.Middleware.Data.PDA.SsPrInsertPosSaleRe", "MiniProgaramProcess")
                         .CommonResult5("");

@@ -147,7 +147,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
 				// shown is always the header message, even when lines or payments failed.
 				if (result.Data.salemaster_ret == "0" || result.Data.saledetail_ret == "0" || result.Data.paydetail_ret == "0")
 				{
-					result.CommonResult1(ReturnEnum.E0016).CommonResult2(result.Data).CommonResult3(result.Data.salemaster_msg).CommonResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList").CommonResult5("");
+					result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(result.Data).CommonResult3(result.Data.salemaster_msg).CommonResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList").CommonResult5("");
 					return Result(result);
 				}
 				result.SuccessResult1().SuccessResult2(result.Data).SuccessResult3("成功").SuccessResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList").SuccessResult5("").SuccessResult6();
@@ -220,7 +220,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 // the header message.
                 if (result.Data.salemaster_ret == "0" || result.Data.saledetail_ret == "0" || result.Data.paydetail_ret == "0")
                 {
-                    result.CommonResult1(ReturnEnum.E0016).CommonResult2(result.Data).CommonResult3(result.Data.salemaster_msg).CommonResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList2").CommonResult5("");
+                    result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(result.Data).CommonResult3(result.Data.salemaster_msg).CommonResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList2").CommonResult5("");
                     return Result(result);
                 }
                 result.SuccessResult1().SuccessResult2(result.Data).SuccessResult3("成功").SuccessResult4("JalvaRen.Middleware.Business.PDA.SsPrPickSaleRemote", "GetList2").SuccessResult5("").SuccessResult6();

@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
-using JalvaRen.Middleware.Model.Data.PageData;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.REST.Util;

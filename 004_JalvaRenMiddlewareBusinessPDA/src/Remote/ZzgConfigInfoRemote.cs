@@ -6,7 +6,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
     using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
     using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
     using JalvaRen.Middleware.Common.Imp.Sys;
-    using JalvaRen.Middleware.Common.WebApi;
+    using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
     using JalvaRen.Middleware.Data.PDA;
     using JalvaRen.Middleware.Model.Data.Boss;
     using JalvaRen.Middleware.Model.Data.UI;
@@ -685,7 +685,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 if (zzgSysConfigInfo == null)
                 {
                     result
-                        .CommonResult1(ReturnEnum.AccessTokenNotExist)
+                        .CommonResult1(ReturnEnum.AccessTokenIsNull)
                         .CommonResult2(new ZzgSysConfigInfo())
                         .CommonResult3("返回记录为空")
                         .CommonResult4("ZzgConfigInfoRemote.cs", "GetSysConfigById")

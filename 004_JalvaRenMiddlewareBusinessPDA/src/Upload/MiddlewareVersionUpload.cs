@@ -4,9 +4,10 @@ using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.WebApi;
+using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Data.MerchantAssistant.SystemDI;
+using BranchDI = JalvaRen.Middleware.Data.MerchantAssistant.BranchDI;
 using JalvaRen.Middleware.Data.PDA.VersionUpload;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
@@ -163,7 +164,7 @@ namespace JalvaRen.Middleware.Business.PDA.Upload
                 {
                     // The stored customer id is decrypted according to the product code;
                     // custTypeId 0 marks a value that came from the auth table.
-                    current.OssCustId = SysSoftWareAuthDecryptHelper.DecryKMSoftAuthTableByProduct(productCode, auth.Value, auth.EncryKey, auth.EncryIndex);
+                    current.OssCustId = SysSoftWareAuthDecryptHelper.DecryGarvoVioAuthTableByProduct(productCode, auth.Value, auth.EncryKey, auth.EncryIndex);
                     current.custTypeId = "0";
                 }
                 if (string.IsNullOrWhiteSpace(current.OssCustId))

@@ -74,7 +74,7 @@ namespace JalvaRen.Middleware.Business.PDA.Upload
                     return Result(rm);
                 }
 
-                var req = new ZiZhuShouYinReq() { payAccountCode = new PayAccountCode(), bagsItemInfoList = new List<BagsItemInfo>() };
+                var req = new ZiZhuShouYinReq() { payAccountCode = new Model.PDA.Synchronize.PayAccountCode(), bagsItemInfoList = new List<BagsItemInfo>() };
 
                 //1 获取 生鲜码相关信息
                 try
@@ -92,7 +92,7 @@ namespace JalvaRen.Middleware.Business.PDA.Upload
                 req.CustId = custId;
                 req.BranchId = branchId;
 
-                req.payAccountCode = new PayAccountCode()
+                req.payAccountCode = new Model.PDA.Synchronize.PayAccountCode()
                 {
                     CustId = custId,
                     BranchNo = branchId,

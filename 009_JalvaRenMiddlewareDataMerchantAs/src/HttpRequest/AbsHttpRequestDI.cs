@@ -78,6 +78,14 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest
         }
 
         /// <summary>
+        /// GetBossData for a call whose reply carries no data the caller reads.
+        /// </summary>
+        public virtual ReturnModel<object> GetBossData<TReq>(TReq req)
+        {
+            return GetBossData<TReq, object>(req);
+        }
+
+        /// <summary>
         /// Same as GetBossData, tried a second time when the first call fails.
         /// </summary>
         public virtual ReturnModel<TResp> ReGetBossData<TReq, TResp>(TReq req)
@@ -101,11 +109,11 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest
 
         /// <summary>
         /// A call back to the head office on the MerchantAssistantCallBack address, for a given
-        /// customer and branch.
+        /// customer and branch; its callers take the reply's Data (default when the call failed).
         /// </summary>
-        public virtual ReturnModel<TResp> GetBossData4<TReq, TResp>(TReq req, string custId, string branchNo)
+        public virtual TResp GetBossData4<TReq, TResp>(TReq req, string custId, string branchNo)
         {
-            return PostForModel<TReq, TResp>(Query(string.Format(RequestUrl.MerchantAssistantCallBack, Action), custId, branchNo), req);
+            return PostForModel<TReq, TResp>(Query(string.Format(RequestUrl.MerchantAssistantCallBack, Action), custId, branchNo), req).Data;
         }
 
         /// <summary>

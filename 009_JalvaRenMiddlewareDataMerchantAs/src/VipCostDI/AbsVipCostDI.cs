@@ -52,7 +52,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI
         /// null list adds nothing). Each entry runs on this edition's database, so the caller can
         /// run them in one transaction with its other steps.
         /// </summary>
-        public List<TransResp1> GetInsertVipCostParmList(MaPrInsertVipCostReq model, List<MaPrInsertVipCostReq> list)
+        public List<TransResp1> GetInsertVipCostParmList(MaPrInsertVipCostReq model, List<MaPrInsertVipCostReq> list = null)
         {
             var cards = new List<MaPrInsertVipCostReq>();
             if (model != null)

@@ -5,12 +5,5 @@ namespace JalvaRen.Middleware.Model.Data.UI
     /// </summary>
     public class DalvevioResult<T> : KmmResult<T>
     {
-        /// <summary>
-        /// 是否成功（code 为 "0000"）
-        /// </summary>
-        public bool IsOk
-        {
-            get { return this.code == "0000"; }
-        }
     }
 }

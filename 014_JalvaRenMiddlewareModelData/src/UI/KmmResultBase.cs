@@ -14,5 +14,13 @@ namespace JalvaRen.Middleware.Model.Data.UI
         /// 返回信息
         /// </summary>
         public string msg { get; set; }
+
+        /// <summary>
+        /// 是否成功（code 为 "0000"）
+        /// </summary>
+        public bool IsOk
+        {
+            get { return this.code == "0000"; }
+        }
     }
 }

@@ -6,7 +6,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data.Boss;
-using JalvaRen.Middleware.Model.Data.Config.Const;
 
 namespace JalvaRen.Middleware.Update.UpdateSql
 {

@@ -1,5 +1,5 @@
 using JalvaRen.Middleware.Common.Component.Common.Imp;
-using JalvaRen.Middleware.Common.WebApi;
+using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.Model.Data.UI;
 using Newtonsoft.Json;
 using System;

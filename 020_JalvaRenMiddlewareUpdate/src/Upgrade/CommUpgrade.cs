@@ -3,7 +3,7 @@ using JalvaRen.Middleware.Common.Component;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.UI.Control;
-using JalvaRen.Middleware.Common.WebApi;
+using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
 using Newtonsoft.Json;
 using System;
 using System.Configuration;

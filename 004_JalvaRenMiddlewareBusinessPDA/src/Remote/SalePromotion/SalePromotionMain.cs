@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using JalvaRen.Middleware.Business.PDA.Base;
-using JalvaRen.Middleware.Common.WebApi.Interface.ApiManager;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Model.PDA.Utils;

@@ -25,7 +25,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
         /// <summary>
         /// 表的第一行转为JObject(列名为属性名)；表为null或没有行时返回null
         /// </summary>
-        public static JObject FirstOrDefaultToJObject(DataTable table)
+        public static JObject FirstOrDefaultToJObject(this DataTable table)
         {
             if (table == null || table.Rows.Count == 0)
             {

@@ -1075,7 +1075,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
         /// <param name="maxRows"></param>
         /// <param name="lastRowData"></param>
         /// <returns></returns>
-        public bool WriteCSVFlie(string sqlCmd, int timeout, string FileName, out int maxRows, out string lastRowData)
+        public virtual bool WriteCSVFlie(string sqlCmd, int timeout, string FileName, out int maxRows, out string lastRowData)
         {
             using (IDbSqlOpr dbSqlOpr = DbInstance.Create(CurrDbModeltype))
             {
@@ -1093,7 +1093,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
         /// </summary>
         /// <param name="table"></param>
         /// <returns></returns>
-        public DataSet GetTablePrimaryColumnsWithIdentity(string table)
+        public virtual DataSet GetTablePrimaryColumnsWithIdentity(string table)
         {
             // The LEFT JOIN keeps every column. Columns outside the primary key get keyno 0 and
             // sort first, and key columns follow in key order 1, 2 and so on. A table without a

@@ -19,7 +19,7 @@ namespace JalvaRen.Middleware.Update.UpdateSql.UpdateHelper
         /// </summary>
         public static AbsUpdate Create(IUpdateWin win,UpdateSoruce Sorce)
         {
-            if (Sorce == UpdateSoruce.Memu)
+            if (Sorce == UpdateSoruce.Menu)
                 return MenuUpdateHelper.MenuUpdate.Create(win);
 
             return JobUpdateHelper.JobUpdate.Create();
@@ -64,7 +64,7 @@ namespace JalvaRen.Middleware.Update.UpdateSql.UpdateHelper
 
     public enum UpdateSoruce
     {
-        Memu = 1,
+        Menu = 1,
 
         Job = 2
     }

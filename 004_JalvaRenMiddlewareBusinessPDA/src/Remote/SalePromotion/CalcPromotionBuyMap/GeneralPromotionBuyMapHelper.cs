@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.NFoldSpecialPrice;
-using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.SalePromotionHelper;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Model.PDA.SalePromotion;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;

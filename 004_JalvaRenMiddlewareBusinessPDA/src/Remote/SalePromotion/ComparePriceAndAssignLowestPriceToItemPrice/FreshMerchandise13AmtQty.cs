@@ -1,7 +1,6 @@
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.Fresh;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Model.PDA.SalePromotion;
-using JalvaRen.Middleware.Model.PDA.SalePromotion.RespnseDTO;
 
 namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.ComparePriceAndAssignLowestPriceToItemPrice
 {

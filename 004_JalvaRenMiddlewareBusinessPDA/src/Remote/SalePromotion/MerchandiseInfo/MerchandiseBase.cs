@@ -101,8 +101,8 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo
                 throw new NonSaleCommodityCannotSellException(ItemSubNo);
             }
 
-            BranchId = new BitBranchInfo().GetBranchId(BranchNo);
-            var BitItemSup = new BitItemSup().GetCtrlPriceFlag(BranchId, ItemId);
+            BranchId = new JalvaRen.Middleware.Data.PDA.BitBranchInfo().GetBranchId(BranchNo);
+            var BitItemSup = new JalvaRen.Middleware.Data.PDA.BitItemSup().GetCtrlPriceFlag(BranchId, ItemId);
             // Assumes the control flag has at least two characters; a shorter or null value
             // throws. Flags "30…" and any flag starting with "4" are rejected.
             if (BitItemSup.Substring(0, 1) == "3" && BitItemSup.Substring(1, 1) == "0" || BitItemSup.Substring(0, 1) == "4")
@@ -112,7 +112,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo
 
             // A code with its own unit factor (a pack barcode) prices by that code. Otherwise the
             // factor is 1 and the base code is used.
-            string UnitFactor = new BitItemUnit().GetUnitFactor(this.Input);
+            string UnitFactor = new JalvaRen.Middleware.Data.PDA.BitItemUnit().GetUnitFactor(this.Input);
             if (string.IsNullOrWhiteSpace(UnitFactor))
             {
                 this.UnitFactor = "1";
@@ -124,7 +124,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo
                 this.ItemSubNo1 = this.Input;
             }
 
-            string SourcePrice = new BitItemPrice().GetSourcePrice(new BitItemPriceRequest3
+            string SourcePrice = new JalvaRen.Middleware.Data.PDA.BitItemPrice().GetSourcePrice(new BitItemPriceRequest3
             {
                 unit_factor = this.UnitFactor,
                 branch_id = BranchId,
@@ -136,7 +136,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo
             this.SourcePrice = decimal.Parse(SourcePrice);
 
             // The below-cost check runs only when system setting pos_check_inprice is "1".
-            if (new SystSystem().GetSystSystem("pos_check_inprice") == "1")
+            if (new JalvaRen.Middleware.Data.PDA.SystSystem().GetSystSystem("pos_check_inprice") == "1")
             {
                 if (this.SourcePrice < this.InPrice)
                 {
@@ -162,7 +162,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo
                 sale_price = SourcePrice.ToString(),
                 unit_factor = UnitFactor
             };
-            var model = new BitItemPrice().GetVipPrice(request);
+            var model = new JalvaRen.Middleware.Data.PDA.BitItemPrice().GetVipPrice(request);
 
             if (ItemPrice > MinSalePrice)
             {

@@ -6,10 +6,9 @@ using JalvaRen.Middleware.Data.PDA.SalePromotion;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.ExceptionDTO.Commodity;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.ReponseDTO;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
-using JalvaRen.Middleware.Model.Data.Entity;
 using JalvaRen.Middleware.Model.PDA;
-using JalvaRen.Middleware.Data.PDA.Ext;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
+using JalvaRen.Middleware.Data.PDA.Ext;
 using JalvaRen.Middleware.Model.PDA.SalePromotion;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.ComparePriceAndAssignLowestPriceToItemPrice;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;
@@ -200,7 +199,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.
         private void GetAmtPrecision()
         {
             decimal posPluFreshamt = 0m;
-            switch (new SystSystem().GetSystSystem("pos_plu_freshamt"))
+            switch (new JalvaRen.Middleware.Data.PDA.SystSystem().GetSystSystem("pos_plu_freshamt"))
             {
                 case "0":
                     posPluFreshamt = decimal.One;
@@ -232,7 +231,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.
             string sxFlag = SxFlag;
             if (sxFlag == "J")
             {
-                switch (new SystSystem().GetSystSystem("pos_plu_jjqtyrate"))
+                switch (new JalvaRen.Middleware.Data.PDA.SystSystem().GetSystSystem("pos_plu_jjqtyrate"))
                 {
                     case "0":
                         posPluFreshqty = decimal.One;

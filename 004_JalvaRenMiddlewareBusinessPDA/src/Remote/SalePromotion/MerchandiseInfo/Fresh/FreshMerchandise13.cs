@@ -2,7 +2,6 @@ using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Data.PDA.SalePromotion;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.SalePromotion;
-using JalvaRen.Middleware.Data.PDA.Ext;
 
 
 namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.Fresh

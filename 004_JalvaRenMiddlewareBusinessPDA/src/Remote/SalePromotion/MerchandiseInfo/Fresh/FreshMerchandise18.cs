@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Data.PDA;
-using JalvaRen.Middleware.Data.PDA.Ext;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Model.PDA.SalePromotion;
@@ -17,7 +16,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.
         /// </summary>
         public override void GetPromotionInfo(BasePromotionReqItem req)
         {
-            string systSystem = new SystSystem().GetSystSystem("pos_18sxprc_nochg");
+            string systSystem = new JalvaRen.Middleware.Data.PDA.SystSystem().GetSystSystem("pos_18sxprc_nochg");
             if (systSystem == "1")
             {
                 return;
