@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Common.WebApi.Models.request;
 using JalvaRen.Middleware.Data.MerchantAssistant.PriceadjustmentDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
@@ -16,6 +15,7 @@ using System.Threading.Tasks;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.SharedDTO;
+using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
@@ -24,7 +24,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
     /// from the request's MELROVANCustId, and most convert any exception into a failed ReturnModel
     /// instead of throwing.
     /// </summary>
-    public class CommonBLL
+    public partial class CommonBLL
     {
         #region 价格调整
         /// <summary>

@@ -11,8 +11,11 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
     using System;
     using System.Collections.Generic;
     using System.Threading;
+    using DeliveryDI = JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI;
+    using PurchaseOrderDI = JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI;
+    using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
 
-    public class CommonBLL
+    public partial class CommonBLL
     {
         public ReturnModel<InsertPurchaseOrderPlanResp> InsertPurchaseOrderPlan(InsertPurchaseOrderPlanReq req)
         {
@@ -91,7 +94,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> model = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + System.Reflection.MethodBase.GetCurrentMethod().Name, exception);
-                return CommonDealReturnModel.Fail<string>(model, (-9).ToString(), exception.Message);
+                return CommonDealReturnModel.Fail(model, (-9).ToString(), exception.Message);
             }
         }
 
@@ -264,7 +267,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> model = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + System.Reflection.MethodBase.GetCurrentMethod().Name, exception);
-                return CommonDealReturnModel.Fail<string>(model, (-9).ToString(), exception.Message);
+                return CommonDealReturnModel.Fail(model, (-9).ToString(), exception.Message);
             }
         }
 
@@ -281,7 +284,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> model = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + System.Reflection.MethodBase.GetCurrentMethod().Name, exception);
-                return CommonDealReturnModel.Fail<string>(model, (-9).ToString(), exception.Message);
+                return CommonDealReturnModel.Fail(model, (-9).ToString(), exception.Message);
             }
         }
     }

@@ -2,20 +2,16 @@ using JalvaRen.Middleware.Common.Component.Common.TypeSwitch;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Data.MerchantAssistant.BillShareDI;
-using JalvaRen.Middleware.Data.MerchantAssistant.CreateOrderDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.ItemDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.OperatorDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.PrintDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI;
-using JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI.Impl;
 using JalvaRen.Middleware.Data.MerchantAssistant.RequestDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.SaleReDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.ItemDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2.ItemHaveStoreResp;
 using JalvaRen.Middleware.REST.Util;
 using System;
 using System.Collections.Generic;
@@ -26,12 +22,8 @@ using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
-using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2.ReportFormManage;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2.ReportFormManage;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2.ReportFormManage.CashierShiftData;
 using JalvaRen.Middleware.Model.MerchantAssistant;
 using JalvaRen.Middleware.Data.MerchantAssistant;
-using JalvaRen.Middleware.Data.MerchantAssistant.ReportFormManageDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
@@ -90,7 +82,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                         NewJf = result.NewJf,
                         TotalJf = result.TotalJf,
                         VipNo = result.VipNo
-                    }, CommonDealReturnModel.SuccessState, message: "接口已经调用成功，不能再次调用");
+                    }, msg: "接口已经调用成功，不能再次调用");
                 }
                 else
                 {
@@ -174,7 +166,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                             return CommonDealReturnModel.Fail(returnResult, Convert.ToInt32(ReturnCode.BusinessException).ToString(), "开单失败，扣款成功" + resp.Msg, resp);
                         }
 
-                        return CommonDealReturnModel.Success(returnResult, resp, CommonDealReturnModel.SuccessState, message: "成功");
+                        return CommonDealReturnModel.Success(returnResult, resp, msg: "成功");
                     }
                     else
                     {
@@ -225,7 +217,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var orderShareDI = AbsBillShareDI.Create(req.MELROVANCustId);
                 var data = orderShareDI.GetBillShare(req.OrderNo)?.Data;
-                return CommonDealReturnModel.Success(returnResult, data, message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data, msg: "成功");
             }
             catch (Exception ex)
             {
@@ -254,7 +246,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 {
                     columns = dataResult.Data.Tables[0].FirstOrDefaultToJObject(),
                     preSaleDetails = dataResult.Data.Tables[1]
-                }, message: "成功");
+                }, msg: "成功");
             }
             catch (Exception ex)
             {
@@ -283,7 +275,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     printDI.InsertPrintData(req);
                 }
                 var data = printDI.GetItemPrintData(req);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -324,7 +316,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var printDI = AbsPrintDI.Create(req.MELROVANCustId);
                 var data = printDI.GetShoppingCartList(req);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -347,7 +339,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 // queries below. A result with no tables, or with null Data, throws and is
                 // reported as an internal error.
                 var data = operatorDI.GetOperBatchSum(req.BranchId, req.OperDate, req.OperId);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -367,7 +359,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var operatorDI = AbsOperatorDI.Create(req.MELROVANCustId);
                 var data = operatorDI.GetOperBatchsumCashierList(req.BranchId, req.OperId, req.ShowAll);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -401,7 +393,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 // harmless.
                 if (saleReDI.IsOrderProcessed1(req?.SalesMaster?.SheetNo))
                 {
-                    return CommonDealReturnModel.Success(returnResult, new MaPrInsertPosSaleReResp { Ret = "1" }, CommonDealReturnModel.SuccessState, message: "接口已经调用成功，不能再次调用");
+                    return CommonDealReturnModel.Success(returnResult, new MaPrInsertPosSaleReResp { Ret = "1" }, msg: "接口已经调用成功，不能再次调用");
                 }
                 // Clears the backup tables for this sheet before inserting, so a reservation that
                 // is repeated or was left partly written ends with a single set of rows.
@@ -436,7 +428,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     }
                 }
 
-                return CommonDealReturnModel.Success(returnResult, new MaPrInsertPosSaleReResp { Ret = "1" }, CommonDealReturnModel.SuccessState, message: "成功");
+                return CommonDealReturnModel.Success(returnResult, new MaPrInsertPosSaleReResp { Ret = "1" }, msg: "成功");
             }
             catch (Exception ex)
             {
@@ -478,7 +470,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var purchaseOrderDI = AbsPurchaseOrderDI.Create(req.MELROVANCustId);
                 var data = purchaseOrderDI.GetPurchaseOrderPlanList(req);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -503,7 +495,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var purchaseOrderDI = AbsPurchaseOrderDI.Create(req.MELROVANCustId);
                 var data = purchaseOrderDI.GetPurchaseOrderPlanInfo(req);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {
@@ -528,7 +520,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var requestDI = AbsRequestDI.Create(req.MELROVANCustId);
                 var data = requestDI.GetRequestItemSum(req);
-                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], message: "成功");
+                return CommonDealReturnModel.Success(returnResult, data.Data.Tables[0], msg: "成功");
             }
             catch (Exception ex)
             {

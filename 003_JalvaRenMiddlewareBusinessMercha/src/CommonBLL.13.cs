@@ -4,13 +4,10 @@ using JalvaRen.Middleware.Business.Data;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Common.Imp.Convert;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Text;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Data.MerchantAssistant.ItemDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.StockDI;
-using JalvaRen.Middleware.Model.MerchantAssistant.AggregateModel;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using Newtonsoft.Json.Linq;
 using JalvaRen.Middleware.Model.PDA;
@@ -18,17 +15,13 @@ using System.Reflection;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
-    using JalvaRen.Middleware.Common.Imp.DataLog;
     using JalvaRen.Middleware.Data.MerchantAssistant.BranchDI;
-    using JalvaRen.Middleware.Data.MerchantAssistant.ProcDI;
-    using JalvaRen.Middleware.Data.MerchantAssistant.StoresDI;
     using JalvaRen.Middleware.Data.MerchantAssistant.TicketDI;
     using JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
     using JalvaRen.Middleware.Data.PDA;
     using JalvaRen.Middleware.Model.Data;
     using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
     using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
-    using JalvaRen.Middleware.Model.PDA.DataRequest;
     using System.Data;
     using JalvaRen.Middleware.REST.Util;
 

@@ -1,7 +1,6 @@
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.Business.PDA;
-using JalvaRen.Middleware.Business.PDA.Imp;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
@@ -9,23 +8,14 @@ using JalvaRen.Middleware.Data.MerchantAssistant.SaleReDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Data.PDA.HttpRequest.CyraViaRequest;
-using JalvaRen.Middleware.Data.PDA.VipIntegrationDI;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using System;
-using JalvaRen.Middleware.Data.PDA.ImgDI;
-using JalvaRen.Middleware.Model.PDA.TableMap;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
-using JalvaRen.Middleware.Data.PDA.HttpRequest.GxwRequest;
-using JalvaRen.Middleware.Data.PDA.SystemSetDI;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Model.MerchantAssistant.DbModel;
-using JalvaRen.Middleware.Model.PDA.DbModel.PayModel;
 using JalvaRen.Middleware.Business.Data.Imp;
 using JalvaRen.Middleware.Model.MerchantAssistant.Bill;
 using System.Linq;
-using JalvaRen.Middleware.Model.PDA.RespDTO.SyncSystemConfig;
-using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.QZSend;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
@@ -33,7 +23,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
     /// Entry points for the merchant assistant's refund and payment-order requests. Both key all
     /// work on the sale's SheetNo and write through the AbsSaleReDI instance chosen by MELROVANCustId.
     /// </summary>
-    public class CommonBLL
+    public partial class CommonBLL
     {
         /// <summary>
         /// 退款

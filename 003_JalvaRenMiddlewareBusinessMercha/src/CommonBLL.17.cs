@@ -14,6 +14,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Threading.Tasks;
+using DownStampDI = JalvaRen.Middleware.Data.MerchantAssistant.DownStampDI;
+using ItemDI = JalvaRen.Middleware.Data.MerchantAssistant.ItemDI;
+using SalesDI = JalvaRen.Middleware.Data.MerchantAssistant.SalesDI;
+using SupInfoDI = JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI;
+using VipCostDI = JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI;
+using VipIntegralPayDI = JalvaRen.Middleware.Data.MerchantAssistant.VipIntegralPayDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

@@ -18,6 +18,10 @@ using System.Threading;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo;
 using MemberGradeResp = JalvaRen.Middleware.Data.PDA.HttpRequest.CyraViaRequest.memberGradeResp;
+using SystemDI = JalvaRen.Middleware.Data.MerchantAssistant.SystemDI;
+using TicketDI = JalvaRen.Middleware.Data.MerchantAssistant.TicketDI;
+using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
+using VipInfoDI = JalvaRen.Middleware.Data.MerchantAssistant.VipInfoDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

@@ -15,12 +15,15 @@ using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp;
-using JalvaRen.Middleware.Common.Interface;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.PDA.RespDTO;
+using MerchantAssistant2 = JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json.Linq;
+using FreashDI = JalvaRen.Middleware.Data.MerchantAssistant.FreashDI;
+using TicketDI = JalvaRen.Middleware.Data.MerchantAssistant.TicketDI;
+using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
+using VipInfoDI = JalvaRen.Middleware.Data.MerchantAssistant.VipInfoDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

@@ -10,12 +10,19 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Model.PDA;
-using JalvaRen.Middleware.Model.Data.Result;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Model.Data.Result.Pda100;
 using System.Data;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using System.Threading;
+using BranchDI = JalvaRen.Middleware.Data.MerchantAssistant.BranchDI;
+using CustomerDI = JalvaRen.Middleware.Data.MerchantAssistant.CustomerDI;
+using CustpriceDI = JalvaRen.Middleware.Data.MerchantAssistant.CustpriceDI;
+using DownStampDI = JalvaRen.Middleware.Data.MerchantAssistant.DownStampDI;
+using ItemDI = JalvaRen.Middleware.Data.MerchantAssistant.ItemDI;
+using SalesDI = JalvaRen.Middleware.Data.MerchantAssistant.SalesDI;
+using SupInfoDI = JalvaRen.Middleware.Data.MerchantAssistant.SupInfoDI;
+using TicketDI = JalvaRen.Middleware.Data.MerchantAssistant.TicketDI;
+using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

@@ -16,8 +16,6 @@ using JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.PDA.ReqDTO;
-using JalvaRen.Middleware.Model.PDA.RespDTO;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json.Linq;
 
@@ -29,7 +27,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
     /// logged under the method name and returned as SysErrorCode.SystemErr carrying the exception
     /// message, so callers get a result object and not an exception.
     /// </summary>
-    public class CommonBLL
+    public partial class CommonBLL
     {
         /// <summary>
         /// 保存店牌信息

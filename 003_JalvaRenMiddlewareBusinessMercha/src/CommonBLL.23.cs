@@ -15,7 +15,6 @@ using System.Reflection;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Data.MerchantAssistant.StockDI;
-using JalvaRen.Middleware.Data.MerchantAssistant.PrintRecordDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI;
 using JalvaRen.Middleware.Model.MerchantAssistant;
 using Newtonsoft;
@@ -23,7 +22,6 @@ using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using System.Threading;
 using JalvaRen.Middleware.Data.PDA;
-using JalvaRen.Middleware.Data.PDA.RequestModel;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

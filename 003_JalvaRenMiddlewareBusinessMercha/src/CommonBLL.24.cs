@@ -2,30 +2,24 @@ using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp;
-using JalvaRen.Middleware.Common.Imp.Config;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.IMP.WeChatPay.Model;
-using JalvaRen.Middleware.Common.IMP.WeChatPayApi.Util;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Common.WebApi.Util;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
-using JalvaRen.Middleware.Data.PDA.HttpRequest.XWZXZTRequest;
 using JalvaRen.Middleware.Data.PDA.HttpRequest.CyraViaRequest;
-using JalvaRen.Middleware.Data.PDA.HttpRequest.CyraViaRequest.UpDate;
-using JalvaRen.Middleware.Model.MerchantAssistant.MODEL;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.PDA.DataContract;
-using JalvaRen.Middleware.Model.PDA.DataTransObj;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using System;
 using System.Data;
 using System.Linq;
 using System.Threading;
+using PurchaseOrderDI = JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI;
+using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
+using VipInfoDI = JalvaRen.Middleware.Data.MerchantAssistant.VipInfoDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {

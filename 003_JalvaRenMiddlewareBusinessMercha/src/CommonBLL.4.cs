@@ -233,7 +233,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 // value is returned as the successful Data.
                 if (!string.IsNullOrEmpty(status))
                 {
-                    return CommonDealReturnModel.Success<string>(result, status, null, 1, "成功");
+                    return CommonDealReturnModel.Success(result, status, null, 1, "成功");
                 }
                 else
                 {
@@ -243,7 +243,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             catch (Exception e)
             {
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, e);
-                return CommonDealReturnModel.Fail<string>(result, (-9).ToString(), e.Message, null);
+                return CommonDealReturnModel.Fail(result, (-9).ToString(), e.Message, null);
             }
         }
 
@@ -262,7 +262,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> result = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, e);
-                return CommonDealReturnModel.Fail<string>(result, (-9).ToString(), e.Message);
+                return CommonDealReturnModel.Fail(result, (-9).ToString(), e.Message);
             }
         }
 
@@ -319,7 +319,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> result = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, e);
-                return CommonDealReturnModel.Fail<string>(result, (-9).ToString(), e.Message);
+                return CommonDealReturnModel.Fail(result, (-9).ToString(), e.Message);
             }
         }
 
@@ -338,7 +338,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> result = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, e);
-                return CommonDealReturnModel.Fail<string>(result, (-9).ToString(), e.Message);
+                return CommonDealReturnModel.Fail(result, (-9).ToString(), e.Message);
             }
         }
 
@@ -426,7 +426,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> result = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, e);
-                return CommonDealReturnModel.Fail<string>(result, (-9).ToString(), e.Message);
+                return CommonDealReturnModel.Fail(result, (-9).ToString(), e.Message);
             }
         }
     }

@@ -12,6 +12,12 @@ using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
+using DeliveryDI = JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI;
+using PurchaseOrderDI = JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI;
+using ReceivingDI = JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI;
+using RequestDI = JalvaRen.Middleware.Data.MerchantAssistant.RequestDI;
+using SheetDI = JalvaRen.Middleware.Data.MerchantAssistant.SheetDI;
+using UpFlagDI = JalvaRen.Middleware.Data.MerchantAssistant.UpFlagDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
@@ -323,7 +329,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 var ret = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
-                return CommonDealReturnModel.Fail<string>(ret, (-9).ToString(), ex.Message);
+                return CommonDealReturnModel.Fail(ret, (-9).ToString(), ex.Message);
             }
         }
         #endregion

@@ -20,7 +20,7 @@ using System.Threading;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
-    public class CommonBLL
+    public partial class CommonBLL
     {
         #region 工厂综合接口
         /// <summary>
@@ -216,7 +216,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 // data layer's model.
                 ReturnModel<string> returnModel = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
-                return CommonDealReturnModel.Fail<string>(returnModel, "-9", ex.Message, null);
+                return CommonDealReturnModel.Fail(returnModel, "-9", ex.Message, null);
             }
         }
         /// <summary>
@@ -233,7 +233,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> returnModel = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
-                return CommonDealReturnModel.Fail<string>(returnModel, "-9", ex.Message, null);
+                return CommonDealReturnModel.Fail(returnModel, "-9", ex.Message, null);
             }
         }
         /// <summary>
@@ -250,7 +250,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> returnModel = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
-                return CommonDealReturnModel.Fail<string>(returnModel, "-9", ex.Message, null);
+                return CommonDealReturnModel.Fail(returnModel, "-9", ex.Message, null);
             }
         }
         #endregion
@@ -323,7 +323,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 ReturnModel<string> returnModel = new ReturnModel<string>();
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
-                return CommonDealReturnModel.Fail<string>(returnModel, "-9", ex.Message, null);
+                return CommonDealReturnModel.Fail(returnModel, "-9", ex.Message, null);
             }
         }
         #endregion

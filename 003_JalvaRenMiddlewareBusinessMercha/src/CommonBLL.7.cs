@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Threading;
 using REST = JalvaRen.Middleware.REST;
-using Data = JalvaRen.Middleware.Data;
 using Common = JalvaRen.Middleware.Common;
 using Model = JalvaRen.Middleware.Model;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
+    using Data = JalvaRen.Middleware.Data;
     /// <summary>
     /// 共通
     /// </summary>

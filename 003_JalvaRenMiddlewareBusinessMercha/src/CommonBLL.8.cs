@@ -14,10 +14,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading;
-using Common = JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
+    using Common = JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
     public partial class CommonBLL
     {
         /// <summary>

@@ -26,9 +26,8 @@ using JalvaRen.Middleware.REST.Util;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant
 {
-    public class CommonBLL
+    public partial class CommonBLL
     {
-        public static CommonBLL Instance => KMBusinessService<CommonBLL>.Instance;
         #region sqlserver
 
         /// <summary>

@@ -1,5 +1,6 @@
 using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
@@ -196,7 +197,7 @@ namespace JalvaRen.Middleware.Business.WCFClient
                     clientCode = Convert.ToInt32(Common.Imp.Sys.SystemSetConfigHelper.Current.SystemSetModel?.ShopInfo?.ClientInfoSet?.ClientCode);
                 }
 
-                var apiResult = Common.Component.Common.Imp.HttpHelper.PostHttp(BaseApi.RequestUrl._baseUrl + "/api/base/Manage/GetSysSettingList", JsonHelper.JsonConvertSerialize(new
+                var apiResult = Common.Component.Common.Imp.HttpHelper.PostHttp(RequestUrl._baseUrl + "/api/base/Manage/GetSysSettingList", JsonHelper.JsonConvertSerialize(new
                 {
                     code = clientCode,
                     branchno = branchno,
@@ -388,7 +389,7 @@ namespace JalvaRen.Middleware.Business.WCFClient
                 }
                 else
                 {
-                    res = BusinessWcfClientImp.Instrance.LogInBranch();
+                    res = BusinessWcfClientImp.Instrance.LogInBranch(0, false);
                 }
 
 

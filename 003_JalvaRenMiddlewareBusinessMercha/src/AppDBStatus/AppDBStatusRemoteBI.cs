@@ -1,23 +1,11 @@
-using JalvaRen.Middleware.Common.ErrorException;
-using JalvaRen.Middleware.Common.Global.Imp;
-using JalvaRen.Middleware.Common.Global.Model;
-using JalvaRen.Middleware.Common.WebApi.Util;
 using JalvaRen.Middleware.Data;
-using JalvaRen.Middleware.Data.MerchantAssistant.BusinessData;
 using JalvaRen.Middleware.Data.MsSql;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.MerchantAssistant.Exceptions;
-using JalvaRen.Middleware.Model.MerchantAssistant.Parameter;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespShema.Model;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Model.MerchantAssistant;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.Miit;
-using JalvaRen.Middleware.Data.Common;
-using JalvaRen.Middleware.Data.BusinessManage;
-using JalvaRen.Middleware.Common.Global;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.AppDBStatus
 {

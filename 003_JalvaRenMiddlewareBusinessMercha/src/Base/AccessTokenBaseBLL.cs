@@ -95,7 +95,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Base
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, connectionType, ex.Message + " " + ex.StackTrace);
-                return rm.CommonResult1(ReturnEnum.Error).CommonResult3(ex.Message);
+                return rm.CommonResult1(ReturnEnum.ThrowException).CommonResult3(ex.Message);
             }
         }
 

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;
-using JalvaRen.Middleware.Model.MerchantAssistant.Data;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;

@@ -31,7 +31,6 @@ using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.FileUpload.AppDBFile;
 using JalvaRen.Middleware.Common.Imp;
 using JalvaRen.Middleware.Data.MsSql.Factory;
-using JalvaRen.Middleware.Business.MerchantAssistant.ConstructAppDB.UploadLog;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.ConstructAppDB
 {

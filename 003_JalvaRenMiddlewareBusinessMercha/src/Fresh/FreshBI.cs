@@ -33,7 +33,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).GetFreashPrBill(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -89,7 +89,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).GetFreashPrBillStatus(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -111,7 +111,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).GetFreashPrBillSystemSet(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -131,7 +131,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).UpdateFreashPrBillSystemSet(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -579,7 +579,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
 
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -605,7 +605,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).InsertFreashPrBillPips(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -655,7 +655,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 return ret.SuccessResult1()
                     .SuccessResult2(new
                     {
-                        HeadInfo = obj?.FirstOrDefault() != null ? obj?.FirstOrDefault() : new(),
+                        HeadInfo = obj?.FirstOrDefault() != null ? obj?.FirstOrDefault() : new JObject(),
                         ItemList = obj1,
                         itemExtInfo = obj2,
                         branchList = obj3,
@@ -687,7 +687,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).UpdateFreashPrBillStatus(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);
@@ -742,7 +742,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Fresh
                 var ds = AbsFreashDI.Create(req.MELROVANCustId).GetFreashPrBillCpReportBill(req);
                 var list = JsonConvert.DeserializeObject(JsonConvert.SerializeObject(ds.Data.Tables[0])) as JArray;
                 return ret.SuccessResult1()
-                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new())
+                    .SuccessResult2(list?.FirstOrDefault() != null ? list?.FirstOrDefault() : new JObject())
                     .SuccessResult3("成功")
                     .SuccessResult4("", "")
                     .SuccessResult5(0);

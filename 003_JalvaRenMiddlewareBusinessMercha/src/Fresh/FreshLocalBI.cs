@@ -1,12 +1,8 @@
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Data.MerchantAssistant.Fresh;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
-using JalvaRen.Middleware.Model.Setting;
-using JalvaRen.Middleware.Business.Data.Setting;
 using JalvaRen.Middleware.Business.MerchantAssistant;
-using JalvaRen.Middleware.Business.MerchantAssistant.Shout;
 using JalvaRen.Middleware.REST.Helper;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;

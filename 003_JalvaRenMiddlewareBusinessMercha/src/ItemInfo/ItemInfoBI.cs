@@ -11,6 +11,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using DownStampDI = JalvaRen.Middleware.Data.MerchantAssistant.DownStampDI;
+using ItemDI = JalvaRen.Middleware.Data.MerchantAssistant.ItemDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.ItemInfo
 {

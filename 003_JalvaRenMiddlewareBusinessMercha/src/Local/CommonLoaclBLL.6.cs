@@ -49,8 +49,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public System.IO.Stream GetSaleTicketPay(GetSaleTicketPayReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
 
             var r = MaPrApproveSalesReturnCore.Instance.GetSaleTicketPay(req);
@@ -61,8 +61,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public System.IO.Stream GetSaleTicketPayBill(GetSaleTicketPayBillReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = MaPrApproveSalesReturnCore.Instance.GetSaleTicketPayBill(req);
             return Result(r);
@@ -72,8 +72,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public System.IO.Stream InsertSaleTicketPay1(InsertSaleTicketPayReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = MaPrApproveSalesReturnCore.Instance.InsertSaleTicketPay1(req);
             return Result(r);
@@ -83,8 +83,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public System.IO.Stream InsertSaleTicketPay2(InsertSaleTicketPayReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = MaPrApproveSalesReturnCore.Instance.InsertSaleTicketPay2(req);
             return Result(r);
@@ -94,8 +94,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public Stream GetItemSupListNew(GetItemSupListNewReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = MaPrGetItemSupListCore.Instance.GetItemSupListNew(req);
             return ResultNoLog(r);
@@ -104,8 +104,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public Stream VipIntegralPay(MaPrVipIntegralPayReq req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = AbsVipIntegralPayDI.Create(req.MELROVANCustId).InsertVipIntegralPay(req);
             return Result(r);
@@ -123,8 +123,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public Stream CyraViaPreConsumeCoupon(PreConsumeCouponReqeust req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
             var r = new ReturnModel<ConsumeCouponResponse>();
             var result = HttpRequestZT.CreateInstance().PreConsumeCoupon(req.userId, req.goodsItems, req.branchNo, req.cashierNo);
@@ -134,7 +134,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
             }
             else
             {
-                r.CommonResult1(ReturnEnum.RESTERRORPDAUploadInfo)
+                r.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                     .CommonResult2(r.Data ?? new ConsumeCouponResponse())
                     .CommonResult3(result.Item3)
                     .CommonResult4("DWT", nameof(CyraViaPreConsumeCoupon))
@@ -155,14 +155,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
         public Stream CyraViaCancelPreConsumeCoupon(CancelPreConsumeCouponReqeust req)
         {
             var accessTokenValid = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
-            if (accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && accessTokenValid.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (accessTokenValid.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && accessTokenValid.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
                 return Result(accessTokenValid);
 
             var r = new ReturnModel<ConsumeCouponResponse>();
             if (req.coupons == null || req.coupons.Count == 0)
             {
-                r.CommonResult1(ReturnEnum.RESTERRORPDAUploadInfo)
+                r.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                    .CommonResult2(r.Data ?? new ConsumeCouponResponse())
                    .CommonResult3("用户无优惠券！")
                    .CommonResult4("DWT", nameof(CyraViaCancelPreConsumeCoupon))
@@ -177,7 +177,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
                 }
                 else
                 {
-                    r.CommonResult1(ReturnEnum.RESTERRORPDAUploadInfo)
+                    r.CommonResult1(ReturnEnum.SQLServerStoreLogicError)
                         .CommonResult2(r.Data ?? new ConsumeCouponResponse())
                         .CommonResult3(result.Item3)
                         .CommonResult4("DWT", nameof(CyraViaCancelPreConsumeCoupon))

@@ -11,7 +11,7 @@ using System.ServiceModel;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.Local
 {
-  public class CommonLoaclBLL:AccessTokenBaseBLL
+  public partial class CommonLoaclBLL:AccessTokenBaseBLL
     {
         private static CommonLoaclBLL instanse;
 

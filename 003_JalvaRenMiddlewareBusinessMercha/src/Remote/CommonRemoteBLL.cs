@@ -4,7 +4,6 @@ using JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Data.MerchantAssistant.BranchDI.BranchCore;
 using JalvaRen.Middleware.Business.MerchantAssistant.VipPayInfo;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
@@ -941,7 +940,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Remote
             {
                 // On failure the payload is still filled with a fresh ConsumeCouponResponse, so
                 // callers reading Data get an empty object rather than null.
-                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.异常错误)
+                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ThrowException)
                     .CommonResult2(data.Data ?? new ConsumeCouponResponse())
                     .CommonResult3(result.Item3)
                     .CommonResult4("DWT", "CyraViaPreConsumeCoupon")
@@ -966,7 +965,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Remote
             // the platform. A cancel with nothing to release is treated as a caller mistake.
             if (req.coupons == null || req.coupons.Count == 0)
             {
-                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.异常错误)
+                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ThrowException)
                   .CommonResult2(data.Data ?? new ConsumeCouponResponse())
                   .CommonResult3("用户无优惠券！")
                   .CommonResult4("DWT", "CyraViaCancelPreConsumeCoupon")
@@ -985,7 +984,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Remote
             {
                 // The failure result has the same shape as in CyraViaPreConsumeCoupon, with the
                 // platform's message in Item3 and an empty response object as data.
-                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.异常错误)
+                data.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ThrowException)
                     .CommonResult2(data.Data ?? new ConsumeCouponResponse())
                     .CommonResult3(result.Item3)
                      .CommonResult4("DWT", "CyraViaCancelPreConsumeCoupon")

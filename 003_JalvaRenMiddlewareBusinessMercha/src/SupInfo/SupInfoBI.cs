@@ -109,8 +109,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.SupInfo
         {
             var reValue = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
 
-            if (reValue.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && reValue.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (reValue.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && reValue.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSupInfo:", "-----------------------------------------------------------");
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSupInfo:", "GetSupInfo  Local ,response:" + JsonConvert.SerializeObject(reValue));
@@ -126,8 +126,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.SupInfo
         {
             var reValue = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
 
-            if (reValue.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && reValue.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (reValue.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && reValue.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSupInfo:", "-----------------------------------------------------------");
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSupInfo:", "GetSupInfo  Local ,response:" + JsonConvert.SerializeObject(reValue));
@@ -143,8 +143,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.SupInfo
         {
             var reValue = ValidateAccessToken(new AuthorityVerificationReq() { AccessToken = req.AccessToken });
 
-            if (reValue.StatusNo != ((int)ReturnEnum.RESTERRORVisitAuthorityFailed).ToString()
-                && reValue.StatusNo != ((int)ReturnEnum.RESTERRORInvalidAccessToken).ToString())
+            if (reValue.StatusNo != ((int)ReturnEnum.Success).ToString()
+                && reValue.StatusNo != ((int)ReturnEnum.AuthSucess).ToString())
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSectorAndPwd:", "-----------------------------------------------------------");
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetSectorAndPwd:", "GetSectorAndPwd  Local ,response:" + JsonConvert.SerializeObject(reValue));

@@ -2,8 +2,6 @@ using JalvaRen.Middleware.Business.Data;
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;
 using JalvaRen.Middleware.Common;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
-using JalvaRen.Middleware.Common.Imp.Child;
-using JalvaRen.Middleware.Common.Imp.Log;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.MerchantAssistant;
 using HttpRequest = JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest;
@@ -16,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using WPTDI = JalvaRen.Middleware.Data.MerchantAssistant.WPTDI;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.WPT
 {

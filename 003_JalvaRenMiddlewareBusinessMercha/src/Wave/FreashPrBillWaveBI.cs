@@ -8,7 +8,6 @@ using System.Linq;
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;
 using JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.REST.Util;

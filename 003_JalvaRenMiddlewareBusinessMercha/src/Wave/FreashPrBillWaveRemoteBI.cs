@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
-using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MerchantAssistant2;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using System;

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Business.WCFClient.WcfResolver.JobThread;
-using JalvaRen.Middleware.Business.WCFClient.WcfResolver.Resolver;
 using JalvaRen.Middleware.Common.Component.Common.Model;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using System;

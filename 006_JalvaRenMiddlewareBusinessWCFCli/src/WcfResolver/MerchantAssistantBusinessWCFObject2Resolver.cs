@@ -2,7 +2,6 @@ using System;
 using SupportComponet = JalvaRen.Middleware.Common.Component.SupportComponet;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Common.Imp.Cache;
 using JalvaRen.Middleware.REST.Util.HttpRequester.Model;
 using JalvaRen.Middleware.Business.WCFClient.WcfResolver.Channel;
 
@@ -13,7 +12,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model.SysJsonMap;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model.SysJsonMap.SysJsonObj;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Business.Data.PartialViewEntity;
 using JalvaRen.Middleware.Business.MerchantAssistant;
 using Newtonsoft.Json;
 using Message = JalvaRen.WCF.Contract.Message;

@@ -1,4 +1,3 @@
-using JalvaRen.Middleware.Business.PDA.ConstructAppDB.Cashier;
 using JalvaRen.Middleware.Data.MerchantAssistant.CashierDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.DownStampDI;
 

@@ -57,8 +57,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo
                 var obj = JsonConvert.DeserializeObject(
                 JsonConvert.SerializeObject(AbsPrintDI.Create(req.MELROVANCustId).GetItemPrintData(req).Data.Tables[0]));
 
-                // This path reports ReturnEnum.请求体为空 together with the message 成功.
-                result.CommonResult1(ReturnEnum.请求体为空).CommonResult2(obj).CommonResult3("成功")
+                // This path reports ReturnEnum.ReturnEmptyRecord (请求体为空) together with the message 成功.
+                result.CommonResult1(ReturnEnum.ReturnEmptyRecord).CommonResult2(obj).CommonResult3("成功")
                     .CommonResult4("", "").CommonResult5("").CommonResult6(0);
                 return result;
             }

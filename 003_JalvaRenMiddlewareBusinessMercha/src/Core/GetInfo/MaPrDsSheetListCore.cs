@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Data.MerchantAssistant.ExpenseRegistrationDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.SheetDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
@@ -11,10 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using JalvaRen.Middleware.Common.Component;
-using JalvaRen.Middleware.Data.Data.CommunalDI;
-using JalvaRen.Middleware.Model.Common.Component.ReqSO;
-using JalvaRen.Middleware.Model.Data.RecognitionModeDTO.ReqDTO;
-using JalvaRen.Middleware.Model.PDA.MerchantAssistantDTO.RespDTO;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo
 {

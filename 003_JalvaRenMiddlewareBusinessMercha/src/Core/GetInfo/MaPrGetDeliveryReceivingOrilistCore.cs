@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using JalvaRen.Middleware.Common.WebApi;
-using JalvaRen.Middleware.Data.MerchantAssistant.ReceiveDI;
 using JalvaRen.Middleware.Data.MsSql;
 
 

@@ -4,7 +4,6 @@ using System.Reflection;
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
-using JalvaRen.Middleware.Data.MerchantAssistant.InterFace;
 using JalvaRen.Middleware.Common.Component;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;

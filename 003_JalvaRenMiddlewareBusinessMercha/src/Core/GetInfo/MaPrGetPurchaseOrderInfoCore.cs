@@ -4,6 +4,7 @@ using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.REST.Util;
 using System.Collections.Generic;
+using Sys = JalvaRen.Middleware.Common.Imp.Sys;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo
 {

@@ -5,6 +5,7 @@ using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using Sys = JalvaRen.Middleware.Common.Imp.Sys;
 
 namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo
 {

@@ -57,7 +57,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.GetInfo
                 // 将JSON字符串反序列化为匿名类型列表
                 dynamic dto = JsonConvert.DeserializeObject(jsonData);
 
-                result.CommonResult1(ReturnEnum.成功)
+                result.CommonResult1(ReturnEnum.Success)
                     .CommonResult2(dto)
                     .CommonResult3("成功")
                     .CommonResult4("", "")

@@ -54,9 +54,9 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                             ).CommonResult2(new MaPrInsertDeliveryReceivingResp()
                             {
                                 SheetNo = checkUp.Data
-                            }).CommonResult3<MaPrInsertDeliveryReceivingResp>(checkUp.Message)
-                            .CommonResult4<MaPrInsertDeliveryReceivingResp>("MaPrInsertDeliveryReceivingResp", "Upload")
-                            .CommonResult5<MaPrInsertDeliveryReceivingResp>(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertDeliveryReceivingResp>;
+                            }).CommonResult3(checkUp.Message)
+                            .CommonResult4("MaPrInsertDeliveryReceivingResp", "Upload")
+                            .CommonResult5(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertDeliveryReceivingResp>;
                     }
                     else
                     {

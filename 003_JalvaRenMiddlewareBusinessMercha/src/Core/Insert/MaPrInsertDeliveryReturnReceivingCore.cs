@@ -55,9 +55,9 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                             {
                                 SheetNo = checkUp.Data
                             })
-                            .CommonResult3<MaPrInsertDeliveryReturnReceivingResp>(checkUp.Message)
-                            .CommonResult4<MaPrInsertDeliveryReturnReceivingResp>("MaPrInsertDeliveryReturnReceivingCore", "Upload")
-                            .CommonResult5<MaPrInsertDeliveryReturnReceivingResp>(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertDeliveryReturnReceivingResp>;
+                            .CommonResult3(checkUp.Message)
+                            .CommonResult4("MaPrInsertDeliveryReturnReceivingCore", "Upload")
+                            .CommonResult5(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertDeliveryReturnReceivingResp>;
                     }
                     else
                     {

@@ -53,9 +53,9 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                             ).CommonResult2(new MaPrInsertFastStocktakingResp()
                             {
                                 SheetNo = checkUp.Data
-                            }).CommonResult3<MaPrInsertFastStocktakingResp>(checkUp.Message)
-                            .CommonResult4<MaPrInsertFastStocktakingResp>("MaPrInsertFastStocktakingCore", "Upload")
-                            .CommonResult5<MaPrInsertFastStocktakingResp>(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertFastStocktakingResp>;
+                            }).CommonResult3(checkUp.Message)
+                            .CommonResult4("MaPrInsertFastStocktakingCore", "Upload")
+                            .CommonResult5(checkUp.Message).CommonResult6(0) as ReturnModel<MaPrInsertFastStocktakingResp>;
                     }
                     else
                     {

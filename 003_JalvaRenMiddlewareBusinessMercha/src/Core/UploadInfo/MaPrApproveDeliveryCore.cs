@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Data.MerchantAssistant.ReceivingDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.RequestDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.SalesDI;
 using JalvaRen.Middleware.Data.MerchantAssistant.StockDI;
-using JalvaRen.Middleware.Data.MerchantAssistant.StocktakingDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;

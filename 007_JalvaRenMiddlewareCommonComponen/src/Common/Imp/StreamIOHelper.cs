@@ -6,7 +6,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
     /// <summary>
     /// 流读写
     /// </summary>
-    public class StreamIOHelper
+    public static class StreamIOHelper
     {
         /// <summary>
         /// 读出stream从当前位置到结尾的全部字节；isClose为true时读完关闭流
@@ -33,7 +33,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
         /// <summary>
         /// 图片字节转为WPF图片；空数据返回null
         /// </summary>
-        public static BitmapImage ByteArrayToBitmapimage(byte[] bytes)
+        public static BitmapImage ByteArrayToBitmapimage(this byte[] bytes)
         {
             if (bytes == null || bytes.Length == 0)
             {
