@@ -7,7 +7,6 @@ using JalvaRen.Middleware.Common.Imp;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Business.PDA;
 using JalvaRen.Middleware.Common.Component;
-using JalvaRen.Middleware.Model.PDA.RespDTO;
 using System.Collections.Generic;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;

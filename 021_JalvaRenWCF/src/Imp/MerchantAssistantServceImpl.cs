@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Business.MerchantAssistant;
 using JalvaRen.Middleware.Business.PDA;
-using JalvaRen.Middleware.Service;
 using JalvaRen.WCF.Contract;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
