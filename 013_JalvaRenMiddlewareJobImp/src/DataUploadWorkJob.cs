@@ -11,7 +11,6 @@ using System.IO;
 using System.Text;
 using System.Xml.Serialization;
 using JalvaRen.Middleware.Model.Data.Boss;
-using JalvaRen.Middleware.Model.Data.Utils;
 using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
@@ -638,7 +637,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                                                                    BranchNo = branchInfoModel.BranchId,
                                                                                    Size = SystemCacheHelper.Current.UploadSize,
                                                                                    TimeStamp = timeStamp
-                                                                               }, out timeStampOut);
+                                                                               }, ref timeStampOut);
                         string curCheckVal = DataUploadCheck.CalCheckVal(sendModelList);
                         string preCheckVal = _dataUploadCheck.GetCheck(DataUploadCheck.foodstock + "_" + branchInfoModel.BranchId);
                         if (curCheckVal == preCheckVal)
@@ -687,7 +686,7 @@ namespace JalvaRen.Middleware.Job.Imp
             DataTypeByDebug dataType = DataTypeByDebug.foodbill;
             // All three debug items are opened and later closed together, because one transport
             // call fetches all three lists.
-            dataUploadDebugHelper.SetBeginDateByCurItem(DataTypeByDebug.foodbillpay);
+            dataUploadDebugHelper.SetBeginDateByCurItem(DataTypeByDebug.billpay);
             dataUploadDebugHelper.SetBeginDateByCurItem(DataTypeByDebug.foodbill);
             dataUploadDebugHelper.SetBeginDateByCurItem(DataTypeByDebug.foodbills);
             string timeStamp = "";
@@ -771,18 +770,18 @@ namespace JalvaRen.Middleware.Job.Imp
                             isGo = true;
                         }
                     }
-                    dataType = DataTypeByDebug.foodbillpay;
+                    dataType = DataTypeByDebug.billpay;
                     if (((result2 != null && result2.code == "0000") || isGo) && timeStampOut != null)
                     {
                         isGo = false;
                         if (sendModelListFsP != null && sendModelListFsP.Count >= 0)
                         {
                             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByBill", string.Format("获取待上传数据,billPayList-Count = {0}", sendModelListFsP.Count));                            
-                            dataUploadDebugHelper.AddCall(DataTypeByDebug.foodbillpay);                            
+                            dataUploadDebugHelper.AddCall(DataTypeByDebug.billpay);                            
                             if (BusinessFactory.CreateBusinessDataUpload().SyncBillPay(sendModelListFsP, timeStampOut).code == "0000")
                             {
-                                dataUploadDebugHelper.AddDataUpdate(DataTypeByDebug.foodbillpay,timeStamp, sendModelListFsP.Count);
-                                dataUploadDebugHelper.AddSuccess(DataTypeByDebug.foodbillpay);
+                                dataUploadDebugHelper.AddDataUpdate(DataTypeByDebug.billpay,timeStamp, sendModelListFsP.Count);
+                                dataUploadDebugHelper.AddSuccess(DataTypeByDebug.billpay);
 
                                 // After the last stage succeeds, the foodbill sync note is read
                                 // again and its timestamp stored locally under the product and
@@ -798,7 +797,7 @@ namespace JalvaRen.Middleware.Job.Imp
                         else
                         {
                             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByBill", string.Format("获取待上传数据,billPayList-Count = {0}", 0));
-                            dataUploadDebugHelper.AddDataEmpty(DataTypeByDebug.foodbillpay);
+                            dataUploadDebugHelper.AddDataEmpty(DataTypeByDebug.billpay);
                             isGo = true;
                         }
                     }
@@ -809,7 +808,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 LogWriter.Current.WriteEx(AllowLogType.Error, "日结后数据上传异常-DataUploadByBill", ex);
                 dataUploadDebugHelper.SetDataError(dataType);
             }
-            dataUploadDebugHelper.SetEndDateByCurItem(DataTypeByDebug.foodbillpay);
+            dataUploadDebugHelper.SetEndDateByCurItem(DataTypeByDebug.billpay);
             dataUploadDebugHelper.SetEndDateByCurItem(DataTypeByDebug.foodbill);
             dataUploadDebugHelper.SetEndDateByCurItem(DataTypeByDebug.foodbills);
             // This is set on every run, including failed ones, before TimerCallbackJob reads it.
@@ -1080,7 +1079,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                                                                   BranchNo = branchInfoModel.BranchId,
                                                                                   Size = SystemCacheHelper.Current.UploadSize,
                                                                                   TimeStamp = timeStamp
-                                                                              }, out timeStampOut);
+                                                                              }, ref timeStampOut);
                         string curCheckVal = DataUploadCheck.CalCheckVal(sendModelList);
                         string preCheckVal = _dataUploadCheck.GetCheck(DataUploadCheck.vipReport + "_" + branchInfoModel.BranchId);
                         if (curCheckVal == preCheckVal)

@@ -2,13 +2,11 @@ using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Common.Imp.Client;
 using JalvaRen.Middleware.Common.Imp.FileUpload.AppDBFile;
 using JalvaRen.Middleware.Common.Imp.FileUpload.Log;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Update.SupportLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +42,11 @@ namespace JalvaRen.Middleware.Job.Imp
         private string _branchNo;
         private string _productCode;
         public IErpDBTableBakAndRestoreNoticeForm Form;
+        /// <summary>
+        /// Creates the database helper for the backup from the connection string (tests supply
+        /// their rows through their own helper).
+        /// </summary>
+        internal static Func<string, AbsHelper> DBHelperCreator = AbsHelper.CreateDBHelper;
 
         /// <summary>
         /// Arguments are validated and stored only on the first call; later calls return the
@@ -140,7 +143,7 @@ namespace JalvaRen.Middleware.Job.Imp
             }
             _isBacking = true;
             var config = configs.Where(x => x.ProductCode.Contains("," + _productCode + ",")).FirstOrDefault();
-            AbsHelper db = AbsHelper.CreateDBHelper(_sqlConn);
+            AbsHelper db = DBHelperCreator(_sqlConn);
             AppDBFileMultipartUploadUtil upload = AppDBFileMultipartUploadUtil.Create();
             var lastUploadTime = DateTimeHelper.ConvertDateTimeInt(DateTime.Now).ToString();
             foreach (var dbTable in config.Tables)

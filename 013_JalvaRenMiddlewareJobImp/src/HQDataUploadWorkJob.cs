@@ -1022,7 +1022,7 @@ namespace JalvaRen.Middleware.Job.Imp
         private void DataUploadByXddBill(object obj, string branchNo, string startTime, string endTime)
         {
             DataUploadDebugHelper debugHelper = (obj as WorkJobModel).Tag as DataUploadDebugHelper;
-            DataTypeByDebug dataType = DataTypeByDebug.businessreport;
+            DataTypeByDebug dataType = DataTypeByDebug.businessReport;
             debugHelper.SetBeginDateByCurItem(dataType);
             debugHelper.SetBeginDateByCurItem(DataTypeByDebug.xddbill);
 
@@ -1086,7 +1086,7 @@ namespace JalvaRen.Middleware.Job.Imp
         private string DataUploadByXddBill0(object obj)
         {
             DataUploadDebugHelper debugHelper = (obj as WorkJobModel).Tag as DataUploadDebugHelper;
-            DataTypeByDebug dataType = DataTypeByDebug.businessreport0;
+            DataTypeByDebug dataType = DataTypeByDebug.businessReport0;
             debugHelper.SetBeginDateByCurItem(dataType);
             debugHelper.SetBeginDateByCurItem(DataTypeByDebug.xddbill0);
             string maxTimeStamp = null;
@@ -1112,19 +1112,19 @@ namespace JalvaRen.Middleware.Job.Imp
                         if (businessReportList != null && businessReportList.Count >= 0)
                         {
                             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByXddBill0", string.Format("获取待上传数据{1},businessReportList0-Count = {0}", businessReportList.Count, b.BranchId));
-                            debugHelper.AddCall(DataTypeByDebug.businessreport0);
+                            debugHelper.AddCall(DataTypeByDebug.businessReport0);
                             KmmResultBase resBR = BusinessFactory.CreateHQBusinessDataUpload().SyncBusinessReport0(businessReportList, maxTimeStamp, b.BranchId);
                             if (resBR.code == "0000")
                             {
                                 _dataUploadCheck.SetCheck(DataUploadCheck.businessReport + "_" + b.BranchId, checkVal);
-                                debugHelper.AddDataUpdate(DataTypeByDebug.businessreport0, "", businessReportList.Count());
-                                debugHelper.AddSuccess(DataTypeByDebug.businessreport0);
+                                debugHelper.AddDataUpdate(DataTypeByDebug.businessReport0, "", businessReportList.Count());
+                                debugHelper.AddSuccess(DataTypeByDebug.businessReport0);
                             }
                         }
                         else
                         {
                             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByXddBill0", "获取待上传数据,无");
-                            debugHelper.AddDataEmpty(DataTypeByDebug.businessreport0);
+                            debugHelper.AddDataEmpty(DataTypeByDebug.businessReport0);
                         }
                     }
 

@@ -8,7 +8,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
-using JalvaRen.Middleware.Update;
 
 namespace JalvaRen.Middleware.Job.Imp
 {

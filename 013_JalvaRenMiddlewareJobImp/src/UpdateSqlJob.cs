@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Model.Data.Update;
 using JalvaRen.Middleware.Update.UpdateSql.UpdateHelper;
 using System;
 using System.Configuration;
@@ -69,7 +68,7 @@ namespace JalvaRen.Middleware.Job.Imp
             try
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "检测线上是否有脚本更新 UpdateSql", "检测线上是否有脚本更新，作业开始：");
-                JobUpdateHelper.JobUpdate.Create().BeginUpdateSql();
+                JalvaRen.Middleware.Update.UpdateSql.UpdateHelper.JobUpdateHelper.JobUpdate.Create().BeginUpdateSql();
             }
             catch (Exception outEx)
             {

@@ -5,14 +5,11 @@ using System.Collections.Generic;
 using JalvaRen.Middleware.Job.Interface;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Business.Data.Factory;
-using JalvaRen.Middleware.Model.Data.Enum.Boss;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data.UI;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Model.Data.Update;
 using System.Configuration;
-using JalvaRen.Middleware.Model.Data.Enum.Customer;
 
 namespace JalvaRen.Middleware.Job.Imp
 {
@@ -280,7 +277,7 @@ namespace JalvaRen.Middleware.Job.Imp
 
 
                     string tempTimeStamp = null;
-                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByVipInfo(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, ref  tempTimeStamp);
+                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByVipInfo(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, out tempTimeStamp);
                     // A non-empty batch with a blank new timestamp counts as empty. With no new
                     // mark the server could not move its sync point, so the batch is left for the
                     // next run.
@@ -355,7 +352,7 @@ namespace JalvaRen.Middleware.Job.Imp
 
 
                     string tempTimeStamp = null;
-                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByTableInfo(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, ref  tempTimeStamp);
+                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByTableInfo(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, out tempTimeStamp);
                     if (fpList != null && fpList.Count > 0 && tempTimeStamp != null && tempTimeStamp.Trim() != "")
                     {
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByTableInfo", string.Format("获取待上传数据,Count = {0}", fpList.Count));
@@ -422,7 +419,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByInOutFlow", string.Format("档点信息时间戳timeStamp:{0}", timeStamp));
 
                     string tempTimeStamp=null;
-                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByInOutFlow(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp },ref tempTimeStamp);
+                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByInOutFlow(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp },out tempTimeStamp);
 
                     if (fpList != null && fpList.Count > 0 && tempTimeStamp != null && tempTimeStamp.Trim() != "")
                     {
@@ -495,7 +492,7 @@ namespace JalvaRen.Middleware.Job.Imp
 
                     
                     string tempTimeStamp = null;
-                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByFoodStock(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, ref tempTimeStamp);
+                    var fpList = BusinessFactory.CreateBusinessTransport().DataUploadByFoodStock(new DataUploadQueryModel { Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode), Size = SystemCacheHelper.Current.UploadSize, TimeStamp = timeStamp }, out tempTimeStamp);
 
                     if (fpList != null && fpList.Count > 0 && tempTimeStamp != null && tempTimeStamp.Trim() != "")
                     {
@@ -693,13 +690,13 @@ namespace JalvaRen.Middleware.Job.Imp
 
             var debugHelper = job.Tag as DataUploadDebugHelper;
 
-            var curItem = DataTypeByDebug.bill0;
+            var curItem = DataTypeByDebug.foodbill0;
 
             debugHelper.SetBeginDateByCurItem(DataTypeByDebug.billpay0);
 
-            debugHelper.SetBeginDateByCurItem(DataTypeByDebug.bill0);
+            debugHelper.SetBeginDateByCurItem(DataTypeByDebug.foodbill0);
 
-            debugHelper.SetBeginDateByCurItem(DataTypeByDebug.bills0);
+            debugHelper.SetBeginDateByCurItem(DataTypeByDebug.foodbills0);
 
 
             string timeStamp = null;
@@ -722,24 +719,24 @@ namespace JalvaRen.Middleware.Job.Imp
                 if (foodbill0List != null && foodbill0List.Count >= 0)
                 {
                     LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadBybill0", string.Format("获取待上传数据,foodbill0List-Count = {0}", foodbill0List.Count));
-                    debugHelper.AddCall(DataTypeByDebug.bill0);
+                    debugHelper.AddCall(DataTypeByDebug.foodbill0);
                     result = BusinessFactory.CreateBusinessDataUpload().SyncFoodBill0(foodbill0List, timeStamp);
                     if (result.code == "0000")
                     {
                         // The statistics record "" as the timestamp, because this job has no
                         // server-side starting point.
-                        debugHelper.AddDataUpdate(DataTypeByDebug.bill0, string.Empty, foodbill0List.Count());
-                        debugHelper.AddSuccess(DataTypeByDebug.bill0);
+                        debugHelper.AddDataUpdate(DataTypeByDebug.foodbill0, string.Empty, foodbill0List.Count());
+                        debugHelper.AddSuccess(DataTypeByDebug.foodbill0);
                     }
                 }
                 else
                 {
                     LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadBybill0", string.Format("获取待上传数据,foodbill0List-Count = {0}", 0));
-                    debugHelper.AddDataEmpty(DataTypeByDebug.bill0);
+                    debugHelper.AddDataEmpty(DataTypeByDebug.foodbill0);
                     isNeedForward = true;
                 }
 
-                curItem = DataTypeByDebug.bills0;
+                curItem = DataTypeByDebug.foodbills0;
 
                 //按与上级同步: foodbill0 上传成功 或者 isNeedForward == true
                 if ((result!=null && result.code=="0000") || isNeedForward)
@@ -748,18 +745,18 @@ namespace JalvaRen.Middleware.Job.Imp
                     if (foodbills0List != null && foodbills0List.Count >= 0)
                     {
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadBybill0", string.Format("获取待上传数据,foodbills0List-Count = {0}", foodbills0List.Count));
-                        debugHelper.AddCall(DataTypeByDebug.bills0);
+                        debugHelper.AddCall(DataTypeByDebug.foodbills0);
                         result2 = BusinessFactory.CreateBusinessDataUpload().SyncFoodBills0(foodbills0List, timeStamp);
                         if (result2.code == "0000")
                         {
-                            debugHelper.AddDataUpdate(DataTypeByDebug.bills0, string.Empty, foodbills0List.Count());
-                            debugHelper.AddSuccess(DataTypeByDebug.bills0);
+                            debugHelper.AddDataUpdate(DataTypeByDebug.foodbills0, string.Empty, foodbills0List.Count());
+                            debugHelper.AddSuccess(DataTypeByDebug.foodbills0);
                         }
                     }
                     else
                     {
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadBybill0", string.Format("获取待上传数据,foodbills0List-Count = {0}", 0));
-                        debugHelper.AddDataEmpty(DataTypeByDebug.bills0);
+                        debugHelper.AddDataEmpty(DataTypeByDebug.foodbills0);
                         
                         isNeedForward = true;
                     }
@@ -800,8 +797,8 @@ namespace JalvaRen.Middleware.Job.Imp
             }
             
             debugHelper.SetEndDateByCurItem(DataTypeByDebug.billpay0);
-            debugHelper.SetEndDateByCurItem(DataTypeByDebug.bill0);
-            debugHelper.SetEndDateByCurItem(DataTypeByDebug.bills0);
+            debugHelper.SetEndDateByCurItem(DataTypeByDebug.foodbill0);
+            debugHelper.SetEndDateByCurItem(DataTypeByDebug.foodbills0);
 
             // This always returns null. The timer callback ignores what the acts return.
             return null;

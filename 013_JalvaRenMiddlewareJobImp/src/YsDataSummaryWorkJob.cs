@@ -200,7 +200,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                             }
                                             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByFoodStock", string.Format("档点信息时间戳timeStamp:{0}", timeStamp));
                                             string pos = null;
-                                            var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStock(new DataUploadQueryModel()
+                                            var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStock(new JalvaRen.Middleware.Model.Data.RetailBoss.DataUploadQueryModel()
                                             {
                                                 Custid = Convert.ToInt32(part.BOSSCustId),
 
@@ -259,7 +259,7 @@ namespace JalvaRen.Middleware.Job.Imp
                         }
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByFoodStock", string.Format("档点信息时间戳timeStamp:{0}", timeStamp));
                         string pos = null;
-                        var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStock(new DataUploadQueryModel()
+                        var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStock(new JalvaRen.Middleware.Model.Data.RetailBoss.DataUploadQueryModel()
                         {
                             Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode),
 
@@ -297,7 +297,7 @@ namespace JalvaRen.Middleware.Job.Imp
                             string pos = null;
                             // This is the same paging logic as above, but it uses the
                             // "itemstockly" sync note and the Ly upload and save calls.
-                            var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStockLy(new DataUploadQueryModel()
+                            var list = BusinessFactory.CreateBusinessRetailBoss().DataUploadByItemStockLy(new JalvaRen.Middleware.Model.Data.RetailBoss.DataUploadQueryModel()
                             {
                                 Custid = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode),
 
@@ -501,7 +501,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 DataCache.SetCache("RunBossSummary", true);
                 // Progress is reported to this endpoint as Number 0 before each summary and Number
                 // 100 after it, once per customer ID.
-                string url = BaseApi.RequestUrl._baseUrl + "/api/base/clientsync/SetBossSumProgress";
+                string url = JalvaRen.Middleware.Common.WebApi.BaseApi.RequestUrl._baseUrl + "/api/base/clientsync/SetBossSumProgress";
                 var config = BaseAppConfigHelper.Current.ConfigItems.Where(n => n.ProductCode == SystemSetConfigHelper.Current.SystemSetModel.Product.Code).FirstOrDefault();
                 // Product code "15" is the group mode: one summary runs for each customer in the
                 // group, each on its own thread. Any other product runs one summary for this
@@ -548,7 +548,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                             {
                                                 CustId = partModel.BOSSCustId,
                                                 Number = 0
-                                            }), "UTF-8", null);
+                                            }), "UTF-8");
                                             LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "执行1");
                                             BusinessFactory.CreateBusinessTransport().YS_DemoData(partModel.ServerLinkStr);
                                             LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "完成1");
@@ -556,7 +556,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                             {
                                                 CustId = partModel.BOSSCustId,
                                                 Number = 100
-                                            }), "UTF-8", null);
+                                            }), "UTF-8");
                                         }
                                         catch (Exception ex)
                                         {
@@ -589,7 +589,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         CustId = custId,
                         Number = 0
-                    }), "UTF-8", null);
+                    }), "UTF-8");
                     LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "执行2");
                     BusinessFactory.CreateBusinessTransport().YS_DemoData(null);
                     LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "完成2");
@@ -597,7 +597,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         CustId = custId,
                         Number = 100
-                    }), "UTF-8", null);
+                    }), "UTF-8");
                 }
                 // Removing the flag here lets the next timer tick start a new summary.
                 DataCache.Remove("RunBossSummary");

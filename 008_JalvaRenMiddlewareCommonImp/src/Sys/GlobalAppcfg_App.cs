@@ -30,6 +30,14 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         SMG=3,
         DHY=4,
         ZZG=5,
-        Loan=6
+        Loan=6,
+        // 主界面按授权功能加入的检查项(UI.Control UcMain)
+        CloudSupply=7,
+        ChangeCounter=8,
+        AtmCheck=9,
+        ConfigPrint=10,
+        SelfSystem=11,
+        Yunzgys28=12,
+        ParamPrint=13
     }
 }

@@ -52,6 +52,17 @@ namespace JalvaRen.Middleware.Model.Data.Boss
         /// 数据魔方
         /// </summary>
         DatacubeAppId = 8,
+
+        /// <summary>
+        /// 主界面按授权功能建菜单与检查项时用到的功能(UI.Control UcMain)；云端的编号未知，取9起的值
+        /// </summary>
+        云供应链V1_0 = 9,
+        点无通V1_0 = 10,
+        动态库自助打印 = 11,
+        配置式自助打印 = 12,
+        自主系统 = 13,
+        云供应链V2_8 = 14,
+        参数式自助打印 = 15,
     }
 
     /// <summary>

@@ -167,9 +167,9 @@ namespace JalvaRen.Middleware.UI.Control.ErpStartUp
             SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginPass = DEncrypt.Encrypt(DataBaseSetViewModel.LoginPass, SystemCacheHelper.Current.LoginPassKey);
             // When neither option is checked, the LoginType already in the configuration is kept.
             if (DataBaseSetViewModel.IsWinSqlChecked)
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.WinLogin;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Window;
             else if (DataBaseSetViewModel.IsAccountSqlChecked)
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.SqlLogin;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Sql;
             SystemSetConfigHelper.Current.SystemSetModel.DataBase.ServiceName = DataBaseSetViewModel.ServiceName;
         }
         private void SetShopInfo(ShopInfoConfigViewModel ShopInfoConfigViewModel)

@@ -2,7 +2,7 @@ using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Common.WebApi;
+using BaseApi = JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
 using System;

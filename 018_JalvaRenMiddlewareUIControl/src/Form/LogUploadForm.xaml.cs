@@ -107,12 +107,12 @@ namespace JalvaRen.Middleware.UI.Control.Form
                     // the database first; all other products use the StratUp uploader.
                     if (SystemSetConfigHelper.Current.SystemSetModel.Product.Code == "15")
                     {
-                        help = AbsLogUploadHelper.CreateLogUploadHelper(LogUpoladType.WebApi, this);
+                        help = AbsLogUploadHelper.CreateLogUploadHelper(LogUpoladType.WXCSPT, this);
                         help.SerialNo = DataFactory.CreateDataBase().InsertUpdateSerialByConfig("15");
                     }
                     else
                     {
-                        help = AbsLogUploadHelper.CreateLogUploadHelper(LogUpoladType.StratUp, this);
+                        help = AbsLogUploadHelper.CreateLogUploadHelper(LogUpoladType.Normal, this);
                     }
                     help.LogTime = SelectDate;
                     // int.Parse throws on a non-numeric client code; the catch below only logs it,

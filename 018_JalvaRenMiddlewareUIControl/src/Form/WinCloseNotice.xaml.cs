@@ -32,9 +32,9 @@ namespace JalvaRen.Middleware.UI.Control.Form
         {
             this.DialogResult = true;
             if (rbClose.IsChecked == true)
-                ResType = CloseNoticeType.关闭软件;
+                ResType = CloseNoticeType.Close;
             else if (rbMinShow.IsChecked == true)
-                ResType = CloseNoticeType.收至后台;
+                ResType = CloseNoticeType.MinShow;
             IsNotNotice = (bool)cbIsNotice.IsChecked;
             Close();
         }

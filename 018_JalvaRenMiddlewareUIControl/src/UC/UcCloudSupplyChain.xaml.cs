@@ -3,6 +3,7 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using System.Windows;
 using System.Windows.Controls;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware.UI.Control.UC
 {

@@ -11,6 +11,7 @@ using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware.UI.Control.UC
 {

@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
-using JalvaRen.Middleware.UI.Control.Business;
 using JalvaRen.Middleware.UI.Control.UCView;
 using System.Windows;
 using System.Windows.Controls;

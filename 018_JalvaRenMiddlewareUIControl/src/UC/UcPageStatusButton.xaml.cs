@@ -357,7 +357,7 @@ namespace JalvaRen.Middleware.UI.Control.UC
                         pageStatusButton.IconDisabledBrush = pageStatusButton.NextDisabledBrush;
                         pageStatusButton.ForegroundBrush = pageStatusButton.NextForegroundBrush;
                         break;
-                    case PageStatusType.Pre:
+                    case PageStatusType.Previous:
                         pageStatusButton.Text = "上一步";
                         // The Pre state takes the Previous brushes.
                         pageStatusButton.IconBrush = pageStatusButton.PreviousBrush;

@@ -2,7 +2,6 @@ using JalvaRen.Middleware.Common.Imp;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Model.Data.Sys;
 using JalvaRen.Middleware.Model.Data.UI;
 using System;
 using System.Collections.ObjectModel;
@@ -77,7 +76,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
         /// </summary>
         public override void SetConfig()
         {
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed)
             {
                 IsEnabled = false;
                 string prodCode = SystemSetConfigHelper.Current.SystemSetModel.Product.Code;
@@ -121,7 +120,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     selectProduct.IsChecked = true;//添加checked    
                 }
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Default | SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.License)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet | SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigExistsSet)
             {
                 IsEnabled = true;
             }
@@ -241,7 +240,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 // second clearing pass.
                 SelectedItemZm = null;
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase && ZmSelectedEvent != null)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed && ZmSelectedEvent != null)
             {
                 ZmSelectedEvent();
             }
@@ -254,7 +253,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 }
                 SelectedItemTy = null;
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase && TySelectedEvent != null)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed && TySelectedEvent != null)
             {
                 TySelectedEvent();
             }
@@ -268,7 +267,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 }
                 SelectedItemLs = null;
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase && LsSelectedEvent != null)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed && LsSelectedEvent != null)
             {
                 LsSelectedEvent();
             }
@@ -281,7 +280,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 }
                 SelectedItemCy = null;
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase && CySelectedEvent != null)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed && CySelectedEvent != null)
             {
                 CySelectedEvent();
             }
@@ -294,7 +293,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 }
                 SelectedItemXm = null;
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.DataBase && XmSelectedEvent != null)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed && XmSelectedEvent != null)
             {
                 XmSelectedEvent();
             }

@@ -220,11 +220,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
         {
             // A saved configuration is shown read-only: CanConfig is turned off and the stored
             // values, including the decrypted password, are copied in.
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.HasSetData)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed)
             {
                 CanConfig = false;
                 this.ServiceName =  SystemSetConfigHelper.Current.SystemSetModel.DataBase.ServiceName;
-                if (SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.AccountSql)
+                if (SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.Sql)
                 {
                     this.IsAccountSqlChecked = true;
                     this.IsWinSqlChecked = false;
@@ -233,7 +233,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // before it is shown.
                     this.LoginPass = DEncrypt.Decrypt(SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginPass, SystemCacheHelper.Current.LoginPassKey);/*解密*/
                 }
-                else if (SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.WindowSql)
+                else if (SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.Window)
                 {
                     this.IsWinSqlChecked = true;
                     this.IsAccountSqlChecked = false;
@@ -250,7 +250,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     this.DataBaseConfigVis = Visibility.Visible;
                 } 
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NoSetData || SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NoSetSystem)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet || SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigExistsSet)
             {
                 CanConfig = true;
                 // "." names the local SQL Server instance, which is the default for a machine that

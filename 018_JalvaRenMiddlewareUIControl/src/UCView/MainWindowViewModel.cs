@@ -1,14 +1,10 @@
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Model.Data.UI;
-using JalvaRen.Middleware.Common.Logic.WCFClient;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Business.Data.Factory;
-using JalvaRen.Middleware.Model.Data.View;
-using JalvaRen.Middleware.Business.Data.CacheSource;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Model.Data.TB;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.Update.UpdateSql;
 

@@ -598,12 +598,12 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             // With data null, the outcome sets the global ConfigStatus. With data
                             // given, the outcome is stored per BOSSCustId in ConfigPartStatus and
                             // the global status is left alone.
-                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigNotExistsSet;
+                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.NotConfigExistsSet;
                             SetConfigByNotConfigExistsSet(custBranchInfo);
                         }
                         else
                         {
-                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigNotExistsNotSet;
+                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.NotConfigNotExistsSet;
                             SetConfigByNotConfigNotExistsSet();
                         }
 
@@ -619,11 +619,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             {
                                 if (SystemSetConfigHelper.Current.ConfigPartStatus.ContainsKey(data.BOSSCustId))
                                 {
-                                    SystemSetConfigHelper.Current.ConfigPartStatus[data.BOSSCustId] = ConfigStatus.ConfigNotExistsSet;
+                                    SystemSetConfigHelper.Current.ConfigPartStatus[data.BOSSCustId] = ConfigStatus.NotConfigExistsSet;
                                 }
                                 else
                                 {
-                                    SystemSetConfigHelper.Current.ConfigPartStatus.Add(data.BOSSCustId, ConfigStatus.ConfigNotExistsSet);
+                                    SystemSetConfigHelper.Current.ConfigPartStatus.Add(data.BOSSCustId, ConfigStatus.NotConfigExistsSet);
                                 }
                             }
                             SetConfigByNotConfigExistsSet(custBranchInfo);
@@ -635,11 +635,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             {
                                 if (SystemSetConfigHelper.Current.ConfigPartStatus.ContainsKey(data.BOSSCustId))
                                 {
-                                    SystemSetConfigHelper.Current.ConfigPartStatus[data.BOSSCustId] = ConfigStatus.ConfigNotExistsNotSet;
+                                    SystemSetConfigHelper.Current.ConfigPartStatus[data.BOSSCustId] = ConfigStatus.NotConfigNotExistsSet;
                                 }
                                 else
                                 {
-                                    SystemSetConfigHelper.Current.ConfigPartStatus.Add(data.BOSSCustId, ConfigStatus.ConfigNotExistsNotSet);
+                                    SystemSetConfigHelper.Current.ConfigPartStatus.Add(data.BOSSCustId, ConfigStatus.NotConfigNotExistsSet);
                                 }
                             }
                             SetConfigByNotConfigNotExistsSet();
@@ -707,8 +707,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
         public bool IsNeedSetToken()
         {
             bool isNeed = false;
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.ConfigNotExistsSet ||
-                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.ConfigNotExistsNotSet)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigExistsSet ||
+                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
             {
                 if (this.CurShopType == "2")
                 {

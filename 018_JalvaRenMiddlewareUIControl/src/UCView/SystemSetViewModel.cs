@@ -19,6 +19,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using JalvaRen.Middleware.Business.Data.Factory;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware.UI.Control.UCView
 {
@@ -271,8 +272,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             var isValidChange = true;
             if (newSelectedItemModel != null && oldSelectedItemModel != null)
             {
-                if ((SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
-                    SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew))
+                if ((SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
+                    SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet))
                 {
                     IBaseView iNewBaseView = null;
                     IBaseView iOldBaseView = null;
@@ -400,7 +401,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // The store view model's SetConfig runs only in AddConfigWithCust status.
                     // needSetCfg is cleared below so that the general call does not run it a
                     // second time.
-                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
+                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
                     {
                         //由于wpf绑定的原因，要先运行此语句，再去调用SetConfig()方法
                         //否则会数据不会生成，因为视图对象与VM绑定数据还没有是实时的
@@ -449,7 +450,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             if (this.DataBaseSetViewModel == null)
             {
                 //如果是从平台登入，则设置数据库连接
-                if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
+                if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
                 {
                     this.DataBaseSetViewModel = new DataBaseSetViewModel(_waitCircle);
                     this.DataBaseSetViewModel.SetConfig();
@@ -572,11 +573,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             // it is.
             if (this.DataBaseSetViewModel.IsWinSqlChecked)
             {
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Windows;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Window;
             }
             else if (this.DataBaseSetViewModel.IsAccountSqlChecked)
             {
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.ADOAccount;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Sql;
             }
             SystemSetConfigHelper.Current.SystemSetModel.DataBase.ServiceName = this.DataBaseSetViewModel.ServiceName;
 
@@ -762,17 +763,17 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         {
                             // A successful save from either finished status moves it to
                             // FinishConfigOkForRecord, so the finish event is sent once per save.
-                            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
-                                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
+                            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
+                                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
                             {
                                 //如果信息配置成功
-                                SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.FinishConfigOkForRecord;
+                                SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigingFinish;
                                 GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByFinishId);
                             }
                         }
 
                         //如果没有配置好却已经又进行跳转了
-                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
+                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
                         {
                             GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByClose);
                         }
@@ -836,17 +837,17 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // Status and events follow the same rules as the partial path without a form.
                     if (res)
                     {
-                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
-                            SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
+                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
+                            SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
                         {
                             //如果信息配置成功
-                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.FinishConfigOkForRecord;
+                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigingFinish;
                             GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByFinishId);
                         }
                     }
 
                     //如果没有配置好却已经又进行跳转了
-                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
+                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
                     {
                         GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByClose);
                     }
@@ -878,8 +879,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             FinishCommand = new SimpleCommand(OnFinishCommand);
             CancelCommand = new SimpleCommand(OnCancelCommand);
 
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
-                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
+                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
             {
                 FirstNavigateIsEnabled = false;
                 LeftNavigateIsEnabled = false;

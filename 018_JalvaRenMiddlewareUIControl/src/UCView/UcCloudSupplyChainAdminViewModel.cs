@@ -10,11 +10,11 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Model.Data.UI;
-using JalvaRen.Middleware.Model.Data.ViewModeData;
 using JalvaRen.Middleware.UI.Control.Form;
 using System.Windows.Input;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware.UI.Control.UCView
 {
@@ -121,7 +121,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         result = BusinessFactory.CreateCloudSupply().CreateQrCode(Convert.ToInt32(clientCode), "QrCode", "", "", "0", "","", shopCode);
                         if (result.code == "0000")
                         {
-                            App.Current.Dispatcher.Invoke(new Action(() =>
+                            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
 
                                 IsAdmin = false;
@@ -172,7 +172,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             // administrator is displayed.
                             userinfo model = userResult.data.SingleOrDefault();
 
-                            App.Current.Dispatcher.Invoke(new Action(() =>
+                            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 NickName = model.NickName;
                                 IsAdmin = true;
@@ -188,7 +188,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             if (result.code == "0000")
                             {
                                 BarCodeHelper.CreateQuickMark(result.data, clientCode, 500, 500);
-                                App.Current.Dispatcher.Invoke(new Action(() =>
+                                System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                                 {
                                     IsAdmin = false;
                                     ScanCodeForm form = new ScanCodeForm();
@@ -198,7 +198,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                                     form.CloseEvent += new Action(Form_CloseEvent);
                                     // Setting the owner keeps the modal dialog above the main
                                     // window.
-                                    form.Owner = App.Current.MainWindow;
+                                    form.Owner = System.Windows.Application.Current.MainWindow;
                                     // The empty-URI check only guards SetImg. The dialog still
                                     // opens without an image when no URI came back.
                                     if (!string.IsNullOrEmpty(result.data))
@@ -261,7 +261,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             // The bitmap and the bound properties must be set on the UI thread.
                             // Failures here are caught separately because the outer try does not
                             // see exceptions thrown inside the invoked delegate.
-                            App.Current.Dispatcher.Invoke(new Action(() =>
+                            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 try
                                 {

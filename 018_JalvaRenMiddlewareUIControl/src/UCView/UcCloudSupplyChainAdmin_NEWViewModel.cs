@@ -5,7 +5,6 @@ using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
-using JalvaRen.Middleware.Model.Data.WxClient;
 using JalvaRen.Middleware.UI.Control.Form;
 using System;
 using System.Collections.Generic;
@@ -16,6 +15,7 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using System.Configuration;
+using Factory = JalvaRen.Middleware.Business.Data.Factory;
 
 namespace JalvaRen.Middleware.UI.Control.UCView
 {

@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware.UI.Control.UCView
 {
@@ -554,7 +555,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                                     MsgAlertBox.Alert("提示", "保存成功!");
                                 }));
                             }
-                            else if (result.data == UpdateRes.NotExist)
+                            else if (result.data == UpdateRes.NotExists)
                             {
                                 MsgAlertBox.Alert("提示", "保存的账单不存在!");
                             }
@@ -673,7 +674,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
 
                                     MsgAlertBox.Alert("提示", "删除成功!");
                                 }
-                                else if (result.data == DeleteRes.NotExist)
+                                else if (result.data == DeleteRes.NotExists)
                                 {
                                     MsgAlertBox.Alert("提示", "删除的记录不存在!");
                                 }

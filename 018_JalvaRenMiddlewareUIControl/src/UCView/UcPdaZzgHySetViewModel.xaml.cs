@@ -4,7 +4,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Model.Data.Base;
 using JalvaRen.Middleware.Model.Data.UI;
 using JalvaRen.Middleware.Model.PDA;
 using JalvaRen.Middleware.UI.Control.Form;

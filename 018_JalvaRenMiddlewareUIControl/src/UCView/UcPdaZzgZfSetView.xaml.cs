@@ -5,7 +5,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.Imp.Utility;
 using JalvaRen.Middleware.Model.Data;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
@@ -101,7 +100,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         // This reuses _tempBranchName, the filter captured by the last QueryData,
                         // and not SearchBranchName. Paging keeps the result set of the last search
                         // even if the search box has been edited since.
-                        var zzfInfoBranchInfos = proxy.GetZzgZfBranchInfoFromDb(_tempBranchName, model.PageNum, model.CurPageNum, null, out totalSize);
+                        var zzfInfoBranchInfos = proxy.GetZzgZfBranchInfoFromDb(_tempBranchName, model.PageNum, model.CurPageNum, null, ref totalSize);
                         System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             // Rows are added on the UI thread because BranchInfoList is bound to
@@ -184,7 +183,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // The search text is captured here so later page turns stay on the same
                     // filter. With a null SearchBranchName the filter is null.
                     _tempBranchName = SearchBranchName;
-                    var zzfInfoBranchInfos = proxy.GetZzgZfBranchInfoFromDb(_tempBranchName, pageSize, currentPage, null, out totalSize);
+                    var zzfInfoBranchInfos = proxy.GetZzgZfBranchInfoFromDb(_tempBranchName, pageSize, currentPage, null, ref totalSize);
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
                         // The total is set on the UI thread together with the rows so the pager
