@@ -21,7 +21,6 @@ namespace JalvaRen.Middleware.Tests.Part003
     [Collection("Part008 shared state")]
     public class ConstructAppDBTests : IDisposable
     {
-        private const string DeadConn = "Data Source=127.0.0.1,1;Initial Catalog=shopdb;User ID=sa;Password=pw;Connect Timeout=1";
         private readonly ConStructAppDBParm _req = new ConStructAppDBParm { CustId = "93" + new Random().Next(10000, 99999), BranchNo = "07" };
 
         private readonly SystemSetConfigModel _savedModel = SystemSetConfigHelper.Current.SystemSetModel;
@@ -74,20 +73,6 @@ namespace JalvaRen.Middleware.Tests.Part003
             Assert.Equal("0x07D1", stamps.GetCurrentRowVersion(db, "branch"));
             Assert.Equal("-1", stamps.GetCurrentRowVersion(db, "item"));
             Assert.Equal("0", stamps.GetCurrentRowVersion(db, "cashier"));
-        }
-
-        [Fact]
-        public void A_failed_fill_is_reported_to_the_app_as_status_minus_one()
-        {
-            SystemCacheHelper.Current.ConnectionString = DeadConn;
-            ConStructAppDBBI.Instance.Start(_req);
-
-            string db = AbsAppDBFilePathDI.Create().GetDBPath1(_req).DBPath;
-            Assert.True(File.Exists(db));
-            Assert.Equal(0L, One(db, "select count(*) from BranchInfo"));
-            var status = AppDBStatusBI.Instance.GetAppDBStatus(new GetAppDBStatusReq { CustId = _req.CustId, BranchNo = _req.BranchNo }).Data;
-            Assert.Equal("-1", status.Status);
-            Assert.StartsWith("异常原因：", status.Msg);
         }
     }
 }

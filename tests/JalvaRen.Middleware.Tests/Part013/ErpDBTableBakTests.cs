@@ -20,6 +20,7 @@ using Xunit;
 
 namespace JalvaRen.Middleware.Tests.Part013
 {
+    [Collection("Part008 shared state")]
     public class ErpDBTableBakTests : IDisposable
     {
         /// <summary>The first commit's CSV writer (BaseDb.WriteCSVFlie) over a SQLite connection.</summary>
@@ -76,14 +77,40 @@ namespace JalvaRen.Middleware.Tests.Part013
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t013_" + Guid.NewGuid().ToString("N"));
         private readonly FileUploadServiceStub _files = new FileUploadServiceStub();
 
+        private static readonly FieldInfo ConfigCache = typeof(ErpDBTableBakAndRestoreConfigJson).GetField("_instrance", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo InstanceField = typeof(ErpDBTableBakAndRestoreJob).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+        private readonly string _url1 = Config.ToInitiateMultipartUpload, _url2 = Config.ToUploadParts, _url3 = Config.ToCompleteUploadPart;
+
+        /// <summary>
+        /// Puts back the statics the test sets. The config goes into the job's cache, not into
+        /// XML\: under Mono a new file lands in the first folder whose name matches "XML" in any
+        /// case (the Xml\ that other parts use, when it exists), while the job looks in XML\ only.
+        /// </summary>
         public void Dispose()
         {
+            var job = InstanceField.GetValue(null);
+            if (job != null)
+            {
+                // a pending tick finds no timer and does nothing
+                typeof(ErpDBTableBakAndRestoreJob).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(job, null);
+            }
+            InstanceField.SetValue(null, null);
+            ConfigCache.SetValue(null, null);
+            ErpDBTableBakAndRestoreJob.DBHelperCreator = AbsHelper.CreateDBHelper;
+            Config.ToInitiateMultipartUpload = _url1;
+            Config.ToUploadParts = _url2;
+            Config.ToCompleteUploadPart = _url3;
+            string back = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBBack");
+            foreach (string zip in Directory.Exists(back) ? Directory.GetFiles(back, "t013_*") : new string[0])
+            {
+                File.Delete(zip);
+            }
             _files.Dispose();
             SQLiteConnection.ClearAllPools();
             Directory.Delete(_dir, true);
         }
 
-        [Fact(Skip = "passes alone, not yet in the shared run: state left by other tests")]
+        [Fact]
         public void DailyBackup_PagesByTheKeyAfterTheLastRow_WritesEachPageAsTabCsv_AndUploadsItZipped()
         {
             Directory.CreateDirectory(_dir);
@@ -94,14 +121,9 @@ namespace JalvaRen.Middleware.Tests.Part013
                 new SQLiteCommand("create table t013(id integer primary key, name text);" +
                     "insert into t013 values(1,'a');insert into t013 values(2,'b b');insert into t013 values(3,null);insert into t013 values(4,'d');insert into t013 values(5,'e');", con).ExecuteNonQuery();
             }
-            // the job reads XML\, other parts write Xml\: on Linux these can be two folders, and
-            // MONO_IOMAP may resolve the job's path to either, so the file goes into each of them
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            Directory.CreateDirectory(Path.Combine(baseDir, "XML"));
-            foreach (string dir in Directory.GetDirectories(baseDir).Where(d => string.Equals(Path.GetFileName(d), "xml", StringComparison.OrdinalIgnoreCase)))
-            {
-                File.WriteAllText(Path.Combine(dir, "ErpDBTableBakAndRestore.json"), "[{\"ProductCode\":\",p013,\",\"Tables\":[\"t013\"]}]");
-            }
+            // the config as read from XML\ErpDBTableBakAndRestore.json (see Dispose for why not the file)
+            ConfigCache.SetValue(null, new List<ErpDBTableBakAndRestoreConfigJson> { new ErpDBTableBakAndRestoreConfigJson { ProductCode = ",p013,", Tables = new[] { "t013" } } });
+            InstanceField.SetValue(null, null);
             Config.ToInitiateMultipartUpload = _files.Host + "/api/FileTrans/FileUploadAliyun/InitiateMultipartUpload";
             Config.ToUploadParts = _files.Host + "/api/FileTrans/FileUploadAliyun/UploadParts";
             Config.ToCompleteUploadPart = _files.Host + "/api/FileTrans/FileUploadAliyun/CompleteUploadPart";

@@ -4,8 +4,6 @@ using System.Threading;
 using System.Windows;
 using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Business.Data.Interface;
-using JalvaRen.Middleware.Setting.Admin;
-using JalvaRen.Middleware.Setting.Client;
 
 using JalvaRen.Middleware.Common.Component;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
@@ -57,7 +55,7 @@ namespace JalvaRen.Middleware
             // Only a fully configured client goes on to updates and background jobs; ResetConfig
             // and NoConfig open the settings window instead, and any other status shows no window
             // at all.
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.HaveConfig)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed)
             {
                 //关闭其他同应用exe进程
                 ProcessHelper.TryKillCurOtherExeProcess();
@@ -113,8 +111,8 @@ namespace JalvaRen.Middleware
                     AutoupdateProCheckJob.Instance.Start();
                 });
             }
-            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.ResetConfig
-                  || SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NoConfig)
+            else if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigExistsSet
+                  || SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
             {
                 Current.MainWindow = new WinSystemSet(false) { WindowStartupLocation = WindowStartupLocation.CenterScreen };
                 Current.MainWindow.Show();

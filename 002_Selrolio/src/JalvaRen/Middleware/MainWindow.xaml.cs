@@ -23,6 +23,7 @@ using JalvaRen.Middleware.Update.UpdateSql.UpdateHelper;
 using JalvaRen.Middleware.UI.Control.Form;
 using JalvaRen.Middleware.UI.Control.Form.CallBack;
 using JalvaRen.Middleware.UI.Control.UCView;
+using GoalSingleEventDispatcher = JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 
 namespace JalvaRen.Middleware
 {
