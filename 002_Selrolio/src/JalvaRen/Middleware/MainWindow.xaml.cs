@@ -58,6 +58,7 @@ namespace JalvaRen.Middleware
             this.Title = string.Format("{0} {1}", string.IsNullOrWhiteSpace(this.Title) ? "" : this.Title, string.IsNullOrWhiteSpace(VersionHelper.Current?.GetVersion()?.VersionCode) ? "" : VersionHelper.Current?.GetVersion()?.VersionCode);
 
             CloseNoticeService.Current.NoticeEvent += Current_NoticeEvent;
+            CloseNoticeService.Current.Start();
             this.Closed += MainWindow_Closed;
 
             //注册事件 启动重启客户端
