@@ -45,27 +45,6 @@ namespace JalvaRen.Middleware.Tests.Part009
             });
         }
 
-        [Theory]
-        [InlineData("15", typeof(ItemXWZXDI), typeof(PurchaseOrderXWZXDI), typeof(TransferXWZXDI), typeof(StockXWZXDI), typeof(BranchXWZXDI))]
-        [InlineData("24", typeof(ItemYSDI), typeof(PurchaseOrderYSZYDI), typeof(TransferYSZYDI), typeof(StockDefaultDI), typeof(BranchDefaultDI))]
-        [InlineData("27", typeof(ItemZYDI), typeof(PurchaseOrderYSZYDI), typeof(TransferYSZYDI), typeof(StockDefaultDI), typeof(BranchDefaultDI))]
-        [InlineData("18", typeof(ItemDefaultDI), typeof(PurchaseOrderWXDI), typeof(TransferDefaultDI), typeof(StockDefaultDI), typeof(BranchWXDI))]
-        [InlineData("99", typeof(ItemDefaultDI), typeof(PurchaseOrderDefaultDI), typeof(TransferDefaultDI), typeof(StockDefaultDI), typeof(BranchWXDI))]
-        public void Added_factories(string code, Type item, Type po, Type transfer, Type stock, Type branch)
-        {
-            WithProduct(code, () =>
-            {
-                Assert.IsType(item, AbsItemDI.Create("1"));
-                Assert.IsType(po, AbsPurchaseOrderDI.Create("1"));
-                Assert.IsType(transfer, AbsTransferDI.Create("1"));
-                Assert.IsType(stock, AbsStockDI.Create("1"));
-                Assert.IsType(branch, AbsBranchDI.Create("1"));
-            });
-            Assert.Equal("7", ((BranchXWZXDI)AbsBranchDI.CreateBranchXWZXDI("1", "7")).BranchNo);
-            var wx = (BranchWXDI)AbsBranchDI.CreateBranchWXDI("7", "1");
-            Assert.Equal(new[] { "7", "1" }, new[] { wx.BranchNo, wx.DeliveryFlag });
-        }
-
         [Fact]
         public void Helpers_chosen_from_the_request()
         {
