@@ -1,4 +1,3 @@
-using JalvaRen.Middleware.Common.Component.Common.TypeSwitch;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Data.MerchantAssistant.BillShareDI;

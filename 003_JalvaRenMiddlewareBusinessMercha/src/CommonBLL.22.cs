@@ -8,8 +8,6 @@ using System.Reflection;
 using JalvaRen.Middleware.Common.Component.Data.Imp;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Component.Data.Trans;
-using JalvaRen.Middleware.Common.Component.Data.Trans.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;

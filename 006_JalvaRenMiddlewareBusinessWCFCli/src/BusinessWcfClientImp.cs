@@ -9,7 +9,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant;
-using JalvaRen.Middleware.REST.Util.HttpRequester.HttpRequestSerializer;
 using JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest;
 using Message = JalvaRen.WCF.Contract.Message;
 using JalvaRen.Middleware.Business.MerchantAssistant;

@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Component;
 using System.Threading.Tasks;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.Common.Component.EntityFramework.Model;
 using System.Threading;
 using JalvaRen.Middleware.Update.Upgrade;
 namespace JalvaRen.Middleware.Job.Imp

@@ -3,7 +3,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Business.MerchantAssistant;
-using JalvaRen.Middleware.REST.Helper;
 using JalvaRen.Middleware.REST.Util;
 using Newtonsoft.Json;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using JalvaRen.Middleware.Common.Component.SupportComponet.Enum;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Business.PDA.Local;

@@ -4,7 +4,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using Newtonsoft.Json;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
-using JalvaRen.Middleware.Common.Component.SupportComponet.ImpRN.WinSC;
 
 namespace JalvaRen.Middleware.Business.PDA.Core
 {

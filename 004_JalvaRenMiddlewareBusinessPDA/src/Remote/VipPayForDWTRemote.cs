@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.Business.PDA.Base;
 using JalvaRen.Middleware.Common.Component;
-using JalvaRen.Middleware.Common.Component.Cache.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Data.PDA;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;

@@ -2,14 +2,9 @@ using System;
 using SupportComponet = JalvaRen.Middleware.Common.Component.SupportComponet;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
-using JalvaRen.Middleware.REST.Util.HttpRequester.Model;
 using JalvaRen.Middleware.Business.WCFClient.WcfResolver.Channel;
 
 using JalvaRen.Middleware.Business.WCFClient.WcfResolver.JobThread;
-using JalvaRen.Middleware.Common.Component.SupportComponet.Imp.SysFileMap;
-using JalvaRen.Middleware.Common.Component.SupportComponet.Imp.SysJsonChecker;
-using JalvaRen.Middleware.Common.Component.SupportComponet.Model.SysJsonMap;
-using JalvaRen.Middleware.Common.Component.SupportComponet.Model.SysJsonMap.SysJsonObj;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.WebApi;
 using JalvaRen.Middleware.Business.MerchantAssistant;

@@ -1,6 +1,5 @@
 using JalvaRen.Middleware.UI.Control.FormView;
 using JalvaRen.Middleware.Job.Imp;
-using JalvaRen.Middleware.REST.Util.ImpMethod.ApiToModelUtil;
 using System;
 using System.Linq;
 using System.Windows;

@@ -2,7 +2,6 @@
 // 摘要：主界面--授权设置viewmodel
 // 类全称：JalvaRen.Middleware.UI.Control.UserCtrl.UCView.UcMainGrantConfigViewModel
 //=========================================================*/
-using JalvaRen.Middleware.Common.Component.Common.Attribute;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.Common.Model;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
