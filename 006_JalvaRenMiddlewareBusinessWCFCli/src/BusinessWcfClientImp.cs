@@ -10,7 +10,6 @@ using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant;
 using JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest;
-using Message = JalvaRen.WCF.Contract.Message;
 using JalvaRen.Middleware.Business.MerchantAssistant;
 using JalvaRen.Middleware.Model.Data;
 using UploadModel1 = JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant;

@@ -1,8 +1,10 @@
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
+using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Data.MerchantAssistant.DeleteTableDI;
 using JalvaRen.Middleware.REST.Util;
+using System.Data;
 
 namespace JalvaRen.Middleware.Data.MerchantAssistant
 {
@@ -66,6 +68,23 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant
         public TransResp1 GetDeleteParms(string SheetNo, string TableName)
         {
             return AbsDeleteHelper.CreateDeleteHelper2(GetDBHelper()).GetDeleteObj(SheetNo, TableName);
+        }
+
+        /// <summary>
+        /// Inserts one row into table. Each column is sent as a VarChar(500) parameter named
+        /// "@" + column, whose value is the property of req that has the column's name.
+        /// </summary>
+        protected ReturnModel<string> InsertRow(string table, object req, params string[] columns)
+        {
+            var type = req.GetType();
+            string sql = @"INSERT INTO [" + table + "] ([" + string.Join("],[", columns) + @"])
+                         VALUES (@" + string.Join(",@", columns) + ")";
+            DbPars[] pars = new DbPars[columns.Length];
+            for (int i = 0; i < columns.Length; i++)
+            {
+                pars[i] = new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@" + columns[i], Value = type.GetProperty(columns[i]).GetValue(req) };
+            }
+            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
         }
 
 

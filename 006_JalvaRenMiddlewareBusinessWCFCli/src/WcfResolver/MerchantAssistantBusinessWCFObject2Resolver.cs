@@ -9,7 +9,6 @@ using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.WebApi;
 using JalvaRen.Middleware.Business.MerchantAssistant;
 using Newtonsoft.Json;
-using Message = JalvaRen.WCF.Contract.Message;
 namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
 {
   public class MerchantAssistantBusinessWCFObject2Resolver : AbsBusinessObjectResolver

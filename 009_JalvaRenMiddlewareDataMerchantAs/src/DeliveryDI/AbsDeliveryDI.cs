@@ -186,27 +186,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI
         /// </summary>
         public virtual ReturnModel<string> InsertDeliveryReceivingMaster(MaTDeliveryReceivingMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_delivery_receiving_master] ([SheetNo],[BranchId],[BranchIdDb],[VoucherNo],[CustNo],[SupNo],[OrderType],[Discount],[RealAmt],[PaidAmt],[OperId],[OperDate],[OrderMan],[TotalAmt],[Memo],[UpFlag])
-                         VALUES (@SheetNo,@BranchId,@BranchIdDb,@VoucherNo,@CustNo,@SupNo,@OrderType,@Discount,@RealAmt,@PaidAmt,@OperId,@OperDate,@OrderMan,@TotalAmt,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value = req.BranchIdDb },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value = req.CustNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value = req.RealAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value = req.PaidAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value = req.OrderMan },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value = req.TotalAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_delivery_receiving_master", req, "SheetNo", "BranchId", "BranchIdDb", "VoucherNo", "CustNo", "SupNo", "OrderType", "Discount", "RealAmt", "PaidAmt", "OperId", "OperDate", "OrderMan", "TotalAmt", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -214,24 +194,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI
         /// </summary>
         public virtual ReturnModel<string> InsertDeliveryReceivingDetail(MaTDeliveryReceivingDetailReq req)
         {
-            string sql = @"INSERT INTO [ma_t_delivery_receiving_detail] ([FlowId],[SheetNo],[ItemId],[ItemSubno],[UnitNo],[UnitFactor],[OriginalPrice],[OriginalQty],[ActuralPrice],[ActuralQty],[SubAmt],[OldFlowId],[ProductDate])
-                         VALUES (@FlowId,@SheetNo,@ItemId,@ItemSubno,@UnitNo,@UnitFactor,@OriginalPrice,@OriginalQty,@ActuralPrice,@ActuralQty,@SubAmt,@OldFlowId,@ProductDate)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = req.FlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitNo", Value = req.UnitNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitFactor", Value = req.UnitFactor },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalPrice", Value = req.OriginalPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalQty", Value = req.OriginalQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralPrice", Value = req.ActuralPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value = req.ActuralQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SubAmt", Value = req.SubAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OldFlowId", Value = req.OldFlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ProductDate", Value = req.ProductDate },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_delivery_receiving_detail", req, "FlowId", "SheetNo", "ItemId", "ItemSubno", "UnitNo", "UnitFactor", "OriginalPrice", "OriginalQty", "ActuralPrice", "ActuralQty", "SubAmt", "OldFlowId", "ProductDate");
         }
 
         /// <summary>
@@ -325,27 +288,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI
         /// </summary>
         public virtual ReturnModel<string> InsertDeliveryReturnReceivingMaster(MaTDeliveryReturnReceivingMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_delivery_return_receiving_master] ([SheetNo],[BranchId],[BranchIdDb],[VoucherNo],[CustNo],[SupNo],[OrderType],[Discount],[RealAmt],[PaidAmt],[OperId],[OperDate],[OrderMan],[TotalAmt],[Memo],[UpFlag])
-                         VALUES (@SheetNo,@BranchId,@BranchIdDb,@VoucherNo,@CustNo,@SupNo,@OrderType,@Discount,@RealAmt,@PaidAmt,@OperId,@OperDate,@OrderMan,@TotalAmt,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value = req.BranchIdDb },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value = req.CustNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value = req.RealAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value = req.PaidAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value = req.OrderMan },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value = req.TotalAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_delivery_return_receiving_master", req, "SheetNo", "BranchId", "BranchIdDb", "VoucherNo", "CustNo", "SupNo", "OrderType", "Discount", "RealAmt", "PaidAmt", "OperId", "OperDate", "OrderMan", "TotalAmt", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -353,25 +296,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.DeliveryDI
         /// </summary>
         public virtual ReturnModel<string> InsertDeliveryReturnReceivingDetail(MaTDeliveryReturnReceivingDetailReq req)
         {
-            string sql = @"INSERT INTO [ma_t_delivery_return_receiving_detail] ([FlowId],[SheetNo],[ItemId],[ItemSubno],[UnitNo],[UnitFactor],[OriginalPrice],[OriginalQty],[ActuralPrice],[ActuralQty],[SubAmt],[OldFlowId],[ProductDate],[SalePrice])
-                         VALUES (@FlowId,@SheetNo,@ItemId,@ItemSubno,@UnitNo,@UnitFactor,@OriginalPrice,@OriginalQty,@ActuralPrice,@ActuralQty,@SubAmt,@OldFlowId,@ProductDate,@SalePrice)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = req.FlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitNo", Value = req.UnitNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitFactor", Value = req.UnitFactor },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalPrice", Value = req.OriginalPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalQty", Value = req.OriginalQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralPrice", Value = req.ActuralPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value = req.ActuralQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SubAmt", Value = req.SubAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OldFlowId", Value = req.OldFlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ProductDate", Value = req.ProductDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value = req.SalePrice },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_delivery_return_receiving_detail", req, "FlowId", "SheetNo", "ItemId", "ItemSubno", "UnitNo", "UnitFactor", "OriginalPrice", "OriginalQty", "ActuralPrice", "ActuralQty", "SubAmt", "OldFlowId", "ProductDate", "SalePrice");
         }
 
         /// <summary>

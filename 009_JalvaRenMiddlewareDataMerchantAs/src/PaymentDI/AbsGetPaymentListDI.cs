@@ -1,5 +1,4 @@
 using JalvaRen.Middleware.Common.Component.Data.Model;
-using JalvaRen.Middleware.Common.Component.Util;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;

@@ -64,16 +64,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PrintDI
         /// </summary>
         public virtual ReturnModel<string> InsertPrintCodeMaster(MaTPrintCodeMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_print_code_master] ([SheetNo],[BranchId],[OperDate],[OperId],[Memo])
-                         VALUES (@SheetNo,@BranchId,@OperDate,@OperId,@Memo)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_print_code_master", req, "SheetNo", "BranchId", "OperDate", "OperId", "Memo");
         }
 
         /// <summary>
@@ -81,17 +72,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PrintDI
         /// </summary>
         public virtual ReturnModel<string> InsertPrintCodeDetail(MaTPrintCodeDetailReq req)
         {
-            string sql = @"INSERT INTO [ma_t_print_code_detail] ([FlowId],[SheetNo],[ItemId],[ItemSubno],[ActuralQty],[SalePrice])
-                         VALUES (@FlowId,@SheetNo,@ItemId,@ItemSubno,@ActuralQty,@SalePrice)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = req.FlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value = req.ActuralQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value = req.SalePrice },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_print_code_detail", req, "FlowId", "SheetNo", "ItemId", "ItemSubno", "ActuralQty", "SalePrice");
         }
 
         /// <summary>

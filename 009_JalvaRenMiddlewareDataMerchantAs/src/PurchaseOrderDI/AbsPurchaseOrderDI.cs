@@ -108,27 +108,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
         /// </summary>
         public virtual ReturnModel<string> InsertReceivingNoteMaster(MaTReceivingNoteMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_receiving_note_master] ([SheetNo],[BranchId],[BranchIdDb],[VoucherNo],[CustNo],[SupNo],[OrderType],[Discount],[RealAmt],[PaidAmt],[OperId],[OperDate],[OrderMan],[TotalAmt],[Memo],[UpFlag])
-                         VALUES (@SheetNo,@BranchId,@BranchIdDb,@VoucherNo,@CustNo,@SupNo,@OrderType,@Discount,@RealAmt,@PaidAmt,@OperId,@OperDate,@OrderMan,@TotalAmt,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value = req.BranchIdDb },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value = req.CustNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value = req.RealAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value = req.PaidAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value = req.OrderMan },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value = req.TotalAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_receiving_note_master", req, "SheetNo", "BranchId", "BranchIdDb", "VoucherNo", "CustNo", "SupNo", "OrderType", "Discount", "RealAmt", "PaidAmt", "OperId", "OperDate", "OrderMan", "TotalAmt", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -136,25 +116,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
         /// </summary>
         public virtual ReturnModel<string> InsertReceivingNoteDetail(MaTReceivingNoteDetailReq req)
         {
-            string sql = @"INSERT INTO [ma_t_receiving_note_detail] ([FlowId],[SheetNo],[ItemId],[ItemSubno],[UnitNo],[UnitFactor],[OriginalPrice],[OriginalQty],[ActuralPrice],[ActuralQty],[SubAmt],[OldFlowId],[ProductDate],[SalePrice])
-                         VALUES (@FlowId,@SheetNo,@ItemId,@ItemSubno,@UnitNo,@UnitFactor,@OriginalPrice,@OriginalQty,@ActuralPrice,@ActuralQty,@SubAmt,@OldFlowId,@ProductDate,@SalePrice)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = req.FlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitNo", Value = req.UnitNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitFactor", Value = req.UnitFactor },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalPrice", Value = req.OriginalPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalQty", Value = req.OriginalQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralPrice", Value = req.ActuralPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value = req.ActuralQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SubAmt", Value = req.SubAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OldFlowId", Value = req.OldFlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ProductDate", Value = req.ProductDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value = req.SalePrice },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_receiving_note_detail", req, "FlowId", "SheetNo", "ItemId", "ItemSubno", "UnitNo", "UnitFactor", "OriginalPrice", "OriginalQty", "ActuralPrice", "ActuralQty", "SubAmt", "OldFlowId", "ProductDate", "SalePrice");
         }
 
         /// <summary>
@@ -222,22 +184,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
         /// </summary>
         public virtual ReturnModel<string> InsertPurchaseACBillMaster(ma_t_check_supsheet_master req)
         {
-            string sql = @"INSERT INTO [ma_t_check_supsheet_master] ([Sheetno],[BranchId],[VoucherNo],[SupNo],[SupSheetAmount],[SheetAmount],[BalanceAmount],[OperId],[OperDate],[Memo],[UpFlag])
-                         VALUES (@Sheetno,@BranchId,@VoucherNo,@SupNo,@SupSheetAmount,@SheetAmount,@BalanceAmount,@OperId,@OperDate,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Sheetno", Value = req.Sheetno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupSheetAmount", Value = req.SupSheetAmount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetAmount", Value = req.SheetAmount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BalanceAmount", Value = req.BalanceAmount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_check_supsheet_master", req, "Sheetno", "BranchId", "VoucherNo", "SupNo", "SupSheetAmount", "SheetAmount", "BalanceAmount", "OperId", "OperDate", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -245,22 +192,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.PurchaseOrderDI
         /// </summary>
         public virtual ReturnModel<string> InsertPurchaseACBillDetail(ma_t_check_supsheet_detail req)
         {
-            string sql = @"INSERT INTO [ma_t_check_supsheet_detail] ([FlowId],[SheetNo],[ItemNo],[ItemSubno],[UnitNo],[OriginalPrice],[OriginalQty],[OrigSaleAmount],[ActuralPrice],[ActuralQty],[SaleAmount])
-                         VALUES (@FlowId,@SheetNo,@ItemNo,@ItemSubno,@UnitNo,@OriginalPrice,@OriginalQty,@OrigSaleAmount,@ActuralPrice,@ActuralQty,@SaleAmount)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@FlowId", Value = req.FlowId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemNo", Value = req.ItemNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemSubno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UnitNo", Value = req.UnitNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalPrice", Value = req.OriginalPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OriginalQty", Value = req.OriginalQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrigSaleAmount", Value = req.OrigSaleAmount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralPrice", Value = req.ActuralPrice },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ActuralQty", Value = req.ActuralQty },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SaleAmount", Value = req.SaleAmount },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_check_supsheet_detail", req, "FlowId", "SheetNo", "ItemNo", "ItemSubno", "UnitNo", "OriginalPrice", "OriginalQty", "OrigSaleAmount", "ActuralPrice", "ActuralQty", "SaleAmount");
         }
 
         /// <summary>

@@ -2,13 +2,10 @@ using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.Imp.Sys.DB;
-using JalvaRen.Middleware.Common.Component.Data.Imp.Sys;
 using JalvaRen.Middleware.REST.Util;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.Model.Data;
-using JalvaRen.Middleware.Common.Component.Data.Model.Search;
-using JalvaRen.Middleware.Common.Component.Data.Model.Update;
 
 namespace JalvaRen.Middleware.Data.MerchantAssistant.SalesDI
 {

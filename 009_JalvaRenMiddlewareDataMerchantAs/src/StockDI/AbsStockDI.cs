@@ -67,27 +67,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<string> InsertStocktakingMaster(MaTStocktakingMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_stocktaking_master] ([SheetNo],[BranchId],[BranchIdDb],[VoucherNo],[CustNo],[SupNo],[OrderType],[Discount],[RealAmt],[PaidAmt],[OperId],[OperDate],[OrderMan],[TotalAmt],[Memo],[UpFlag])
-                         VALUES (@SheetNo,@BranchId,@BranchIdDb,@VoucherNo,@CustNo,@SupNo,@OrderType,@Discount,@RealAmt,@PaidAmt,@OperId,@OperDate,@OrderMan,@TotalAmt,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value = req.BranchIdDb },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value = req.CustNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value = req.RealAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value = req.PaidAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value = req.OrderMan },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value = req.TotalAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_stocktaking_master", req, "SheetNo", "BranchId", "BranchIdDb", "VoucherNo", "CustNo", "SupNo", "OrderType", "Discount", "RealAmt", "PaidAmt", "OperId", "OperDate", "OrderMan", "TotalAmt", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -168,27 +148,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<string> InsertFastStocktakingMaster(MaTFastStocktakingMasterReq req)
         {
-            string sql = @"INSERT INTO [ma_t_fast_stocktaking_master] ([SheetNo],[BranchId],[BranchIdDb],[VoucherNo],[CustNo],[SupNo],[OrderType],[Discount],[RealAmt],[PaidAmt],[OperId],[OperDate],[OrderMan],[TotalAmt],[Memo],[UpFlag])
-                         VALUES (@SheetNo,@BranchId,@BranchIdDb,@VoucherNo,@CustNo,@SupNo,@OrderType,@Discount,@RealAmt,@PaidAmt,@OperId,@OperDate,@OrderMan,@TotalAmt,@Memo,@UpFlag)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchIdDb", Value = req.BranchIdDb },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@VoucherNo", Value = req.VoucherNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@CustNo", Value = req.CustNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupNo", Value = req.SupNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RealAmt", Value = req.RealAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PaidAmt", Value = req.PaidAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderMan", Value = req.OrderMan },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TotalAmt", Value = req.TotalAmt },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_fast_stocktaking_master", req, "SheetNo", "BranchId", "BranchIdDb", "VoucherNo", "CustNo", "SupNo", "OrderType", "Discount", "RealAmt", "PaidAmt", "OperId", "OperDate", "OrderMan", "TotalAmt", "Memo", "UpFlag");
         }
 
         /// <summary>
@@ -343,19 +303,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<string> InsertPreStockCheckMaster(PreStockCheckMaster req)
         {
-            string sql = @"INSERT INTO [ma_t_pre_check_master] ([SheetNo],[BranchId],[OperId],[OperDate],[ShelfNo],[UpFlag],[Memo],[ItemDptNo])
-                         VALUES (@SheetNo,@BranchId,@OperId,@OperDate,@ShelfNo,@UpFlag,@Memo,@ItemDptNo)";
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchId", Value = req.BranchId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperDate", Value = req.OperDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ShelfNo", Value = req.ShelfNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value = req.UpFlag },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemDptNo", Value = req.ItemDptNo },
-            };
-            return GetDBHelper().ProcessRM(ProcessRMType.SQL, sql, pars);
+            return InsertRow("ma_t_pre_check_master", req, "SheetNo", "BranchId", "OperId", "OperDate", "ShelfNo", "UpFlag", "Memo", "ItemDptNo");
         }
 
         /// <summary>

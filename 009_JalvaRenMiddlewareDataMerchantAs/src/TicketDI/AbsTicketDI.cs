@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using JalvaRen.Middleware.Common.Component.Data.Help;
 using JalvaRen.Middleware.Common.Component.Data.Imp.Trans;
 using JalvaRen.Middleware.Common.Component.Data.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
@@ -11,9 +10,6 @@ using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Model.MerchantAssistant.RespDTO;
 using JalvaRen.Middleware.REST.Util;
-using JalvaRen.Middleware.Common.Component.Data.Model.AbsModel;
-using JalvaRen.Middleware.Common.Component.Data.Model.QueryM;
-using JalvaRen.Middleware.Common.Component.Data.Model.UpdateM;
 
 namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
 {
