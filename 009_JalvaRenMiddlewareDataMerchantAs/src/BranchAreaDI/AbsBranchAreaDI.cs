@@ -47,13 +47,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BranchAreaDI
         /// </summary>
         public virtual ReturnModel<BranchInfoAreaDTO> InsertBranchArea(BranchInfoAreaReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaNo", Value = req.BranchAreaNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaName", Value = req.BranchAreaName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Branchnos", Value = req.Branchnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Operid", Value = req.Operid },
-            };
+            DbPars[] pars = BranchAreaPars(req);
             return GetDBHelper().GetRM<BranchInfoAreaDTO>("ma_pr_insert_branch_area", pars);
         }
 
@@ -62,13 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BranchAreaDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetBranchAreaList(BranchInfoAreaReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaNo", Value = req.BranchAreaNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaName", Value = req.BranchAreaName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Branchnos", Value = req.Branchnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Operid", Value = req.Operid },
-            };
+            DbPars[] pars = BranchAreaPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_branch_area_list", pars);
         }
 
@@ -77,14 +65,23 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.BranchAreaDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetBranchAreaDetail(BranchInfoAreaReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = BranchAreaPars(req);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_branch_area_detail", pars);
+        }
+
+        /// <summary>
+        /// The parameters the branch-area procedures take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] BranchAreaPars(BranchInfoAreaReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaNo", Value = req.BranchAreaNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchAreaName", Value = req.BranchAreaName },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Branchnos", Value = req.Branchnos },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Operid", Value = req.Operid },
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_branch_area_detail", pars);
         }
     }
 

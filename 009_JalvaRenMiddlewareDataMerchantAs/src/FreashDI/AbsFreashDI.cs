@@ -88,10 +88,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillSystemSet(UpdateFreashPrBillSystemSetReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SysVarId", Value = req.SysVarId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SysVarValue", Value = req.SysVarValue },
-            };
+            DbPars[] pars = SystemSetPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_systemset", pars);
         }
 
@@ -100,11 +97,20 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashDI
         /// </summary>
         public virtual ReturnModel<DataSet> UpdateFreashPrBillSystemSet(UpdateFreashPrBillSystemSetReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = SystemSetPars(req);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_update_freashprbill_systemset", pars);
+        }
+
+        /// <summary>
+        /// The parameters the fresh-processing system-setting procedures take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] SystemSetPars(UpdateFreashPrBillSystemSetReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SysVarId", Value = req.SysVarId },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SysVarValue", Value = req.SysVarValue },
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_update_freashprbill_systemset", pars);
         }
 
         /// <summary>
@@ -230,15 +236,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillPurchaseBill(GetFreashPrBillPurchaseBillReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PrStatus", Value = req.PrStatus },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ReStatus", Value = req.ReStatus },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemNo", Value = req.ItemNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsno", Value = req.ItemClsno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-            };
+            DbPars[] pars = PurchaseBillPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_purchasebill", pars);
         }
 
@@ -247,7 +245,17 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillPurchaseBillCls(GetFreashPrBillPurchaseBillReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = PurchaseBillPars(req);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_purchasebill_cls", pars);
+        }
+
+        /// <summary>
+        /// The parameters the purchase-summary procedures take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] PurchaseBillPars(GetFreashPrBillPurchaseBillReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PrStatus", Value = req.PrStatus },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ReStatus", Value = req.ReStatus },
@@ -256,7 +264,6 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashDI
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_purchasebill_cls", pars);
         }
 
         /// <summary>

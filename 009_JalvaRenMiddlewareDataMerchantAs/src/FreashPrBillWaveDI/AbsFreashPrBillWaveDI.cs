@@ -47,16 +47,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillWavelist(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_wave_list", pars);
         }
 
@@ -65,16 +56,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillWaveDetail(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_wave_detail", pars);
         }
 
@@ -83,16 +65,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<FreashPrBillWaveDTO> InsertFreashPrBillWave(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().GetRM<FreashPrBillWaveDTO>("ma_pr_insert_freashprbill_wave", pars);
         }
 
@@ -101,16 +74,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetfreashPrBillCheckNewRequestBill(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_freashprbill_check_new_request_bill", pars);
         }
 
@@ -119,16 +83,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<List<FreashBillWaveDTO>> GetfreashPrBillAddNewRequestBill(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().GetRMList<FreashBillWaveDTO>(ProcessRMType.SqlStore, "ma_pr_freashprbill_add_new_request_bill", pars);
         }
 
@@ -137,16 +92,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillWaveListChoose(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_wave_list_choose", pars);
         }
 
@@ -155,16 +101,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillItemCheck(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemClsnos", Value = req.ItemClsnos },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
-            };
+            DbPars[] pars = WavePars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_item_check", pars);
         }
 
@@ -173,7 +110,17 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetFreashPrBillWaveStatus(FreashPrBillWaveReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = WavePars(req);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_wave_status", pars);
+        }
+
+        /// <summary>
+        /// The parameters every wave procedure takes from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] WavePars(FreashPrBillWaveReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveNo", Value = req.WaveNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@WaveName", Value = req.WaveName },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value = req.Memo },
@@ -183,7 +130,6 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.FreashPrBillWaveDI
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@billstatus", Value = req.billstatus },
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_freashprbill_wave_status", pars);
         }
     }
 

@@ -244,7 +244,17 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         public virtual ReturnModel<List<MaPrGetItemSupListResp>> GetItemSupList(MaPrGetItemSupListReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = ItemSupPars(req);
+            return GetDBHelper().GetRMList<MaPrGetItemSupListResp>(ProcessRMType.SqlStore, "ma_pr_get_item_sup_list", pars);
+        }
+
+        /// <summary>
+        /// The parameters GetItemSupList and InitItemSupList take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] ItemSupPars(MaPrGetItemSupListReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RowVersion", Value = req.RowVersion },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
@@ -254,7 +264,6 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                 new DbPars() { SqlDbType = SqlDbType.Int, ParameterName = "@QueryCount", Value = req.QueryCount },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RowersionPrice", Value = req.RowersionPrice },
             };
-            return GetDBHelper().GetRMList<MaPrGetItemSupListResp>(ProcessRMType.SqlStore, "ma_pr_get_item_sup_list", pars);
         }
 
         /// <summary>
@@ -418,18 +427,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPosItemDetailList(MaPrGetPosItemDetailReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@branch_no", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@item_subno", Value = req.ItemSubno },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@vip_no", Value = req.VipNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@itemid", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@counterno", Value = req.CounterNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@viptype", Value = req.VipType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@preferentialType", Value = req.PreferentialType },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@discount", Value = req.Discount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sellway", Value = req.sellway },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@saleQty", Value = req.saleQty },
-            };
+            DbPars[] pars = PosItemDetailPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pos_item_detail_list", pars);
         }
 
@@ -438,7 +436,17 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         public virtual ReturnModel<MaPrGetPosItemDetailResp> GetPosItemDetail(MaPrGetPosItemDetailReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = PosItemDetailPars(req);
+            return GetDBHelper().GetRM<MaPrGetPosItemDetailResp>("ma_pr_get_pos_item_detail", pars);
+        }
+
+        /// <summary>
+        /// The parameters the POS item-detail procedures take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] PosItemDetailPars(MaPrGetPosItemDetailReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@branch_no", Value = req.BranchNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@item_subno", Value = req.ItemSubno },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@vip_no", Value = req.VipNo },
@@ -450,7 +458,6 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@sellway", Value = req.sellway },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@saleQty", Value = req.saleQty },
             };
-            return GetDBHelper().GetRM<MaPrGetPosItemDetailResp>("ma_pr_get_pos_item_detail", pars);
         }
 
         /// <summary>
@@ -774,16 +781,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         /// </summary>
         public Tuple<string, string, string, string> InitItemSupList(string sqliteDbPath, MaPrGetItemSupListReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RowVersion", Value = req.RowVersion },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ItemId", Value = req.ItemId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SupId", Value = req.SupId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Flag", Value = req.Flag },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Barcode", Value = req.Barcode },
-                new DbPars() { SqlDbType = SqlDbType.Int, ParameterName = "@QueryCount", Value = req.QueryCount },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@RowersionPrice", Value = req.RowersionPrice },
-            };
+            DbPars[] pars = ItemSupPars(req);
             DataTable dt = QueryPage("ma_pr_get_item_sup_list", pars);
             InitTable(sqliteDbPath, dt, "ItemSup", "InitItemSupList");
             if (IsLastPage(dt, req.QueryCount))

@@ -210,14 +210,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPreCheckLists(PreStockCheckReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ShelfNo", Value = req.ShelfNo },
-            };
+            DbPars[] pars = PreCheckPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_list", pars);
         }
 
@@ -226,14 +219,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPreCheckDetail(PreStockCheckReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ShelfNo", Value = req.ShelfNo },
-            };
+            DbPars[] pars = PreCheckPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_detail", pars);
         }
 
@@ -242,7 +228,17 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPreCheckShelfList(PreStockCheckReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = PreCheckPars(req);
+            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_shelf_list", pars);
+        }
+
+        /// <summary>
+        /// The parameters the pre-check list, detail and shelf procedures take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] PreCheckPars(PreStockCheckReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
@@ -250,7 +246,6 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ShelfNo", Value = req.ShelfNo },
             };
-            return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_shelf_list", pars);
         }
 
         /// <summary>
@@ -258,13 +253,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPreCheckListsWhenStockTaking(PreStockCheckWhenStockTakingReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PCSheetNo", Value = req.PCSheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ReCheck", Value = req.ReCheck },
-            };
+            DbPars[] pars = PreCheckStockTakingPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_list_stocktaking", pars);
         }
 
@@ -273,13 +262,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> GetPreCheckDetailWhenStockTaking(PreStockCheckWhenStockTakingReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PCSheetNo", Value = req.PCSheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ReCheck", Value = req.ReCheck },
-            };
+            DbPars[] pars = PreCheckStockTakingPars(req);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_get_pre_check_detail_stocktaking", pars);
         }
 
@@ -288,14 +271,23 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<string> UpdatePreCheckShelf(PreStockCheckWhenStockTakingReq req)
         {
-            DbPars[] pars = {
+            DbPars[] pars = PreCheckStockTakingPars(req);
+            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_update_pre_check_shelf", pars);
+        }
+
+        /// <summary>
+        /// The parameters the pre-check procedures used while stocktaking take from the request, built afresh on each call.
+        /// </summary>
+        private static DbPars[] PreCheckStockTakingPars(PreStockCheckWhenStockTakingReq req)
+        {
+            return new DbPars[]
+            {
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@PCSheetNo", Value = req.PCSheetNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@ReCheck", Value = req.ReCheck },
             };
-            return GetDBHelper().ProcessRM(ProcessRMType.SqlStore, "ma_pr_update_pre_check_shelf", pars);
         }
 
         /// <summary>
