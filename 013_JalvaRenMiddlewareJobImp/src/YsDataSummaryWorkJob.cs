@@ -548,7 +548,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                             {
                                                 CustId = partModel.BOSSCustId,
                                                 Number = 0
-                                            }), "UTF-8");
+                                            }), "UTF-8", null);
                                             LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "执行1");
                                             BusinessFactory.CreateBusinessTransport().YS_DemoData(partModel.ServerLinkStr);
                                             LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "完成1");
@@ -556,7 +556,7 @@ namespace JalvaRen.Middleware.Job.Imp
                                             {
                                                 CustId = partModel.BOSSCustId,
                                                 Number = 100
-                                            }), "UTF-8");
+                                            }), "UTF-8", null);
                                         }
                                         catch (Exception ex)
                                         {
@@ -589,7 +589,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         CustId = custId,
                         Number = 0
-                    }), "UTF-8");
+                    }), "UTF-8", null);
                     LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "执行2");
                     BusinessFactory.CreateBusinessTransport().YS_DemoData(null);
                     LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "完成2");
@@ -597,7 +597,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         CustId = custId,
                         Number = 100
-                    }), "UTF-8");
+                    }), "UTF-8", null);
                 }
                 // Removing the flag here lets the next timer tick start a new summary.
                 DataCache.Remove("RunBossSummary");

@@ -65,7 +65,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 if (ret != null && ret.Data != null && ret.Data.ret == "0")
                 {
                     ret.Message = ret.Data.msg; // "门店不存在此商品";
-                    ret.StatusNo = ((int)JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.ReturnEmptyRecord).ToString();
+                    ret.StatusNo = ((int)Common.Enum.GetModelEnum.PluMiss).ToString();
                 }
 
                 return Result(ret);

@@ -58,12 +58,12 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                         using (FileStream fs = File.Open(rolePropertyFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             //反序列化成对象
-                            CheckRolled ckrole = SerializerHelper.XmlDeserializer<CheckRolled>(fs);
+                            CheckRolled ckrole = fs.XmlDeserializer<CheckRolled>();
                             // An empty or unparseable value falls back to 0. That turns
                             // compression off and also marks the file as read.
-                            _CompressDwtSlowDuplx = StringFormatImp.StrToInt(ckrole.CompressDwtSlowDuplx, 0);
+                            _CompressDwtSlowDuplx = ckrole.CompressDwtSlowDuplx.StrToInt(0);
                             // An empty or unparseable value keeps the page size at 5000.
-                            _CloudApiQueryCount = StringFormatImp.StrToInt(ckrole.CloudApiQueryCount, 5000);
+                            _CloudApiQueryCount = ckrole.CloudApiQueryCount.StrToInt(5000);
                         }
                     }
                 }

@@ -21,7 +21,7 @@ namespace JalvaRen.Middleware.Common.Imp.Base
         }
 
         /// <summary>
-        /// 解密，失败返回原串
+        /// 解密，失败返回空串
         /// </summary>
         public static string DecryptDES(string decryptString, string decryptKey)
         {
@@ -38,7 +38,7 @@ namespace JalvaRen.Middleware.Common.Imp.Base
             }
             catch
             {
-                return decryptString;
+                return "";
             }
         }
     }

@@ -96,7 +96,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         }
 
         /// <summary>
-        /// Passing a null result creates one; a null or empty list is reported as ReturnEmptyRecord
+        /// Passing a null result creates one; a null or empty list is reported as FW2_NOT_FOUND
         /// with an empty list and a count of 0.
         /// </summary>
         public void GetListResult<T1>(ref ReturnModel<List<T1>> result, List<T1> ret)
@@ -111,7 +111,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             }
             else
             {
-                result.CommonResult1(ReturnEnum.ReturnEmptyRecord).CommonResult2(new List<T1>()).CommonResult3("返回记录为空").CommonResult4(this.GetType().ToString(), MethodBase.GetCurrentMethod().Name).CommonResult5("返回记录为空").CommonResult6(0);
+                result.CommonResult1(ReturnEnum.FW2_NOT_FOUND).CommonResult2(new List<T1>()).CommonResult3("返回记录为空").CommonResult4(this.GetType().ToString(), MethodBase.GetCurrentMethod().Name).CommonResult5("返回记录为空").CommonResult6(0);
             }
         }
         
@@ -128,7 +128,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             }
             else
             {
-                result.CommonResult1(ReturnEnum.ReturnEmptyRecord).CommonResult2("").CommonResult3("返回记录为空").CommonResult4("BaseDaL.cs", "GetStringResult").CommonResult5("");
+                result.CommonResult1(ReturnEnum.FW2_NOT_FOUND).CommonResult2("").CommonResult3("返回记录为空").CommonResult4("BaseDaL.cs", "GetStringResult").CommonResult5("");
             }
         }
     }

@@ -443,7 +443,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.TicketDI
         {
             TransResp transResp = GetPushXQWMOrderTransResp(Oper_id, Batch_no, cash_no, Pay_way, Branch_no, Id, Type);
 
-            DBHelper.Instance.ProcessRM(ProcessRMType.SQL, transResp.SqlStore, transResp.Pamrs, DbModelType.SqlServer, "");
+            DBHelper.Instance.ProcessRM(ProcessRMType.SqlStore, transResp.SqlStore, transResp.Pamrs, DbModelType.SqlServer, "");
         }
         /// <summary>
         /// 外卖订单推送

@@ -7,7 +7,7 @@ namespace JalvaRen.Middleware.Data.PDA.SalePromotion
 {
     /// <summary>
     /// 促销价格规则(pos_t_spec_price_new)。一条规则按 price_type 区分类型，在 outstart_date～outend_date 内、
-    /// 对 branch_id 所指门店有效；门店参数为门店编号(bi_t_branch_info.branch_no)。
+    /// 对 branch_id 所指门店有效；门店参数为门店ID(bi_t_branch_info.branch_id)，满减(GetMJ*)为门店编号(branch_no)。
     /// 取单品价的方法返回当前最低的一条(PosTspecPriceNew1)，没有时为null。
     /// </summary>
     public class PosTSpecPriceNew
@@ -39,6 +39,11 @@ namespace JalvaRen.Middleware.Data.PDA.SalePromotion
         /// </summary>
         public const string ValidCondition = " getdate() between outstart_date and outend_date and branch_id in (select branch_id from bi_t_branch_info where branch_no=@branch_no) ";
 
+        /// <summary>
+        /// 同上，门店按门店ID(branch_id)
+        /// </summary>
+        public const string ValidConditionById = " getdate() between outstart_date and outend_date and branch_id=@branch_id ";
+
         private const string PriceColumns = "select top 1 new_saleprice, price_type as spec_flag, convert(varchar(20),flow_id) as flow_id, convert(varchar(20),Deduct_rate) as deduct_rate, Onebuy_qty as onebuy_qty, Total_buyqty as total_buyqty, buy_qty from pos_t_spec_price_new where ";
 
         /// <summary>
@@ -63,54 +68,54 @@ namespace JalvaRen.Middleware.Data.PDA.SalePromotion
         /// <summary>
         /// 某类型特价(如"AA"为DM特价)的最低价
         /// </summary>
-        public PosTspecPriceNew1 GetSpecPrice(string branch_no, string item_subno, int item_id, string price_type)
+        public PosTspecPriceNew1 GetSpecPrice(string branch_id, string item_subno, int item_id, string price_type)
         {
-            return GetPrice("new_saleprice", price_type, branch_no, item_subno, item_id, null, null);
+            return GetPrice("new_saleprice", price_type, branch_id, item_subno, item_id, null, null);
         }
 
         /// <summary>
         /// 单品折扣：按原价乘折扣率
         /// </summary>
-        public PosTspecPriceNew1 GetSingleDiscountPrice(string branch_no, string item_subno, int item_id, decimal item_price)
+        public PosTspecPriceNew1 GetSingleDiscountPrice(string branch_id, string item_subno, int item_id, decimal item_price)
         {
-            return GetPrice("round(@item_price*discount,2)", SingleDiscount, branch_no, item_subno, item_id, item_price, null);
+            return GetPrice("round(@item_price*discount,2)", SingleDiscount, branch_id, item_subno, item_id, item_price, null);
         }
 
-        public PosTspecPriceNew1 GetSingleSpecialPrice(string branch_no, string item_subno, int item_id)
+        public PosTspecPriceNew1 GetSingleSpecialPrice(string branch_id, string item_subno, int item_id)
         {
-            return GetPrice("new_saleprice", SingleSpecial, branch_no, item_subno, item_id, null, null);
+            return GetPrice("new_saleprice", SingleSpecial, branch_id, item_subno, item_id, null, null);
         }
 
         /// <summary>
         /// 会员卡类型的折扣价
         /// </summary>
-        public PosTspecPriceNew1 GetMemberDiscountPrice(string branch_no, string item_subno, int item_id, string card_type, decimal item_price)
+        public PosTspecPriceNew1 GetMemberDiscountPrice(string branch_id, string item_subno, int item_id, string card_type, decimal item_price)
         {
-            return GetPrice("round(@item_price*discount,2)", MemberDiscount, branch_no, item_subno, item_id, item_price, card_type);
+            return GetPrice("round(@item_price*discount,2)", MemberDiscount, branch_id, item_subno, item_id, item_price, card_type);
         }
 
-        public PosTspecPriceNew1 GetMemberSpecPrice(string branch_no, string item_subno, int item_id, string card_type)
+        public PosTspecPriceNew1 GetMemberSpecPrice(string branch_id, string item_subno, int item_id, string card_type)
         {
-            return GetPrice("new_saleprice", MemberSpecial, branch_no, item_subno, item_id, null, card_type);
+            return GetPrice("new_saleprice", MemberSpecial, branch_id, item_subno, item_id, null, card_type);
         }
 
         /// <summary>
         /// 第N件特价规则(buy_qty为第几件)
         /// </summary>
-        public PosTspecPriceNew1 GetDecuplePromotion(string branch_no, string item_subno, int item_id)
+        public PosTspecPriceNew1 GetDecuplePromotion(string branch_id, string item_subno, int item_id)
         {
-            return GetPrice("new_saleprice", Decuple, branch_no, item_subno, item_id, null, null);
+            return GetPrice("new_saleprice", Decuple, branch_id, item_subno, item_id, null, null);
         }
 
-        private PosTspecPriceNew1 GetPrice(string priceExpr, string price_type, string branch_no, string item_subno, int item_id, decimal? item_price, string card_type)
+        private PosTspecPriceNew1 GetPrice(string priceExpr, string price_type, string branch_id, string item_subno, int item_id, decimal? item_price, string card_type)
         {
             string sql = PriceColumns.Replace("select top 1 new_saleprice,", "select top 1 " + priceExpr + " as new_saleprice,")
-                         + "price_type=@price_type and (item_id=@item_id or item_subno=@item_subno) and" + ValidCondition
+                         + "price_type=@price_type and (item_id=@item_id or item_subno=@item_subno) and" + ValidConditionById
                          + (card_type == null ? "" : " and other_flag=@card_type ")
                          + " order by new_saleprice";
             var pars = new List<DbPars>
             {
-                PdaSql.Str("@price_type", price_type, 10), PdaSql.Int("@item_id", item_id), PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_no", branch_no, 50)
+                PdaSql.Str("@price_type", price_type, 10), PdaSql.Int("@item_id", item_id), PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_id", branch_id, 50)
             };
             if (item_price.HasValue)
             {
@@ -126,23 +131,23 @@ namespace JalvaRen.Middleware.Data.PDA.SalePromotion
         /// <summary>
         /// 会员当天在门店已买该商品的数量(限购每日次数用)
         /// </summary>
-        public decimal GetLimitedNumberOfTimesPerDay(string item_subno, string branch_no, string vip_no)
+        public decimal GetLimitedNumberOfTimesPerDay(string item_subno, string branch_id, string vip_no)
         {
             string sql = "select isnull(sum(d.sale_qty),0) from pos_t_saless_detail d inner join pos_t_saless_master m on m.sheet_no=d.sheet_no "
-                         + "where d.item_subno=@item_subno and m.branch_no=@branch_no and m.vip_no=@vip_no and datediff(day,m.oper_date,getdate())=0";
+                         + "where d.item_subno=@item_subno and m.branch_no in (select branch_no from bi_t_branch_info where branch_id=@branch_id) and m.vip_no=@vip_no and datediff(day,m.oper_date,getdate())=0";
             return ToDecimal(DBHelper.Instance.GetModelStr(ProcessRMType.SQL, sql,
-                new[] { PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_no", branch_no, 50), PdaSql.Str("@vip_no", vip_no, 50) }, DbModelType.SqlServer));
+                new[] { PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_id", branch_id, 50), PdaSql.Str("@vip_no", vip_no, 50) }, DbModelType.SqlServer));
         }
 
         /// <summary>
         /// 按该特价规则(flow_id)在门店已售出的数量(限量特价的剩余量用)
         /// </summary>
-        public decimal GetWholesalePurchase(string item_subno, string branch_no, string flow_id)
+        public decimal GetWholesalePurchase(string item_subno, string branch_id, string flow_id)
         {
             string sql = "select isnull(sum(d.sale_qty),0) from pos_t_saless_detail d inner join pos_t_saless_master m on m.sheet_no=d.sheet_no "
-                         + "where d.spec_flowid=@flow_id and d.item_subno=@item_subno and m.branch_no=@branch_no";
+                         + "where d.spec_flowid=@flow_id and d.item_subno=@item_subno and m.branch_no in (select branch_no from bi_t_branch_info where branch_id=@branch_id)";
             return ToDecimal(DBHelper.Instance.GetModelStr(ProcessRMType.SQL, sql,
-                new[] { PdaSql.Str("@flow_id", flow_id, 50), PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_no", branch_no, 50) }, DbModelType.SqlServer));
+                new[] { PdaSql.Str("@flow_id", flow_id, 50), PdaSql.Str("@item_subno", item_subno, 50), PdaSql.Str("@branch_id", branch_id, 50) }, DbModelType.SqlServer));
         }
 
         /// <summary>

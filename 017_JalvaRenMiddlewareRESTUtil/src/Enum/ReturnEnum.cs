@@ -161,7 +161,15 @@ namespace JalvaRen.Middleware.REST.Util.Enum
         /// <summary>
         /// 超时，同HasTimeOut
         /// </summary>
-        timeOut = HasTimeOut
+        timeOut = HasTimeOut,
+        /// <summary>
+        /// 业务失败，同SQLServerStoreLogicError
+        /// </summary>
+        ERROR_BUSISESS = SQLServerStoreLogicError,
+        /// <summary>
+        /// 业务失败且没有结果(如会员卡支付提交未得到结果)
+        /// </summary>
+        ERROR_BUSISESS_noReuslt = -31
 
 
     }

@@ -1,28 +1,17 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 
 namespace LordaTec.DAO
 {
     /// <summary>
-    /// SQL Server 访问，连接串取自 appSettings 的 LordaTecConnectionString
+    /// SQL Server 访问，连接串为业务库连接（SystemCacheHelper.Current.ConnectionString，与 DBHelper.Instance 相同）
     /// </summary>
     public static class DbHelper
     {
-        public const string ConnectionStringKey = "LordaTecConnectionString";
-
         public static string ConnectionString
         {
-            get
-            {
-                string conn = ConfigurationManager.AppSettings[ConnectionStringKey];
-                if (string.IsNullOrEmpty(conn))
-                {
-                    throw new ConfigurationErrorsException("appSettings 缺少数据库连接串 " + ConnectionStringKey);
-                }
-                return conn;
-            }
+            get { return JalvaRen.Middleware.Common.Imp.Sys.SystemCacheHelper.Current.ConnectionString; }
         }
 
         /// <summary>

@@ -11,6 +11,22 @@ namespace LordaTec.DAO
     public class PromotionDao
     {
         /// <summary>
+        /// 当前促销（每促销单商品一行，列为 PromotionBLL 所读），供 BufferList.PromotionTable 缓存
+        /// </summary>
+        public DataTable GetPromotionTable()
+        {
+            return DbHelper.ExecuteDataTable(" select * from PromotionSheetItem ", new SqlParameter[0]);
+        }
+
+        /// <summary>
+        /// 促销单的排除商品，供 BufferList.PromotionOutsideItem 缓存
+        /// </summary>
+        public DataTable GetPromotionOutsideItem()
+        {
+            return DbHelper.ExecuteDataTable(" select SheetId,ItemId,Barcode from PromotionOutsideItem ", new SqlParameter[0]);
+        }
+
+        /// <summary>
         /// 商品是否为促销单的排除商品（不参与该促销）。已缓存 BufferList.PromotionOutsideItem 时查缓存，否则查库
         /// </summary>
         public bool IsInOutsideItems(string sheetId, string itemId, string barcode)

@@ -4,11 +4,27 @@ using System.Data.SqlClient;
 using System.Linq;
 using LordaTec.App_Code;
 using LordaTec.CommonUtil;
+using LordaTec.Model;
 
 namespace LordaTec.DAO
 {
     public class VipDao
     {
+        /// <summary>
+        /// 会员（储值余额与会员类别），无此会员时为null
+        /// </summary>
+        public Vip GetVip(string vipId)
+        {
+            string sql = @" select v.Id, v.Balance, v.VipClsId, c.PreferentialType from Vip v left join VipCls c on v.VipClsId = c.Id where v.Id = @VipId ";
+            DataTable dt = DbHelper.ExecuteDataTable(sql, new SqlParameter[] { new SqlParameter("@VipId", vipId ?? string.Empty) });
+            if (dt == null || dt.Rows.Count == 0)
+            {
+                return null;
+            }
+            DataRow r = dt.Rows[0];
+            return new Vip { Id = r["Id"].VarToStr(), Balance = r["Balance"].VarToFloat(), VipClsMode = new VipCls { Id = r["VipClsId"].VarToStr(), PreferentialType = r["PreferentialType"].VarToStr() } };
+        }
+
         /// <summary>
         /// 会员本日、本月参与该促销的次数（零售单数）是否仍在促销单的每日/每月限制次数内（限制为0表示不限）
         /// </summary>

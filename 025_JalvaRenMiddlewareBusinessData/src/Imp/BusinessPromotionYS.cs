@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using JalvaRen.Middleware.Model.Data.Promotion;
 using JalvaRen.Middleware.Model.Data.UI;
+using LordaTec.App_Code;
 using LordaTec.BLL;
+using LordaTec.DAO;
 
 namespace JalvaRen.Middleware.Business.Data.Imp
 {
@@ -15,7 +17,8 @@ namespace JalvaRen.Middleware.Business.Data.Imp
     public class BusinessPromotionYS
     {
         /// <summary>
-        /// Prices each item for its quantity at the branch, for the member when one is given. An
+        /// Prices each item for its quantity at the branch, for the member when one is given (read
+        /// with its balance and class); the promotion tables are read from the database once. An
         /// item split by a limited promotion gets the weighted price of its parts; spec_flowid
         /// holds the promotion sheets applied. code "0000" is success.
         /// </summary>
@@ -24,7 +27,12 @@ namespace JalvaRen.Middleware.Business.Data.Imp
             var result = new DalvevioResult<PromotionModel>();
             try
             {
-                var vip = string.IsNullOrWhiteSpace(vipNo) ? null : new LordaTec.Model.Vip { Id = vipNo.Trim() };
+                if (BufferList.PromotionTable == null)
+                {
+                    BufferList.PromotionOutsideItem = new PromotionDao().GetPromotionOutsideItem();
+                    BufferList.PromotionTable = new PromotionDao().GetPromotionTable();
+                }
+                var vip = string.IsNullOrWhiteSpace(vipNo) ? null : new VipDao().GetVip(vipNo.Trim());
                 var bll = new PromotionBLL();
                 foreach (var item in items ?? new List<Item>())
                 {

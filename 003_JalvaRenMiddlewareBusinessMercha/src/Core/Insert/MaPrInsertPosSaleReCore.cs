@@ -59,7 +59,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
             {
                 if (orderResultResponse.Ret == "0")
                 {
-                    return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new MaPrInsertPosSaleReResp
+                    return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(new MaPrInsertPosSaleReResp
                     {
                         FlowNo = orderResultResponse.FlowNo,
                         Ret = orderResultResponse.Ret,
@@ -189,7 +189,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                         {
                             if (orderResultResponse.Ret == "0")
                             {
-                                return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new MaPrInsertPosSaleReResp
+                                return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(new MaPrInsertPosSaleReResp
                                 {
                                     FlowNo = orderResultResponse.FlowNo,
                                     Ret = orderResultResponse.Ret,
@@ -285,7 +285,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                     {
                         if (orderResultResponse.Ret == "0")
                         {
-                            return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new MaPrInsertPosSaleReResp
+                            return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(new MaPrInsertPosSaleReResp
                             {
                                 FlowNo = orderResultResponse.FlowNo,
                                 Ret = orderResultResponse.Ret,
@@ -324,7 +324,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                                 //非必填。若有交易密码，且不为空，值为6位密码的des加密值，则执行扣款时需验证密码，若密码不正确，则返回交易失败；允许各子应用传入加密值或明文值，若是明文值，则应用需自行调用使用加密接口进行加密后传输
                                 string zt_pwd = EncryptHelper2.DecryptDES(vipPayDetail.ZTPwd, "DES_KEY_");
                                 var response = HttpRequestZT.CreateInstance().CyraViaVipPrePay("", vipPayDetail.userId, PayAmtInt, saleMaster.SheetNo, saleMaster.BranchNo, saleMaster.CashierNo, i.ToString(), 0, string.IsNullOrWhiteSpace(zt_pwd) ? 2 : 1, zt_pwd);
-                                if (!response.Item1) return CommonDealReturnModel.Fail<MaPrInsertPosSaleReResp>(result, ((int)ReturnEnum.SQLServerStoreLogicError).ToString(), "会员卡" + vipPayDetail.vip_no + "支付失败:" + response.Item2);
+                                if (!response.Item1) return CommonDealReturnModel.Fail<MaPrInsertPosSaleReResp>(result, ((int)ReturnEnum.ERROR_BUSISESS).ToString(), "会员卡" + vipPayDetail.vip_no + "支付失败:" + response.Item2);
                             }
                         }
                     }
@@ -347,7 +347,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                                 Ret = logResult[4].ToString(),
                                 Msg = logResult[5]?.ToString(),
                             });
-                            return CommonDealReturnModel.Fail<MaPrInsertPosSaleReResp>(result, ((int)ReturnEnum.SQLServerStoreLogicError).ToString(), submitOrderCardPayResp.Item2, new MaPrInsertPosSaleReResp { Ret = logResult[4].ToString(), Msg = submitOrderCardPayResp.Item2 });
+                            return CommonDealReturnModel.Fail<MaPrInsertPosSaleReResp>(result, ((int)ReturnEnum.ERROR_BUSISESS_noReuslt).ToString(), submitOrderCardPayResp.Item2, new MaPrInsertPosSaleReResp { Ret = logResult[4].ToString(), Msg = submitOrderCardPayResp.Item2 });
                         }
                     }
                     catch (Exception e)
@@ -376,7 +376,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
 
                 //第一步线上交易上报中台   请求3
                 Tuple<bool, string, UploadOrderRespose> uploadDwt = string.IsNullOrWhiteSpace(req?.MaPrInsertPosSaleModel?.SalesMaster?.VipNo) ? new Tuple<bool, string, UploadOrderRespose>(true, "", null) : HttpRequestZT.CreateInstance().CyraViaOrderUploadDWT(req, saleMaster.SheetNo, saleMaster.userId, saleMaster.CashierNo);
-                if (!uploadDwt.Item1) return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new MaPrInsertPosSaleReResp { Ret = "1", Msg = "订单上报中台失败," + uploadDwt.Item2 }).CommonResult3("订单上报失败").CommonResult4("", "").CommonResult5("").CommonResult6(0);
+                if (!uploadDwt.Item1) return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(new MaPrInsertPosSaleReResp { Ret = "1", Msg = "订单上报中台失败," + uploadDwt.Item2 }).CommonResult3("订单上报失败").CommonResult4("", "").CommonResult5("").CommonResult6(0);
 
                 LogWriter.Current.WriteText(AllowLogType.Pda, "DWT:上传订单返回结果 线下写单:", " cyraViaOrderNo 2:" + saleMaster.SheetNo + " uploadOrderResult " + JsonConvert.SerializeObject(uploadDwt) + " ");
 
@@ -872,7 +872,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                 {
                     if (orderResultResponse.Ret == "0")
                     {
-                        return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(new MaPrInsertPosSaleReResp
+                        return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(new MaPrInsertPosSaleReResp
                         {
                             FlowNo = orderResultResponse.FlowNo,
                             Ret = orderResultResponse.Ret,
@@ -907,7 +907,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                 orderResultResponseNew.Msg = msg[5]?.ToString();
                 if (orderResultResponseNew.Ret == "0")
                 {
-                    return result.CommonResult1(ReturnEnum.SQLServerStoreLogicError).CommonResult2(orderResultResponseNew).CommonResult3(orderResultResponseNew.Msg).CommonResult5("");
+                    return result.CommonResult1(ReturnEnum.ERROR_BUSISESS).CommonResult2(orderResultResponseNew).CommonResult3(orderResultResponseNew.Msg).CommonResult5("");
                 }
                 return result.SuccessResult1().SuccessResult2(orderResultResponseNew).SuccessResult3("成功").SuccessResult5(1);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -18,11 +19,11 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
         }
 
         /// <summary>
-        /// 以JSON正文POST
+        /// 以JSON正文POST；headers为附加的请求头(可为null)
         /// </summary>
-        public static Tuple<bool, string> PostHttp(string url, string body, string encoding = "UTF-8")
+        public static Tuple<bool, string> PostHttp(string url, string body, string encoding = "UTF-8", Dictionary<string, string> headers = null)
         {
-            return Request(url, "POST", body, encoding);
+            return Request(url, "POST", body, encoding, headers);
         }
 
         /// <summary>
@@ -88,7 +89,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
             }
         }
 
-        private static Tuple<bool, string> Request(string url, string method, string body, string encoding)
+        private static Tuple<bool, string> Request(string url, string method, string body, string encoding, Dictionary<string, string> headers = null)
         {
             try
             {
@@ -96,6 +97,10 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = method;
                 request.Timeout = TimeOut;
+                foreach (var h in headers ?? new Dictionary<string, string>())
+                {
+                    request.Headers[h.Key] = h.Value;
+                }
                 if (body != null)
                 {
                     byte[] data = enc.GetBytes(body);

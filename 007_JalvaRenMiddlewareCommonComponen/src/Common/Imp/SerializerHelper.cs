@@ -8,7 +8,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
     /// <summary>
     /// XML序列化
     /// </summary>
-    public class SerializerHelper
+    public static class SerializerHelper
     {
         /// <summary>
         /// 把obj序列化为UTF-8 XML，返回位置在开头的内存流
@@ -28,7 +28,7 @@ namespace JalvaRen.Middleware.Common.Component.Common.Imp
         /// <summary>
         /// 从stream的当前位置反序列化
         /// </summary>
-        public static T XmlDeserializer<T>(Stream stream)
+        public static T XmlDeserializer<T>(this Stream stream)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             return (T)serializer.Deserialize(stream);

@@ -276,7 +276,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
                     {
                         // Only the first column of the first row of the first table is read. A
                         // DBNull cell converts to "", which GetStringResult reports as
-                        // ReturnEmptyRecord. With no rows at all, result comes back unchanged with
+                        // DB_RESULT_NULL. With no rows at all, result comes back unchanged with
                         // Data "".
                         string ret = ds?.Tables[0]?.Rows[0][0]?.ToString();
                         GetStringResult(ref result, ret);
@@ -981,7 +981,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
             {
                 result = new ReturnModel<List<T1>>() { Data = new List<T1>() };
             }
-            // A null list and an empty list both give ReturnEmptyRecord with a new empty list and a
+            // A null list and an empty list both give DB_RESULT_NULL with a new empty list and a
             // count of 0. A non-empty list is passed on with its count, so 3 rows gives 3.
             if (ret != null && ret.Count > 0)
             {
@@ -989,7 +989,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
             }
             else
             {
-                result.CommonResult1(ReturnEnum.ReturnEmptyRecord).CommonResult2(new List<T1>()).CommonResult3("返回记录为空").CommonResult4(GetType().ToString(), MethodBase.GetCurrentMethod().Name).CommonResult5("返回记录为空").CommonResult6(0);
+                result.CommonResult1(ReturnEnum.DB_RESULT_NULL).CommonResult2(new List<T1>()).CommonResult3("返回记录为空").CommonResult4(GetType().ToString(), MethodBase.GetCurrentMethod().Name).CommonResult5("返回记录为空").CommonResult6(0);
             }
         }
 
@@ -1004,14 +1004,14 @@ namespace JalvaRen.Middleware.Common.Imp.Sys.DB
             {
                 result = new ReturnModel<string>() { Data = "" };
             }
-            // Whitespace counts as empty, so "  " gives ReturnEmptyRecord and Data "".
+            // Whitespace counts as empty, so "  " gives DB_RESULT_NULL and Data "".
             if (!string.IsNullOrWhiteSpace(ret))
             {
                 result.SuccessResult2(ret);
             }
             else
             {
-                result.CommonResult1(ReturnEnum.ReturnEmptyRecord).CommonResult2("").CommonResult3("返回记录为空").CommonResult4("BaseDaL.cs", "GetStringResult").CommonResult5("");
+                result.CommonResult1(ReturnEnum.DB_RESULT_NULL).CommonResult2("").CommonResult3("返回记录为空").CommonResult4("BaseDaL.cs", "GetStringResult").CommonResult5("");
             }
         }
 
