@@ -33,6 +33,11 @@ namespace JalvaRen.Middleware.Stubs
         /// <summary>Host to put into the LogUploadApiHost setting, e.g. http://127.0.0.1:18086</summary>
         public string Host { get; private set; }
 
+        /// <summary>Records and answers without a listener of its own: CloudApiStub passes it the upload paths</summary>
+        internal FileUploadServiceStub(bool withoutListener)
+        {
+        }
+
         /// <summary>port 0 picks a free port</summary>
         public FileUploadServiceStub(int port = 0)
         {
@@ -88,40 +93,45 @@ namespace JalvaRen.Middleware.Stubs
             {
                 headers[key] = ctx.Request.Headers[key];
             }
-            string path = ctx.Request.Url.AbsolutePath;
-            string data;
-            lock (this)
+            string data = Answer(ctx.Request.Url.AbsolutePath, headers, body);
+            if (data == null)
             {
-                if (path.EndsWith("/InitiateMultipartUpload", StringComparison.OrdinalIgnoreCase))
-                {
-                    InitBodies.Add(Encoding.UTF8.GetString(body));
-                    InitHeaders.Add(headers);
-                    data = "upload-" + (++_uploadCount);
-                }
-                else if (path.EndsWith("/UploadParts", StringComparison.OrdinalIgnoreCase))
-                {
-                    Parts.Add(new Part { Headers = headers, Data = body });
-                    string partNumber;
-                    headers.TryGetValue("partNumber", out partNumber);
-                    data = "etag-" + partNumber;
-                }
-                else if (path.EndsWith("/CompleteUploadPart", StringComparison.OrdinalIgnoreCase))
-                {
-                    CompleteBodies.Add(Encoding.UTF8.GetString(body));
-                    data = "done";
-                }
-                else
-                {
-                    ctx.Response.StatusCode = 404;
-                    ctx.Response.Close();
-                    return;
-                }
+                ctx.Response.StatusCode = 404;
+                ctx.Response.Close();
+                return;
             }
             byte[] resp = Encoding.UTF8.GetBytes("{\"Success\":true,\"StatusNo\":\"-100\",\"Message\":\"\",\"Data\":\"" + data + "\"}");
             ctx.Response.ContentType = "application/json; charset=utf-8";
             ctx.Response.ContentLength64 = resp.Length;
             ctx.Response.OutputStream.Write(resp, 0, resp.Length);
             ctx.Response.Close();
+        }
+
+        /// <summary>The Data of the answer to an upload request (upload id, ETag of the part, "done"); null for another path</summary>
+        internal string Answer(string path, Dictionary<string, string> headers, byte[] body)
+        {
+            lock (this)
+            {
+                if (path.EndsWith("/InitiateMultipartUpload", StringComparison.OrdinalIgnoreCase))
+                {
+                    InitBodies.Add(Encoding.UTF8.GetString(body));
+                    InitHeaders.Add(headers);
+                    return "upload-" + (++_uploadCount);
+                }
+                if (path.EndsWith("/UploadParts", StringComparison.OrdinalIgnoreCase))
+                {
+                    Parts.Add(new Part { Headers = headers, Data = body });
+                    string partNumber;
+                    headers.TryGetValue("partNumber", out partNumber);
+                    return "etag-" + partNumber;
+                }
+                if (path.EndsWith("/CompleteUploadPart", StringComparison.OrdinalIgnoreCase))
+                {
+                    CompleteBodies.Add(Encoding.UTF8.GetString(body));
+                    return "done";
+                }
+                return null;
+            }
         }
 
         public void Dispose()
