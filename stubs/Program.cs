@@ -12,6 +12,7 @@ namespace JalvaRen.Middleware.Stubs
             Array.Copy(args, 1, rest, 0, rest.Length);
             switch (name)
             {
+                case "sqlserver": return SqlServerStub.Run(rest);
                 default:
                     Console.Error.WriteLine("usage: JalvaRen.Middleware.Stubs.exe <stand-in> [options]");
                     return 2;
