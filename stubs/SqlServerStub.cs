@@ -28,6 +28,7 @@ namespace JalvaRen.Middleware.Stubs
         private readonly string _dataDir;
         private readonly string _logFile;
         private readonly List<string> _log = new List<string>();
+        private readonly List<TcpClient> _clients = new List<TcpClient>();
         private volatile bool _stopped;
 
         public int Port { get; private set; }
@@ -74,6 +75,10 @@ namespace JalvaRen.Middleware.Stubs
         {
             _stopped = true;
             _listener.Stop();
+            lock (_clients)
+            {
+                _clients.ForEach(c => c.Close());
+            }
         }
 
         private void Accept()
@@ -88,6 +93,10 @@ namespace JalvaRen.Middleware.Stubs
                 catch
                 {
                     return;
+                }
+                lock (_clients)
+                {
+                    _clients.Add(client);
                 }
                 new Thread(() => Serve(client)) { IsBackground = true }.Start();
             }
@@ -142,6 +151,10 @@ namespace JalvaRen.Middleware.Stubs
                 catch (Exception ex)
                 {
                     if (!_stopped && !(ex is IOException)) WriteLog("[" + s.Database + "] connection ended: " + ex.Message);
+                }
+                lock (_clients)
+                {
+                    _clients.Remove(client);
                 }
             }
         }
@@ -205,11 +218,12 @@ namespace JalvaRen.Middleware.Stubs
             w.Bytes(15, 0, 0x07, 0xD0, 0, 0, 0x02, 0x00, 0x00);
         }
 
-        private static void Login(Session s, byte[] msg, TdsWriter w)
+        private void Login(Session s, byte[] msg, TdsWriter w)
         {
             int ib = BitConverter.ToUInt16(msg, 68), cch = BitConverter.ToUInt16(msg, 70);
             s.Database = Encoding.Unicode.GetString(msg, ib, cch * 2);
             if (s.Database == "") s.Database = "master";
+            WriteLog("[" + s.Database + "] login " + Encoding.Unicode.GetString(msg, BitConverter.ToUInt16(msg, 40), BitConverter.ToUInt16(msg, 42) * 2));
             int envStart = w.Begin(0xE3);
             w.Byte(1).BVarChar(s.Database).BVarChar("master");
             w.End(envStart);
@@ -294,15 +308,6 @@ namespace JalvaRen.Middleware.Stubs
                 JObject data = ReadData(s, LastName(m.Groups[1].Value)) as JObject;
                 long count = data != null && data["rowsAffected"] != null ? (long)data["rowsAffected"] : 1;
                 w.Done(done, 0x10 | more, verb == "INSERT" ? 0xC3 : verb == "UPDATE" ? 0xC5 : 0xC4, count);
-            }
-            else if (verb == "USE")
-            {
-                string db = LastName(t.Substring(3).Trim().TrimEnd(';'));
-                int start = w.Begin(0xE3);
-                w.Byte(1).BVarChar(db).BVarChar(s.Database);
-                w.End(start);
-                s.Database = db;
-                w.Done(done, more, 0, 0);
             }
             else
             {
