@@ -4,6 +4,7 @@ using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using JalvaRen.Middleware.Update.UpdateSql.UpdateHelper;
 using Newtonsoft.Json;
 
 namespace JalvaRen.Middleware.Business.TCPClient
@@ -27,6 +28,17 @@ namespace JalvaRen.Middleware.Business.TCPClient
             Status = true;
             try
             {
+                var res = AbsUpdate.GetYunShangSqlVersionInfo();
+                if (res.IsNeedUpdate)
+                {
+                    var p = UpdateProcessDetail.Create();
+                    p.DownLoadUrl = res.DownLoadUrl;
+                    p.BeginUpdateSql(CmdId);
+                }
+                else
+                {
+                    BusinessFactory.CreateBusinessBase().UpdateTcpStatus(CmdId, 2);
+                }
                 Status = false;
             }
             catch (Exception ex)

@@ -4,11 +4,13 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using JalvaRen.Middleware.Business.TCPClient;
 using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Common.WebApi.BaseApi;
 using Xunit;
 
 namespace JalvaRen.Middleware.Tests.Part005
@@ -98,6 +100,48 @@ namespace JalvaRen.Middleware.Tests.Part005
             Assert.True(got.TryTake(out second, 5000));
             Assert.Equal("ScanBuy|{\"parm\":\"中\"}|7|12|B1", first);
             Assert.Equal("Notice|n1|0|0|", second);
+        }
+
+        /// <summary>
+        /// UpdateSql asks the cloud (appSetting BaseApiHost) for the script version; with no update to
+        /// run it acknowledges the command id.
+        /// </summary>
+        [Fact]
+        public void UpdateSql_asks_the_script_version_and_acknowledges_the_command()
+        {
+            var got = new BlockingCollection<string>();
+            string url = string.Format(RequestUrl.General, "");
+            var cloud = new HttpListener();
+            cloud.Prefixes.Add(url.Substring(0, url.IndexOf("/api/")) + "/");
+            cloud.Start();
+            Task.Run(() =>
+            {
+                byte[] reply = Encoding.UTF8.GetBytes("{\"code\":\"0000\",\"data\":{\"IsNeedUpdate\":false}}");
+                while (true)
+                {
+                    var ctx = cloud.GetContext();
+                    got.Add(ctx.Request.Url.AbsolutePath + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                    ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                NetworkStream stream;
+                StreamReader reader = Connect(out stream);
+                reader.ReadLine();
+
+                Send(stream, "UpdateSql " + B64("{}") + " 9 12 B1\r\n");
+                string check, ack;
+                Assert.True(got.TryTake(out check, 5000));
+                Assert.StartsWith("/api/base/General/CheckSqlVersion {\"p\":\"2\",", check);
+                Assert.True(got.TryTake(out ack, 5000));
+                Assert.Equal("/api/base/TcpCommand/UpdateTcpStatus {\"Id\":9,\"Status\":2}", ack);
+            }
+            finally
+            {
+                cloud.Close();
+            }
         }
 
         [Theory]
