@@ -1,10 +1,9 @@
-using JalvaRen.Middleware.Business.Data.Imp;
+using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.Common.Imp.GoalSingleEventDispatcher;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.Model.Data.Boss;
 using JalvaRen.Middleware.Model.Data.UI;
 using JalvaRen.Middleware.UI.Control.Form;
@@ -102,9 +101,12 @@ namespace JalvaRen.Middleware.UI.Control.FormView
         }
 
         /// <summary>
-        /// 云端保存方法名(ClientSync/{0})
+        /// 保存到云端
         /// </summary>
-        protected virtual string SaveAction { get { return "AddAccountInfo"; } }
+        protected virtual KmmResult<UpdateRes> Save(accountinfo account)
+        {
+            return BusinessFactory.CreateBusinessBoss().AddAccountInfo(account);
+        }
 
         /// <summary>
         /// 保存成功后发出的事件
@@ -161,7 +163,7 @@ namespace JalvaRen.Middleware.UI.Control.FormView
                 var resModel = new AccountInfoAddResModel();
                 try
                 {
-                    var result = CloudApiHelper.Post<UpdateRes>(RequestUrl.ClientSync, SaveAction, account);
+                    var result = Save(account);
                     resModel.ResVal = result.code == "0000" && result.data == UpdateRes.Success;
                     resModel.Msg = resModel.ResVal ? "保存成功" : (result.data == UpdateRes.Exists ? "该手机号账户已存在!" : ("保存失败:" + result.msg));
                 }

@@ -1,5 +1,9 @@
+using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Model.Data.Boss;
+using JalvaRen.Middleware.Model.Data.UI;
+using System.Linq;
 using System.Windows;
 
 namespace JalvaRen.Middleware.UI.Control.FormView
@@ -15,7 +19,15 @@ namespace JalvaRen.Middleware.UI.Control.FormView
         {
         }
 
-        protected override string SaveAction { get { return "UpdateAccountInfo"; } }
+        /// <summary>
+        /// 授权类型由授权设置页保存，修改账户时沿用账户自己的授权类型
+        /// </summary>
+        protected override KmmResult<UpdateRes> Save(accountinfo account)
+        {
+            var own = BusinessFactory.CreateBusinessBoss().GetAccountInfo(CustId).data?.FirstOrDefault(n => n.AccountId == account.AccountId);
+            account.GrantType = own?.GrantType;
+            return BusinessFactory.CreateBusinessBoss().UpdateAccountInfo(account);
+        }
 
         protected override string FinishTurnId { get { return SystemTurnIdHelper.AccountInfoUpdateFinish; } }
     }

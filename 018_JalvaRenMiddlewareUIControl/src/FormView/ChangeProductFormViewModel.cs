@@ -1,9 +1,8 @@
-using JalvaRen.Middleware.Business.Data.Imp;
+using JalvaRen.Middleware.Business.Data.Factory;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Imp;
 using JalvaRen.Middleware.Common.Component.SupportComponet.Model;
 using JalvaRen.Middleware.Common.Imp.Base;
 using JalvaRen.Middleware.Common.Imp.Sys;
-using JalvaRen.Middleware.Common.WebApi.BaseApi;
 using JalvaRen.Middleware.UI.Control.Form;
 using System;
 using System.Windows.Input;
@@ -48,7 +47,7 @@ namespace JalvaRen.Middleware.UI.Control.FormView
                     var config = SystemSetConfigHelper.Current;
                     int custId = Convert.ToInt32(config.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode);
                     string productCodeExt = config.SystemSetModel.Product.CodeExt;
-                    var result = CloudApiHelper.Post<bool>(RequestUrl.ClientSync, "UpdateProductId", new { Custid = custId, ProductCode = productCode, ProductCodeExt = productCodeExt });
+                    var result = BusinessFactory.CreateBusinessBoss().UpdateProductId(custId, productCode, productCodeExt);
                     if (result.code != "0000" || !result.data)
                     {
                         MsgAlertBox.Alert("提示", "更新失败" + result.msg);

@@ -35,11 +35,11 @@ namespace JalvaRen.Middleware.UI.Control.FormView
         /// </summary>
         public bool ResVal { get; set; }
 
-        private DateTime _selectDate = DateTime.Today;
-        public DateTime SelectDate
+        private DateTime _selectedDate = DateTime.Today;
+        public DateTime SelectedDate
         {
-            get { return _selectDate; }
-            set { _selectDate = value; OnPropertyChanged("SelectDate"); }
+            get { return _selectedDate; }
+            set { _selectedDate = value; OnPropertyChanged("SelectedDate"); }
         }
 
         private void OnConfirmCommand(object par)
@@ -52,7 +52,7 @@ namespace JalvaRen.Middleware.UI.Control.FormView
             {
                 LogUploadForm form = new LogUploadForm()
                 {
-                    SelectDate = SelectDate,
+                    SelectDate = SelectedDate,
                     Owner = Application.Current.MainWindow,
                     WindowStartupLocation = WindowStartupLocation.CenterOwner
                 };

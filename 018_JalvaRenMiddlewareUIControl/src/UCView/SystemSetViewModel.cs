@@ -272,8 +272,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             var isValidChange = true;
             if (newSelectedItemModel != null && oldSelectedItemModel != null)
             {
-                if ((SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
-                    SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet))
+                if ((SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
+                    SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew))
                 {
                     IBaseView iNewBaseView = null;
                     IBaseView iOldBaseView = null;
@@ -401,7 +401,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // The store view model's SetConfig runs only in AddConfigWithCust status.
                     // needSetCfg is cleared below so that the general call does not run it a
                     // second time.
-                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
+                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
                     {
                         //由于wpf绑定的原因，要先运行此语句，再去调用SetConfig()方法
                         //否则会数据不会生成，因为视图对象与VM绑定数据还没有是实时的
@@ -446,11 +446,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 return false;
             }
             // In AddConfigWithCust status the database page may never have been shown, so a
-            // database view model is created from the stored configuration instead of failing.
+            // database view model is created with its unconfigured defaults instead of failing.
             if (this.DataBaseSetViewModel == null)
             {
                 //如果是从平台登入，则设置数据库连接
-                if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
+                if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
                 {
                     this.DataBaseSetViewModel = new DataBaseSetViewModel(_waitCircle);
                     this.DataBaseSetViewModel.SetConfig();
@@ -763,17 +763,17 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         {
                             // A successful save from either finished status moves it to
                             // FinishConfigOkForRecord, so the finish event is sent once per save.
-                            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
-                                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
+                            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
+                                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
                             {
                                 //如果信息配置成功
-                                SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigingFinish;
+                                SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.FinishConfigOkForRecord;
                                 GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByFinishId);
                             }
                         }
 
                         //如果没有配置好却已经又进行跳转了
-                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
+                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
                         {
                             GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByClose);
                         }
@@ -837,17 +837,17 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     // Status and events follow the same rules as the partial path without a form.
                     if (res)
                     {
-                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
-                            SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
+                        if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
+                            SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
                         {
                             //如果信息配置成功
-                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.ConfigingFinish;
+                            SystemSetConfigHelper.Current.ConfigStatus = ConfigStatus.FinishConfigOkForRecord;
                             GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByFinishId);
                         }
                     }
 
                     //如果没有配置好却已经又进行跳转了
-                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.None)
+                    if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.AddConfigWithCust)
                     {
                         GoalSingleEventDispatcher.EventDispatcher.Dispatch(SystemTurnIdHelper.SystemSetByClose);
                     }
@@ -879,8 +879,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             FinishCommand = new SimpleCommand(OnFinishCommand);
             CancelCommand = new SimpleCommand(OnCancelCommand);
 
-            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.Configed ||
-                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.NotConfigNotExistsSet)
+            if (SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigOk ||
+                SystemSetConfigHelper.Current.ConfigStatus == ConfigStatus.FinishConfigFailedWithNew)
             {
                 FirstNavigateIsEnabled = false;
                 LeftNavigateIsEnabled = false;

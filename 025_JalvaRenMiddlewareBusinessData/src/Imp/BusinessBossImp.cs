@@ -183,5 +183,20 @@ namespace JalvaRen.Middleware.Business.Data.Imp
         {
             return CloudApiHelper.Post<DeleteRes>(RequestUrl.ClientSync, "DeleteAccountInfo", new { AccountId = accountId });
         }
+
+        public KmmResult<UpdateRes> AddAccountInfo(accountinfo account)
+        {
+            return CloudApiHelper.Post<UpdateRes>(RequestUrl.ClientSync, "AddAccountInfo", account);
+        }
+
+        public KmmResult<UpdateRes> UpdateAccountInfo(accountinfo account)
+        {
+            return CloudApiHelper.Post<UpdateRes>(RequestUrl.ClientSync, "UpdateAccountInfo", account);
+        }
+
+        public KmmResult<bool> UpdateProductId(int custId, string productCode, string productCodeExt)
+        {
+            return CloudApiHelper.Post<bool>(RequestUrl.ClientSync, "UpdateProductId", new { Custid = custId, ProductCode = productCode, ProductCodeExt = productCodeExt });
+        }
     }
 }

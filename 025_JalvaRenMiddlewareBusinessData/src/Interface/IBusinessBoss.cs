@@ -143,5 +143,20 @@ namespace JalvaRen.Middleware.Business.Data.Interface
         /// 删除应用账户
         /// </summary>
         KmmResult<DeleteRes> DeleteAccountInfo(int accountId);
+
+        /// <summary>
+        /// 新增应用账户
+        /// </summary>
+        KmmResult<UpdateRes> AddAccountInfo(accountinfo account);
+
+        /// <summary>
+        /// 修改应用账户
+        /// </summary>
+        KmmResult<UpdateRes> UpdateAccountInfo(accountinfo account);
+
+        /// <summary>
+        /// 更换客户的产品
+        /// </summary>
+        KmmResult<bool> UpdateProductId(int custId, string productCode, string productCodeExt);
     }
 }
