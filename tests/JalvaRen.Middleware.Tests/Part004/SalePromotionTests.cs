@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
+using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Stubs;
+using Xunit;
+
+namespace JalvaRen.Middleware.Tests.Part004
+{
+    // The promotion lookup of one scanned item against the SQL Server stand-in (stubs/SqlServerStub.cs),
+    // which answers each SELECT with the rows of its first FROM table.
+    public class SalePromotionTests
+    {
+        [Fact]
+        public void DMPromotion_IsLookedUpByTheBranchIdOfTheBranchNo()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "i31-dm-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "bi_v_item_subno.json"), "[{\"item_id\":101,\"item_subno\":\"690\",\"item_no\":\"690\",\"item_name\":\"Milk\",\"unit_no\":\"box\",\"in_price\":5.5}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_info.json"), "[{\"item_subno\":\"690\",\"sx_flag\":\"\",\"sx_type\":false,\"lifecycle_flag\":\"2\",\"min_saleprice\":0.5,\"use_flag\":\"1\",\"enable_possale\":true,\"custgiving_flag\":\"0\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_branch_info.json"), "[{\"branch_id\":7}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_sup.json"), "[{\"CtrlPriceFlag\":\"10\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_i.json"), "[{\"Price\":12.5}]");
+            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\"}]");
+            foreach (string empty in new[] { "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
+                File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    var req = BasePromotionReqItem.Create("AA");
+                    req.BranchNo = "0002"; req.ItemSubNo = "690"; req.Count = 1; req.VipNo = "";
+                    AbsMerchandise item = AbsMerchandise.Create(req);
+
+                    Assert.Equal("7", item.BranchId);
+                    Assert.Equal("AA", item.SpecFlag);
+                    Assert.Equal(9.9m, item.SpecPrice);
+                    // The rule's branch_id column is compared with the id, not with a branch_no.
+                    string lookup = stub.Log.Single(l => l.Contains("from pos_t_spec_price_new"));
+                    Assert.Contains("branch_id=@branch_id", lookup);
+                    Assert.Contains("@branch_id varchar in = '7'", lookup);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+    }
+}
