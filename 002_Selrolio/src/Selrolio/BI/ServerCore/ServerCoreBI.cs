@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using JalvaRen.Middleware.Common.Imp.Model;
+using JalvaRen.Middleware.Common.Imp.Sys;
 using Selrolio.BI.Sys;
 using Selrolio.Lib.Helper;
 using Selrolio.Middleware.UI;
@@ -10,7 +13,7 @@ namespace Selrolio.BI.ServerCore
 {
     /// <summary>
     /// 一个门店的服务核心（每个门店通道一个实例，由 ObjectFactoryHelper 缓存）：检查数据库、登记运行、
-    /// 定时监控数据库，并承载全部门店共用的 REST 服务
+    /// 定时监控数据库，并承载全部门店共用的 REST 服务（服务使用承载它的门店的数据库、产品、商户及门店信息）
     /// </summary>
     public class ServerCoreBI
     {
@@ -32,14 +35,26 @@ namespace Selrolio.BI.ServerCore
         private Timer _monitorTimer;
         private string _runningConStr;
 
+        private static Action<SysLogChannel, bool, string> _uiMainNoticeCallBack;
+        private static Action<SysLogChannel, string, string, bool, string> _uiMainRestStartEndCallBack;
+
         /// <summary>
-        /// 启动结果通知主界面（失败时主界面提示并把门店改为停止状态）
+        /// 启动结果通知主界面（失败时主界面提示并把门店改为停止状态）。
+        /// 全部门店核心通知同一个主界面：任一核心接上的回调每个核心都用，同一回调重复接上只保留一次
         /// </summary>
-        public Action<SysLogChannel, bool, string> UIMainNoticeCallBack;
+        public Action<SysLogChannel, bool, string> UIMainNoticeCallBack
+        {
+            get { return _uiMainNoticeCallBack; }
+            set { _uiMainNoticeCallBack = Distinct(value); }
+        }
         /// <summary>
-        /// REST 服务启动结果：ip、端口、是否成功、信息
+        /// REST 服务启动结果：ip、端口、是否成功、信息（与 UIMainNoticeCallBack 一样全部核心共用）
         /// </summary>
-        public Action<SysLogChannel, string, string, bool, string> UIMainRestStartEndCallBack;
+        public Action<SysLogChannel, string, string, bool, string> UIMainRestStartEndCallBack
+        {
+            get { return _uiMainRestStartEndCallBack; }
+            set { _uiMainRestStartEndCallBack = Distinct(value); }
+        }
 
         public bool IsRunning { get; private set; }
 
@@ -58,7 +73,7 @@ namespace Selrolio.BI.ServerCore
                 var config = CustConfigHelper.GetCustConfig(_sysLogChannel.custId, _sysLogChannel.branchNo);
                 if (config == null)
                 {
-                    UIMainNoticeCallBack?.Invoke(_sysLogChannel, false, "没有找到门店配置");
+                    NoticeStartFailed(null, "没有找到门店配置");
                     return;
                 }
                 var currCustConStr = ObjectFactoryHelper<CurrCustConStr>.GetInstrance(_sysLogChannel);
@@ -77,7 +92,7 @@ namespace Selrolio.BI.ServerCore
                 if (!model.IsDBConnected)
                 {
                     SysLogHelper.Error(_sysLogChannel, "门店服务启动失败", "数据库连接失败");
-                    UIMainNoticeCallBack?.Invoke(_sysLogChannel, false, "数据库连接失败");
+                    NoticeStartFailed(config.Item2, "数据库连接失败");
                     return;
                 }
                 _runningConStr = currCustConStr.Value;
@@ -145,6 +160,14 @@ namespace Selrolio.BI.ServerCore
                     {
                         throw new Exception("REST服务未加载");
                     }
+                    var config = CustConfigHelper.GetCustConfig(_sysLogChannel.custId, _sysLogChannel.branchNo);
+                    if (config == null)
+                    {
+                        throw new Exception("没有找到门店配置");
+                    }
+                    // 服务读取的数据库及产品、商户、门店取本门店的
+                    SystemCacheHelper.Current.ConnectionString = _runningConStr ?? config.Item2.SqlConStr;
+                    SystemSetConfigHelper.Current.SystemSetModel = ToSystemSetModel(config.Item1, config.Item2);
                     RESTServiceHelper.StopWebHost(RESTServiceHelper.HostPDA);
                     RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt1);
                     RESTServiceHelper.StopWebHost(RESTServiceHelper.HostDwt2);
@@ -175,6 +198,42 @@ namespace Selrolio.BI.ServerCore
                 list.Add(new QuartzJobShowModel { name = _sysLogChannel.Channel + " 数据库监控", desc = "检查门店数据库连接，连接串改变时重启门店服务", interval = (MonitorInterval / 1000) + "秒" });
             }
             return list;
+        }
+
+        /// <summary>
+        /// 门店配置对应的系统设置（REST 服务读取的产品、商户、门店信息）
+        /// </summary>
+        private static SystemSetConfigModel ToSystemSetModel(CustConfigModel cust, CustConfigBrsModel br)
+        {
+            var model = new SystemSetConfigModel();
+            model.Product.Code = cust.ProductCode;
+            model.Product.CodeExt = cust.ProductCodeExt;
+            model.ShopInfo.ShopKey = br.SerialNo;
+            model.ShopInfo.ClientInfoSet = new SystemSetClientInfo { ClientCode = cust.CustId.ToString(), ClientName = cust.CustName, Contacter = cust.Contacter, Mobile = cust.Mobile, DealersNo = cust.OrganNo, Token = cust.Token };
+            model.ShopInfo.ShopInfoSet = new SystemSetShopInfoItem { ShopCode = br.BranchNo, ShopName = br.BranchName, ShopType = br.BranchType, ShopMobile = br.Mobile, ShopAddress = br.ShopAddress, ShopDescription = br.BranchDescription };
+            return model;
+        }
+
+        /// <summary>
+        /// 启动失败：门店改为未启用，并通知主界面。在等待窗口的操作（主界面的启动处理）中时，
+        /// 待该操作结束（其自身的启用、菜单更新之后）再执行，门店最终为停止状态
+        /// </summary>
+        private void NoticeStartFailed(CustConfigBrsModel br, string msg)
+        {
+            LoadingForm.AfterClose(() =>
+            {
+                if (br != null)
+                {
+                    br.CustSet.IsEnable = "0";
+                    CustConfigHelper.UpdateCustSetFile();
+                }
+                UIMainNoticeCallBack?.Invoke(_sysLogChannel, false, msg);
+            });
+        }
+
+        private static T Distinct<T>(T value) where T : Delegate
+        {
+            return value == null ? null : (T)Delegate.Combine(value.GetInvocationList().Distinct().ToArray());
         }
 
         private void StopCore()

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using JalvaRen.Middleware.Data.MsSql.Imp;
 using Selrolio.Lib.Helper;
 using Selrolio.Model.Erp;
 using Selrolio.Model.Sys;
@@ -12,8 +13,8 @@ using Selrolio.Model.Sys;
 namespace Selrolio.BI.Sys
 {
     /// <summary>
-    /// 业务库（SQL Server）与云端的系统操作。各产品读业务库的 SQL 取自 Config\ErpItemSet.json，
-    /// 产品没有配置对应 SQL 时查询返回 null
+    /// 业务库（SQL Server）与云端的系统操作。各产品读业务库的 SQL 为 Config\ErpItemSet.json 中该产品
+    /// 所指的 SqlScript.SqlCmd 脚本，产品没有对应 SQL 时查询返回 null
     /// </summary>
     public static class SysBI
     {
@@ -57,12 +58,12 @@ namespace Selrolio.BI.Sys
         /// </summary>
         public static bool CheckConfigVersion(string productCode, string productCodeExt, string connStr)
         {
-            var set = AppConfigHelper.GetErpItemSet(productCode);
-            if (string.IsNullOrWhiteSpace(set?.CheckVersionSql))
+            var sql = ErpSql(productCode, m => m.CheckVersionSql);
+            if (string.IsNullOrWhiteSpace(sql))
             {
                 return true;
             }
-            var ds = Query(connStr, set.CheckVersionSql, new Dictionary<string, object> { { "@ProductCode", productCode }, { "@ProductCodeExt", productCodeExt ?? string.Empty } });
+            var ds = Query(connStr, sql, new Dictionary<string, object> { { "@ProductCode", productCode }, { "@ProductCodeExt", productCodeExt ?? string.Empty } });
             return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0;
         }
 
@@ -71,12 +72,12 @@ namespace Selrolio.BI.Sys
         /// </summary>
         public static bool CheckHCMVersion(string productCode, string connStr)
         {
-            var set = AppConfigHelper.GetErpItemSet(productCode);
-            if (string.IsNullOrWhiteSpace(set?.CheckVersionSql))
+            var sql = ErpSql(productCode, m => m.CheckVersionSql);
+            if (string.IsNullOrWhiteSpace(sql))
             {
                 return true;
             }
-            var ds = Query(connStr, set.CheckVersionSql, new Dictionary<string, object> { { "@ProductCode", productCode }, { "@ProductCodeExt", string.Empty } });
+            var ds = Query(connStr, sql, new Dictionary<string, object> { { "@ProductCode", productCode }, { "@ProductCodeExt", string.Empty } });
             return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0;
         }
 
@@ -86,18 +87,19 @@ namespace Selrolio.BI.Sys
         public static string InsertUpdateSeriaNo(string productCode, string connStr, string serialNo)
         {
             var newSerial = string.IsNullOrWhiteSpace(serialNo) ? Guid.NewGuid().ToString("N").ToUpper() : serialNo;
-            var sql = AppConfigHelper.GetErpItemSet(productCode)?.InsertUpdateSeriaNoSql;
+            var sql = ErpSql(productCode, m => m.InsertUpdateSeriaNoSql);
             if (string.IsNullOrWhiteSpace(sql))
             {
                 return newSerial;
             }
-            var value = Scalar(connStr, sql, new Dictionary<string, object> { { "@SerialNo", newSerial } });
+            // 脚本中的 '{0}' 为新序列号，作为参数传入
+            var value = Scalar(connStr, sql.Replace("'{0}'", "@SerialNo"), new Dictionary<string, object> { { "@SerialNo", newSerial } });
             return string.IsNullOrWhiteSpace(value) ? newSerial : value.Trim();
         }
 
         public static OfflineBranchInfo QueryOfflineBranchInfoByConfig(string productCode, string connStr)
         {
-            var sql = AppConfigHelper.GetErpItemSet(productCode)?.QueryOfflineBranchInfoSql;
+            var sql = ErpSql(productCode, m => m.QueryOfflineBranchInfoSql);
             if (string.IsNullOrWhiteSpace(sql))
             {
                 return null;
@@ -119,22 +121,22 @@ namespace Selrolio.BI.Sys
 
         public static string SelectBranchNoByConfig(string productCode, string connStr)
         {
-            return ScalarByConfig(connStr, AppConfigHelper.GetErpItemSet(productCode)?.SelectBranchNoSql);
+            return ScalarByConfig(connStr, ErpSql(productCode, m => m.SelectBranchNoSql));
         }
 
         public static string SelectBranchTypeByConfig(string productCode, string connStr)
         {
-            return ScalarByConfig(connStr, AppConfigHelper.GetErpItemSet(productCode)?.SelectBranchTypeSql);
+            return ScalarByConfig(connStr, ErpSql(productCode, m => m.SelectBranchTypeSql));
         }
 
         public static string SelectCustName(string productCode, string connStr)
         {
-            return ScalarByConfig(connStr, AppConfigHelper.GetErpItemSet(productCode)?.SelectCustNameSql);
+            return ScalarByConfig(connStr, ErpSql(productCode, m => m.SelectCustNameSql));
         }
 
         public static string SelectOrganNo(string productCode, string connStr)
         {
-            return ScalarByConfig(connStr, AppConfigHelper.GetErpItemSet(productCode)?.SelectOrganNoSql);
+            return ScalarByConfig(connStr, ErpSql(productCode, m => m.SelectOrganNoSql));
         }
 
         /// <summary>
@@ -142,7 +144,7 @@ namespace Selrolio.BI.Sys
         /// </summary>
         public static void InsertUpdateAssistanRun(string productCode, string connStr, string status)
         {
-            var sql = AppConfigHelper.GetErpItemSet(productCode)?.InsertUpdateAssistanRunSql;
+            var sql = ErpSql(productCode, m => m.InsertUpdateAssistanRunSql);
             if (string.IsNullOrWhiteSpace(sql) || string.IsNullOrWhiteSpace(connStr))
             {
                 return;
@@ -262,8 +264,8 @@ namespace Selrolio.BI.Sys
                     if (isFileExist)
                     {
                         Notice("开始备份" + dbTable + "到" + dbTable + "_yunshangbak，并清空");
-                        var backupTable = "if not exists(select 1 from sysobjects where name = '" + dbTable + "_yunshangbak') begin select * into " + dbTable + "_yunshangbak from " + dbTable + "; end;truncate table " + dbTable + ";";
-                        Execute(sqlConn, backupTable, null);
+                        var backupTable = "if not exists(select 1 from sysobjects where name = @BakName) begin select * into " + Quote(dbTable + "_yunshangbak") + " from " + Quote(dbTable) + "; end;truncate table " + Quote(dbTable) + ";";
+                        Execute(sqlConn, backupTable, new Dictionary<string, object> { { "@BakName", dbTable + "_yunshangbak" } });
                     }
                     for (int i = 0; i < 15; i++)
                     {
@@ -356,7 +358,7 @@ namespace Selrolio.BI.Sys
             using (var conn = new SqlConnection(connStr))
             {
                 conn.Open();
-                using (var cmd = new SqlCommand("alter table " + table + " disable trigger all;", conn))
+                using (var cmd = new SqlCommand("alter table " + Quote(table) + " disable trigger all;", conn))
                 {
                     cmd.ExecuteNonQuery();
                 }
@@ -364,7 +366,7 @@ namespace Selrolio.BI.Sys
                 {
                     using (var bulk = new SqlBulkCopy(conn, SqlBulkCopyOptions.KeepNulls, null))
                     {
-                        bulk.DestinationTableName = table;
+                        bulk.DestinationTableName = Quote(table);
                         bulk.BulkCopyTimeout = 300;
                         foreach (DataColumn col in data.Columns)
                         {
@@ -375,7 +377,7 @@ namespace Selrolio.BI.Sys
                 }
                 finally
                 {
-                    using (var cmd = new SqlCommand("alter table " + table + " enable trigger all;", conn))
+                    using (var cmd = new SqlCommand("alter table " + Quote(table) + " enable trigger all;", conn))
                     {
                         cmd.ExecuteNonQuery();
                     }
@@ -434,6 +436,24 @@ namespace Selrolio.BI.Sys
                 }
             }
             return cmd;
+        }
+
+        /// <summary>
+        /// 产品在 ErpItemSet.json 中所指的 SqlScript.SqlCmd 脚本；没有指定时返回 null
+        /// </summary>
+        private static string ErpSql(string productCode, Func<ErpItemSetModel, string> selector)
+        {
+            var set = AppConfigHelper.GetErpItemSet(productCode);
+            var name = set == null ? null : selector(set);
+            return string.IsNullOrWhiteSpace(name) ? null : typeof(SqlScript.SqlCmd).GetField(name)?.GetValue(null) as string;
+        }
+
+        /// <summary>
+        /// 表名加方括号
+        /// </summary>
+        private static string Quote(string name)
+        {
+            return "[" + name.Replace("]", "]]") + "]";
         }
 
         private static string Column(DataRow row, string name)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -17,6 +18,8 @@ namespace Selrolio.Middleware.UI
         private object _state;
         private object _result;
         private Exception _error;
+        [ThreadStatic]
+        private static List<Action> _afterClose;
 
         public LoadingForm()
         {
@@ -62,11 +65,28 @@ namespace Selrolio.Middleware.UI
             return _result;
         }
 
+        /// <summary>
+        /// 在等待窗口的操作中调用时，推迟到操作结束、窗口关闭时执行（依次，在后台线程）；否则立即执行
+        /// </summary>
+        public static void AfterClose(Action action)
+        {
+            if (_afterClose != null)
+            {
+                _afterClose.Add(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            var afterClose = new List<Action>();
             Task.Factory.StartNew(() =>
             {
+                _afterClose = afterClose;
                 try
                 {
                     _result = _func?.Invoke(_state);
@@ -75,7 +95,15 @@ namespace Selrolio.Middleware.UI
                 {
                     _error = ex;
                 }
-            }).ContinueWith(t => BeginInvoke(new MethodInvoker(Close)));
+                finally
+                {
+                    _afterClose = null;
+                }
+            }).ContinueWith(t =>
+            {
+                BeginInvoke(new MethodInvoker(Close));
+                afterClose.ForEach(a => a());
+            });
         }
     }
 }

@@ -1,7 +1,8 @@
 namespace Selrolio.Model.Sys
 {
     /// <summary>
-    /// 一个 ERP 产品的设置（Config\ErpItemSet.json）：显示信息及读取业务库的 SQL
+    /// 一个 ERP 产品的设置（Config\ErpItemSet.json）：显示信息及读取业务库的 SQL。
+    /// 各 SQL 项为 010 SqlScript.SqlCmd 中脚本的名称（如 SelectBranchNo），空为该产品没有此 SQL
     /// </summary>
     public class ErpItemSetModel
     {
@@ -19,7 +20,7 @@ namespace Selrolio.Model.Sys
         public string SelectCustNameSql { get; set; }
         public string SelectOrganNoSql { get; set; }
         /// <summary>
-        /// 写入并返回序列号，参数 @SerialNo 为新生成的序列号
+        /// 写入并返回序列号，脚本中的 '{0}' 为新生成的序列号（以参数 @SerialNo 传入）
         /// </summary>
         public string InsertUpdateSeriaNoSql { get; set; }
         /// <summary>
