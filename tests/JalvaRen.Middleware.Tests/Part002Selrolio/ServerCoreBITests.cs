@@ -53,9 +53,9 @@ namespace JalvaRen.Middleware.Tests.Part002Selrolio
         }
 
         /// <summary>
-        /// MainForm wires the callbacks of the branches enabled at program start (each with +=); a branch
-        /// started later from the tree whose database is down reports once to that handler and ends
-        /// stopped (not running, IsEnable "0" saved).
+        /// MainForm hands its handler to the cores on load and wires the branches enabled at program start
+        /// again (each with +=); a branch started later from the tree whose database is down reports once
+        /// to that handler and ends stopped (not running, IsEnable "0" saved).
         /// </summary>
         [Fact]
         public void Start_DatabaseDown_ReportsToMainFormAndEndsStopped()
@@ -67,6 +67,7 @@ namespace JalvaRen.Middleware.Tests.Part002Selrolio
                 new CustConfigBrsModel { BranchNo = "003", SqlConStr = down });
             var calls = new List<string>();
             Action<SysLogChannel, bool, string> handler = (ch, ok, msg) => calls.Add(ch.Channel + "|" + ok + "|" + msg);
+            ServerCoreBI.SetUIMainCallBack(handler, null);
             foreach (var br in new[] { "001", "002" })
             {
                 ObjectFactoryHelper<ServerCoreBI>.GetInstrance(SysLogChannel.GetInstrance(92902, br, "4")).UIMainNoticeCallBack += handler;

@@ -60,6 +60,8 @@ namespace Selrolio.Middleware
                 {
                     ApplicationRunType.isWinFormAndServiceRunning = true;
                 }
+                // 门店核心的启动结果都通知本窗口（含程序启动时没有启用、之后在树上启动的门店）
+                ServerCoreBI.SetUIMainCallBack(UIMainNoticeCallBack, RestStartEndCallBack);
                 iniCustTree();
                 MonitorStatus();
 

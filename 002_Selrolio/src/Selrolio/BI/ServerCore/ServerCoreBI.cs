@@ -56,6 +56,15 @@ namespace Selrolio.BI.ServerCore
             set { _uiMainRestStartEndCallBack = Distinct(value); }
         }
 
+        /// <summary>
+        /// 主界面给全部门店核心接上回调（程序启动时没有启用、之后在树上启动的门店同样通知主界面）
+        /// </summary>
+        public static void SetUIMainCallBack(Action<SysLogChannel, bool, string> noticeCallBack, Action<SysLogChannel, string, string, bool, string> restStartEndCallBack)
+        {
+            _uiMainNoticeCallBack = Distinct(_uiMainNoticeCallBack + noticeCallBack);
+            _uiMainRestStartEndCallBack = Distinct(_uiMainRestStartEndCallBack + restStartEndCallBack);
+        }
+
         public bool IsRunning { get; private set; }
 
         public ServerCoreBI(SysLogChannel sysLogChannel)
