@@ -243,11 +243,11 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                         this.ConfigStatus = ConfigStatus.Configed;
 
                         //根据系统设置决定连接字符串
-                        if (this.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.Window)
+                        if (this.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.WindowsUser)
                         {
                             SystemCacheHelper.Current.ConnectionString = string.Format("Data Source={0};Integrated Security=True; Initial Catalog={1}", this.SystemSetModel.DataBase.ServiceName, this.SystemSetModel.DataBase.DataBaseName);
                         }
-                        else if (this.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.Sql)
+                        else if (this.SystemSetModel.DataBase.LoginType == SystemSetDataBaseLoginType.SqlServerUser)
                         {
                             SystemCacheHelper.Current.ConnectionString = string.Format("Data Source={0};User ID={1};Password={2}; Initial Catalog={3}", this.SystemSetModel.DataBase.ServiceName, this.SystemSetModel.DataBase.LoginName, DEncrypt.Decrypt(this.SystemSetModel.DataBase.LoginPass, SystemCacheHelper.Current.LoginPassKey), this.SystemSetModel.DataBase.DataBaseName);
                         }

@@ -17,6 +17,12 @@ namespace JalvaRen.Middleware.Model.Data.UI
         /// <summary>
         /// Sql验证
         /// </summary>
-        Sql
+        Sql,
+
+        // the same two under the names 008's SystemSetConfigHelper and 018's SystemSetViewModel use
+        WindowsUser = Window,
+        SqlServerUser = Sql,
+        Windows = Window,
+        ADOAccount = Sql
     }
 }

@@ -573,11 +573,11 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             // it is.
             if (this.DataBaseSetViewModel.IsWinSqlChecked)
             {
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Window;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Windows;
             }
             else if (this.DataBaseSetViewModel.IsAccountSqlChecked)
             {
-                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.Sql;
+                SystemSetConfigHelper.Current.SystemSetModel.DataBase.LoginType = SystemSetDataBaseLoginType.ADOAccount;
             }
             SystemSetConfigHelper.Current.SystemSetModel.DataBase.ServiceName = this.DataBaseSetViewModel.ServiceName;
 
