@@ -346,13 +346,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> StockGetUseBillList(StockGetUseBillListReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-            };
+            DbPars[] pars = BillListPars(req.BeginDate, req.EndDate, req.OperId, req.SheetNo, req.BranchNo);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_stock_get_use_bill_list", pars);
         }
 
@@ -383,13 +377,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> StockGetReportBadBillList(StockGetReportBadBillListReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-            };
+            DbPars[] pars = BillListPars(req.BeginDate, req.EndDate, req.OperId, req.SheetNo, req.BranchNo);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_stock_get_report_bad_bill_list", pars);
         }
 
@@ -420,13 +408,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
         /// </summary>
         public virtual ReturnModel<DataSet> StockGetOtherBillList(StockGetOtherBillListReq req)
         {
-            DbPars[] pars = {
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = req.BeginDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = req.EndDate },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = req.OperId },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = req.SheetNo },
-                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = req.BranchNo },
-            };
+            DbPars[] pars = BillListPars(req.BeginDate, req.EndDate, req.OperId, req.SheetNo, req.BranchNo);
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_stock_get_other_bill_list", pars);
         }
 
@@ -474,6 +456,21 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.StockDI
                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OrderType", Value = req.OrderType },
             };
             return GetDBHelper().SelectSqlByDataSet(ProcessRMType.SqlStore, "ma_pr_stock_sheet_brief_list", pars);
+        }
+
+        /// <summary>
+        /// The parameters the use, report-bad and other stock bill list procedures take, built afresh on each call.
+        /// </summary>
+        private static DbPars[] BillListPars(string beginDate, string endDate, string operId, string sheetNo, string branchNo)
+        {
+            return new DbPars[]
+            {
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BeginDate", Value = beginDate },
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@EndDate", Value = endDate },
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@OperId", Value = operId },
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SheetNo", Value = sheetNo },
+                new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@BranchNo", Value = branchNo },
+            };
         }
     }
 }
