@@ -80,19 +80,25 @@ namespace JalvaRen.Middleware.Stubs
             }
         }
 
-        private void Handle(HttpListenerContext ctx)
+        /// <summary>The request's body and headers (header names case-insensitive)</summary>
+        internal static byte[] ReadRequest(HttpListenerContext ctx, out Dictionary<string, string> headers)
         {
-            byte[] body;
-            using (MemoryStream ms = new MemoryStream())
-            {
-                ctx.Request.InputStream.CopyTo(ms);
-                body = ms.ToArray();
-            }
-            Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             foreach (string key in ctx.Request.Headers.AllKeys)
             {
                 headers[key] = ctx.Request.Headers[key];
             }
+            using (MemoryStream ms = new MemoryStream())
+            {
+                ctx.Request.InputStream.CopyTo(ms);
+                return ms.ToArray();
+            }
+        }
+
+        private void Handle(HttpListenerContext ctx)
+        {
+            Dictionary<string, string> headers;
+            byte[] body = ReadRequest(ctx, out headers);
             string data = Answer(ctx.Request.Url.AbsolutePath, headers, body);
             if (data == null)
             {
