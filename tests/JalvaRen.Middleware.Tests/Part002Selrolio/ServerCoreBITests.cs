@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Stubs;
+using Newtonsoft.Json.Linq;
 using Selrolio.BI.ServerCore;
 using Selrolio.Lib.Helper;
 using Selrolio.Model.Sys;
@@ -50,6 +54,49 @@ namespace JalvaRen.Middleware.Tests.Part002Selrolio
                 SystemCacheHelper.Current.ConnectionString = savedConn;
                 SystemSetConfigHelper.Current.SystemSetModel = savedModel;
             }
+        }
+
+        /// <summary>
+        /// 贝莱顿 (product 18): kmservice/GetNewPromotion on a branch hosted by its core prices the basket with the
+        /// item lookup of the branch's database (SQL Server stand-in) once the hosted settings carry that database.
+        /// </summary>
+        [Fact]
+        public void RunRestService_Product18Basket_IsPricedByGetNewPromotion()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "i35-bld-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "ma_pr_get_pos_item_detail.json"), "[{\"Ret\":\"1\",\"Msg\":\"\",\"ItemId\":\"I18\",\"ItemSubno\":\"690\",\"ItemName\":\"Milk\",\"OriginalPrice\":\"10\",\"SalePrice\":\"8\"}]");
+            var savedConn = SystemCacheHelper.Current.ConnectionString;
+            var savedModel = SystemSetConfigHelper.Current.SystemSetModel;
+            var core = ObjectFactoryHelper<ServerCoreBI>.GetInstrance(SysLogChannel.GetInstrance(92903, "018", "18"));
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                WriteCustConfig(new CustConfigModel { CustId = 92903, CustName = "商户", ProductCode = "18" },
+                    new CustConfigBrsModel { BranchNo = "018", SqlConStr = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=ShopC;User ID=sa;Password=pw;Connect Timeout=3" });
+                var set = CustConfigHelper.GetCustSetComInstrance();
+                set.RestIP = "127.0.0.1";
+                set.RestPort = FreePort().ToString();
+                try
+                {
+                    core.RunRestService();
+                    var client = new WebClient { Encoding = Encoding.UTF8 };
+                    client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                    var resp = JObject.Parse(client.UploadString("http://127.0.0.1:" + set.RestPort + "/kmservice/GetNewPromotion",
+                        "{\"req\":{\"branchno\":\"018\",\"vipno\":\"\",\"itemlist\":[{\"itemsubno\":\"690\",\"count\":2}]}}"));
+
+                    Assert.True((bool)resp["Success"], (string)resp["Message"]);
+                    var line = resp["Data"]["ItemList"].Single();
+                    Assert.Equal(new[] { "I18", "8", "16" }, new[] { (string)line["item_no"], (string)line["sale_price"], (string)line["subtotal"] });
+                    Assert.Contains(stub.Log, l => l.Contains("[ShopC] exec ma_pr_get_pos_item_detail") && l.Contains("@item_subno varchar in = '690'"));
+                }
+                finally
+                {
+                    core.StopAll();
+                    SystemCacheHelper.Current.ConnectionString = savedConn;
+                    SystemSetConfigHelper.Current.SystemSetModel = savedModel;
+                }
+            }
+            Directory.Delete(dir, true);
         }
 
         /// <summary>

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Model.Data.UI;
 using Selrolio.BI.Sys;
 using Selrolio.Lib.Helper;
 using Selrolio.Middleware.UI;
@@ -210,7 +212,7 @@ namespace Selrolio.BI.ServerCore
         }
 
         /// <summary>
-        /// 门店配置对应的系统设置（REST 服务读取的产品、商户、门店信息）
+        /// 门店配置对应的系统设置（REST 服务读取的产品、数据库、商户、门店信息）
         /// </summary>
         private static SystemSetConfigModel ToSystemSetModel(CustConfigModel cust, CustConfigBrsModel br)
         {
@@ -220,6 +222,9 @@ namespace Selrolio.BI.ServerCore
             model.ShopInfo.ShopKey = br.SerialNo;
             model.ShopInfo.ClientInfoSet = new SystemSetClientInfo { ClientCode = cust.CustId.ToString(), ClientName = cust.CustName, Contacter = cust.Contacter, Mobile = cust.Mobile, DealersNo = cust.OrganNo, Token = cust.Token };
             model.ShopInfo.ShopInfoSet = new SystemSetShopInfoItem { ShopCode = br.BranchNo, ShopName = br.BranchName, ShopType = br.BranchType, ShopMobile = br.Mobile, ShopAddress = br.ShopAddress, ShopDescription = br.BranchDescription };
+            // 数据库按设置向导的方式保存：密码用登录密钥加密
+            var db = CustConfigHelper.GetDBInfoByCustConfig(br, null);
+            model.DataBase = new SystemSetDataBase { ServiceName = db.ServiceName, DataBaseName = db.DataBaseName, LoginName = db.LoginName, LoginType = db.LoginType == "0" ? SystemSetDataBaseLoginType.Windows : SystemSetDataBaseLoginType.ADOAccount, LoginPass = DEncrypt.Encrypt(db.LoginPass, SystemCacheHelper.Current.LoginPassKey) };
             return model;
         }
 
