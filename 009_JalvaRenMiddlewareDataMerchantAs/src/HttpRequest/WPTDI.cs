@@ -29,6 +29,8 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest
             }
             var resp = JsonConvert.DeserializeObject<UpdateWPTOrderStatus_Resp>(res.Item2) ?? new UpdateWPTOrderStatus_Resp { msg = "返回为空" };
             resp.IsOk = resp.data;
+            // The platform answers success with code "0"; WPTBI takes success as "0000". Other codes pass through as sent.
+            resp.code = resp.IsOk && resp.code == "0" ? "0000" : resp.code;
             return resp;
         }
     }
