@@ -214,7 +214,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     // The push runs on a worker thread, so approval does not wait for it. Its
                     // outcome never changes the result returned to the caller.
                     Task.Factory.StartNew(() => {
-                        var url = BaseApi.RequestUrl.MerchantAssistant + "/api/MerchantAssistantApi/MPYouCai/TryMessagePush";
+                        var url = BaseApi.RequestUrl._merchantassistantUrl + "/api/MerchantAssistantApi/MPYouCai/TryMessagePush";
                         var reqmodel = new
                         {
                             ClientCode = SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode,
