@@ -84,9 +84,10 @@ namespace JalvaRen.Middleware.Job.Imp
             }
 
             // Date is compared as "yyyy-MM-dd" text, so after one run, further ticks are skipped
-            // until local midnight passes; a skipped tick re-arms the one-shot timer as well.
+            // until local midnight passes.
             if (CurrOperDate == DateTime.Now.ToString("yyyy-MM-dd"))//一天检查一次
             {
+                // A skipped tick re-arms the one-shot timer as well.
                 _timer?.Change(_workInterval, 0);
                 return;
             }

@@ -6,7 +6,6 @@ namespace JalvaRen.Middleware.Common.Imp.Model
         NotConfigNotExistsSet = 1,
         Configed = 2,
         NotConfigExistsSet = 3,
-        ConfigingFinish = 4,
         // The setup wizard's names for the same states: a fresh install, or a branch the cloud does not know (SystemSetConfigHelper.Load, ShopInfoConfigViewModel.SetConfig)
         AddConfigWithCust = NotConfigNotExistsSet,
         // a loaded config file (SystemSetConfigHelper.Load)
@@ -14,6 +13,7 @@ namespace JalvaRen.Middleware.Common.Imp.Model
         // a branch the cloud already knows (ShopInfoConfigViewModel.SetConfig)
         FinishConfigFailedWithNew = NotConfigExistsSet,
         // set by the wizard's save
-        FinishConfigOkForRecord = ConfigingFinish
+        FinishConfigOkForRecord = ConfigingFinish,
+        ConfigingFinish = 4
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 
 namespace JalvaRen.Middleware.Model.Data.UI
 {
@@ -14,15 +15,16 @@ namespace JalvaRen.Middleware.Model.Data.UI
         /// </summary>
         Window,
 
+        // the same two under the names 008's SystemSetConfigHelper and 018's SystemSetViewModel use
+        // (Windows, the member above Sql, keeps Sql numbered 1; XmlIgnore keeps Window and Sql the names the stored config is written with)
+        [XmlIgnore] SqlServerUser = Sql,
+        [XmlIgnore] ADOAccount = Sql,
+        [XmlIgnore] WindowsUser = Window,
+        [XmlIgnore] Windows = Window,
+
         /// <summary>
         /// Sql验证
         /// </summary>
-        Sql,
-
-        // the same two under the names 008's SystemSetConfigHelper and 018's SystemSetViewModel use
-        WindowsUser = Window,
-        SqlServerUser = Sql,
-        Windows = Window,
-        ADOAccount = Sql
+        Sql
     }
 }

@@ -8,6 +8,6 @@ namespace JalvaRen.Middleware.Common.Enum
         /// <summary>
         /// 门店不存在此商品
         /// </summary>
-        PluMiss = -32
+        PluMiss = -16
     }
 }

@@ -446,7 +446,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 return false;
             }
             // In AddConfigWithCust status the database page may never have been shown, so a
-            // database view model is created with its unconfigured defaults instead of failing.
+            // database view model is created from the stored configuration instead of failing.
+            // (In that status SetConfig leaves the database view model's unconfigured defaults.)
             if (this.DataBaseSetViewModel == null)
             {
                 //如果是从平台登入，则设置数据库连接

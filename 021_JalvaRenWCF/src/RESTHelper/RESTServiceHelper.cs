@@ -85,10 +85,10 @@ namespace JalvaRen.WCF.RESTHelper
         {
             try
             {
-                // The address row the helpers read is written first (ModifyIpAndPort logs its own
-                // errors). The helpers restart in this order; each ReStartService logs its own
-                // errors, so a failed restart does not stop the next one.
+                // The address row the helpers read is written first (ModifyIpAndPort logs its own errors).
                 new JalvaRen.Middleware.Business.PDA.Utils.PDAServiceConfig().ModifyIpAndPort();
+                // The helpers restart in this order; each ReStartService logs its own errors, so a
+                // failed restart does not stop the next one.
                 MerchantAssistantService2Helper.Create().ReStartService();
                 MerchantAssistantServiceHelper.Create().ReStartService();
                 PDARestServiceHelper.Create().ReStartService();

@@ -68,7 +68,9 @@ namespace JalvaRen.Middleware.Business.Data.Imp.MerchandiseUtil
                 spec_flowid = detail.spec_flowid,
                 deduct_rate = detail.deduct_rate,
                 res_item = detail.res_item,
+                res_amt = detail.res_amt,
                 min_saleprice = detail.min_saleprice,
+                item_clsno = detail.item_clsno,
                 sale_qty = qty,
                 subtotal = sale * qty,
                 Sourcesubtotal = source * qty
