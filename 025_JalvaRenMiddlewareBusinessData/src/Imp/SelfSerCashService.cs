@@ -61,7 +61,9 @@ namespace JalvaRen.Middleware.Business.Data.Imp
                     spec_flowid = row.SpecFlowId,
                     deduct_rate = row.DeductRate,
                     res_item = row.ResItem,
+                    res_amt = row.ResAmt,
                     min_saleprice = row.MinSalePrice,
+                    item_clsno = row.ItemClsId,
                     sale_qty = line.qty,
                     subtotal = sale * line.qty,
                     Sourcesubtotal = source * line.qty

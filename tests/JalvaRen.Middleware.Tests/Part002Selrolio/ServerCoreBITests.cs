@@ -65,7 +65,7 @@ namespace JalvaRen.Middleware.Tests.Part002Selrolio
         {
             string dir = Path.Combine(Path.GetTempPath(), "i35-bld-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "ma_pr_get_pos_item_detail.json"), "[{\"Ret\":\"1\",\"Msg\":\"\",\"ItemId\":\"I18\",\"ItemSubno\":\"690\",\"ItemName\":\"Milk\",\"OriginalPrice\":\"10\",\"SalePrice\":\"8\"}]");
+            File.WriteAllText(Path.Combine(dir, "ma_pr_get_pos_item_detail.json"), "[{\"Ret\":\"1\",\"Msg\":\"\",\"ItemId\":\"I18\",\"ItemSubno\":\"690\",\"ItemName\":\"Milk\",\"OriginalPrice\":\"10\",\"SalePrice\":\"8\",\"ItemClsId\":\"0101\"}]");
             var savedConn = SystemCacheHelper.Current.ConnectionString;
             var savedModel = SystemSetConfigHelper.Current.SystemSetModel;
             var core = ObjectFactoryHelper<ServerCoreBI>.GetInstrance(SysLogChannel.GetInstrance(92903, "018", "18"));
@@ -86,7 +86,7 @@ namespace JalvaRen.Middleware.Tests.Part002Selrolio
 
                     Assert.True((bool)resp["Success"], (string)resp["Message"]);
                     var line = resp["Data"]["ItemList"].Single();
-                    Assert.Equal(new[] { "I18", "8", "16" }, new[] { (string)line["item_no"], (string)line["sale_price"], (string)line["subtotal"] });
+                    Assert.Equal(new[] { "I18", "8", "16", "0101" }, new[] { (string)line["item_no"], (string)line["sale_price"], (string)line["subtotal"], (string)line["item_clsno"] });
                     Assert.Contains(stub.Log, l => l.Contains("[ShopC] exec ma_pr_get_pos_item_detail") && l.Contains("@item_subno varchar in = '690'"));
                 }
                 finally
