@@ -336,6 +336,11 @@ namespace Selrolio.Middleware
         /// </summary>
         void UIMainNoticeCallBack(SysLogChannel sysLogChannel, bool isSuccess, string msg)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(() => UIMainNoticeCallBack(sysLogChannel, isSuccess, msg)));
+                return;
+            }
             if (!isSuccess)
             {
                 MessageBoxEx.Notice(sysLogChannel.Channel + "执行异常:" + msg);
@@ -737,13 +742,16 @@ namespace Selrolio.Middleware
                                             SysBI.InsertUpdateAssistanRun(cust.ProductCode, br.SqlConStr, "1");
                                             if (!SysBI.CheckHCMVersion(cust.ProductCode, br.SqlConStr))
                                             {
-                                                // This touches tree nodes from a worker thread. On a
+                                                // The tree work runs on the UI thread. On a
                                                 // version mismatch, every branch of the merchant is
                                                 // stopped.
-                                                foreach (TreeNode item in treeCusts.GetAllNodes().Find(m => m.Name == cust.CustId.ToString()).Nodes)
+                                                this.Invoke(new Action(() =>
                                                 {
-                                                    treeCustStopServerClick(item);
-                                                }
+                                                    foreach (TreeNode item in treeCusts.GetAllNodes().Find(m => m.Name == cust.CustId.ToString()).Nodes)
+                                                    {
+                                                        treeCustStopServerClick(item);
+                                                    }
+                                                }));
                                             }
                                         }
                                         catch (Exception ex)
@@ -1141,9 +1149,8 @@ namespace Selrolio.Middleware
                 return;
             }
             var organNo = this.lblValOrgan.Tag?.ToString();
-            // Contains("00") also matches any dealer number that has "00" inside it, not only "00"
-            // itself.
-            if (string.IsNullOrWhiteSpace(organNo) || organNo.Contains("00"))
+            // A dealer number of "00" means no dealer is bound.
+            if (string.IsNullOrWhiteSpace(organNo) || organNo == "00")
             {
                 var frm = new BindOrganForm(sysLogChannel);
                 frm.ConfirmCallBack += () =>
