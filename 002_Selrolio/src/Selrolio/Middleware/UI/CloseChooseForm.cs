@@ -26,6 +26,7 @@ namespace Selrolio.Middleware.UI
         }
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             if (!this.DesignMode)
             {
                 
