@@ -16,9 +16,9 @@ namespace Selrolio.Middleware.UI.Controls
 
         /// <summary>
         /// Doubled braces survive string.Format; with DecimalDigits 2 this gives
-        /// ^[0-9]+(.[0-9]{1,2})?$, so "12.34" matches and "12.345" or "-1" do not.
+        /// ^[0-9]+(\.[0-9]{1,2})?$, so "12.34" matches and "12.345" or "-1" do not.
         /// </summary>
-        private static readonly string MatchStringFormat = @"^[0-9]+(.[0-9]{{1,{0}}})?$";
+        private static readonly string MatchStringFormat = @"^[0-9]+(\.[0-9]{{1,{0}}})?$";
         private string _matchString = string.Empty;
         private string _formatString = string.Empty;
 
@@ -146,9 +146,15 @@ namespace Selrolio.Middleware.UI.Controls
         {
             base.OnLostFocus(e);
 
-            // Reformats on leaving the control, e.g. "5.1" becomes "5.10"; empty text stays empty.
+            // Reformats on leaving the control, e.g. "5.1" becomes "5.10"; empty text stays empty
+            // and a value below MinValue is cleared.
             if (!string.IsNullOrEmpty(Text))
-                Text = Number.ToString(FormatString);
+            {
+                if (Number < MinValue)
+                    Text = string.Empty;
+                else
+                    Text = Number.ToString(FormatString);
+            }
         }
 
 
@@ -187,17 +193,13 @@ namespace Selrolio.Middleware.UI.Controls
                             m.WParam = IntPtr.Zero;
                         }
                         decimal num = 0;
-                        // The range check reads the text as it is before this character goes in;
-                        // text outside MinValue..MaxValue or not parseable, including empty, is
-                        // cleared.
-                        if (decimal.TryParse(Text, out num))
+                        // The range check reads the text as it will be once this character goes in;
+                        // a value above MaxValue or text that is not parseable is cleared, and
+                        // MinValue is checked when the control loses focus.
+                        string newText = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, ((char)totalWidth).ToString());
+                        if (decimal.TryParse(newText, out num))
                         {
                             if (num > MaxValue)
-                            {
-                                m.WParam = IntPtr.Zero;
-                                Text = string.Empty;
-                            }
-                            if (num < MinValue)
                             {
                                 m.WParam = IntPtr.Zero;
                                 Text = string.Empty;
