@@ -25,6 +25,7 @@ namespace Selrolio.Middleware.UI.Controls
         protected int nHideEvents = 0;
         protected int nIncrementShow = 0;
         protected int nIncrementHide = 0;
+        private int nFullHeight = 0;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Timer timer1;
@@ -51,32 +52,34 @@ namespace Selrolio.Middleware.UI.Controls
             linkLabel1.Text = strContent;
 
             // Initialize animation stuff
+            if (taskbarState == TaskbarStates.Hidden)
+                nFullHeight = this.Height;
             nVisibleEvents = nTimeToStay;
             int nNbSteps;
             if (nTimeToShow > 10)
             {
                 // Steps are about 10 ms each but never more than the height in pixels: 500 ms on a
                 // 150 px form gives 50 steps, a 10 ms interval and 3 px per step.
-                nNbSteps = Math.Min(nTimeToShow / 10, this.Height);
+                nNbSteps = Math.Min(nTimeToShow / 10, nFullHeight);
                 nShowEvents = nTimeToShow / nNbSteps;
-                nIncrementShow = this.Height / nNbSteps;
+                nIncrementShow = nFullHeight / nNbSteps;
             }
             else
             {
                 // At 10 ms or less the whole height is covered in a single step after 10 ms.
                 nShowEvents = 10;
-                nIncrementShow = this.Height;
+                nIncrementShow = nFullHeight;
             }
             if (nTimeToHide > 10)
             {
-                nNbSteps = Math.Min(nTimeToHide / 10, this.Height);
+                nNbSteps = Math.Min(nTimeToHide / 10, nFullHeight);
                 nHideEvents = nTimeToHide / nNbSteps;
-                nIncrementHide = this.Height / nNbSteps;
+                nIncrementHide = nFullHeight / nNbSteps;
             }
             else
             {
                 nHideEvents = 10;
-                nIncrementHide = this.Height;
+                nIncrementHide = nFullHeight;
             }
 
             // Depending on the state
@@ -125,6 +128,7 @@ namespace Selrolio.Middleware.UI.Controls
                 timer.Stop();
                 taskbarState = TaskbarStates.Hidden;
                 base.Hide();
+                this.Height = nFullHeight;
             }
         }
 
@@ -133,12 +137,12 @@ namespace Selrolio.Middleware.UI.Controls
             switch (taskbarState)
             {
                 case TaskbarStates.Appearing:
-                    if (Height < this.Height)
+                    if (Height < nFullHeight)
                         SetBounds(Left, Top - nIncrementShow, Width, Height + nIncrementShow);
                     else
                     {
                         timer.Stop();
-                        this.Height = this.Height;
+                        this.Height = nFullHeight;
                         timer.Interval = nVisibleEvents;
                         taskbarState = TaskbarStates.Visible;
                         timer.Start();
@@ -147,6 +151,7 @@ namespace Selrolio.Middleware.UI.Controls
 
                 case TaskbarStates.Visible:
                     timer.Stop();
+                    taskbarState = TaskbarStates.Disappearing;
                     timer.Interval = nHideEvents;
                     timer.Start();
                     break;
@@ -181,7 +186,7 @@ namespace Selrolio.Middleware.UI.Controls
             // timer1
             // 
             this.timer1.Enabled = true;
-            this.timer1.Tick += new System.EventHandler(this.OnTimer);
+            this.timer.Tick += new System.EventHandler(this.OnTimer);
             // 
             // linkLabel1
             // 
