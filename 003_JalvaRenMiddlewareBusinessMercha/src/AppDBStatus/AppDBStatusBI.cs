@@ -56,11 +56,18 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.AppDBStatus
         {
             LogWriter.Current.WriteText(AllowLogType.Pda, "AppDBStatusBI", " ThreadStart：");
             var req = (obj as GetAppDBStatusReq);
-            ConstructAppDB.ConStructAppDBBI.Instance.Start(new JalvaRen.Middleware.Data.MerchantAssistant.AppDBFilePathDI.ConStructAppDBParm
+            try
             {
-                CustId = req.CustId,
-                BranchNo = req.BranchNo
-            });
+                ConstructAppDB.ConStructAppDBBI.Instance.Start(new JalvaRen.Middleware.Data.MerchantAssistant.AppDBFilePathDI.ConStructAppDBParm
+                {
+                    CustId = req.CustId,
+                    BranchNo = req.BranchNo
+                });
+            }
+            catch (System.Exception ex)
+            {
+                LogWriter.Current.WriteText(AllowLogType.Pda, "AppDBStatusBI", " ThreadStart：" + ex.ToString());
+            }
         }
     }
 
