@@ -45,6 +45,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // LockHelper keyed by the sheet string, and the finally block must release the same
             // key.
             Monitor.Enter(LockHelper.GetLock(sheetNo));
+            var charged = false;
 
             try
             {
@@ -95,6 +96,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     // other status goes to the else branch and is recorded as a failed result.
                     if (res.StatusNo == (-100).ToString())
                     {
+                        charged = true;
                         // Leftover rows for this sheet are removed from the three sales tables
                         // before the rows are inserted again. This keeps the inserts from
                         // producing duplicates if an earlier attempt wrote part of the data and
@@ -191,6 +193,30 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             catch (Exception ex)
             {
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
+                if (charged)
+                {
+                    // The member was already charged, so a failed result is stored and a retry of
+                    // this sheet returns that failure rather than charging again.
+                    try
+                    {
+                        var saleReDI = AbsSaleReDI.Create(req.MELROVANCustId);
+                        saleReDI.DeleteOrderResult(sheetNo);
+                        saleReDI.InsertOrderResult(new OrderResultResponse
+                        {
+                            SheetNo = sheetNo,
+                            FlowNo = "",
+                            VipNo = "",
+                            NewJf = "",
+                            TotalJf = "",
+                            Ret = "0",
+                            Msg = "开单失败，扣款成功" + ex.Message
+                        });
+                    }
+                    catch (Exception saveEx)
+                    {
+                        LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, saveEx);
+                    }
+                }
                 return CommonDealReturnModel.Fail(returnResult, (Convert.ToInt32(ReturnCode.InternalError)).ToString(), "开单失败，扣款成功" + ex.Message, (MaPrInsertPosSaleReResp)null);
             }
             finally
