@@ -456,6 +456,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // The stamp is set before any work starts, and the finally block clears it when this
             // save ends.
             MasterLockObj.ExpireDate = DateTime.Now.AddSeconds(3);
+            bool masterWritten = false;
             try
             {
                 // Only Type "1" is accepted, and the message names that value.
@@ -475,6 +476,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 // partial save cannot double up. Detail rows are cleared only when new detail rows
                 // are supplied.
                 dibll.DeleteByColumn(req.Master.id, "id", "wm_t_temp_master");
+                masterWritten = true;
                 dibll.InsertXQWMOrderMaster(req.Master);
                 if (req.Detail != null && req.Detail.Count > 0)
                 {
@@ -492,6 +494,18 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             catch (Exception ex)
             {
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
+                if (masterWritten)
+                {
+                    // A save that did not finish removes its master row so the same order can be saved again.
+                    try
+                    {
+                        TicketDI.AbsTicketDI.Create(req.MELROVANCustId).DeleteByColumn(req.Master.id, "id", "wm_t_temp_master");
+                    }
+                    catch (Exception delEx)
+                    {
+                        LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, delEx);
+                    }
+                }
                 return CommonDealReturnModel.Fail(r, (-9).ToString(), ex.Message, false);
             }
             finally
