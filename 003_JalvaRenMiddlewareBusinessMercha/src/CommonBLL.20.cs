@@ -119,7 +119,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     // itemExt is filtered once for each item, so the cost grows as items times
                     // extension rows. An item with no matching extension rows gets an empty list,
                     // not null.
-                    x.ItemExtInfo = itemExt?.Where(r => r.ItemId == x.ItemId?.Trim())?.ToList();
+                    x.ItemExtInfo = itemExt?.Where(r => r.ItemId?.Trim() == x.ItemId?.Trim())?.ToList();
                 });
                 // The branch list is passed through as the raw third table. It is read only after
                 // table 0 has rows, so the query must return all three tables whenever items
