@@ -50,6 +50,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 					var itemNew = new MaPrInsertStocktakingReq();
 					itemNew.MELROVANCustId = req.MELROVANCustId;
 					itemNew.MELROVANBranchNo = req.MELROVANBranchNo;
+					itemNew.Flag = req.Flag;
 
 					// Round up so a partial last page is still fetched. For example, 25 detail
 					// rows at a page size of 10 give 2 full pages plus a remainder, so 3 pages. A
@@ -69,7 +70,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 						itemNew.Detail.AddRange (itemInfo.Detail);
 					}
 					// From here on the merged request replaces the incoming one. Only the customer
-					// id, branch number, master and details are carried over.
+					// id, branch number, flag, master and details are carried over.
 					req = itemNew;
 				}
 
@@ -154,6 +155,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 					var itemNew = new MaPrInsertFastStocktakingReq();
 					itemNew.MELROVANCustId = req.MELROVANCustId;
 					itemNew.MELROVANBranchNo = req.MELROVANBranchNo;
+					itemNew.Flag = req.Flag;
 
 					// Same round-up as the regular sheet: 25 rows at a page size of 10 give 3
 					// pages.
