@@ -235,7 +235,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                lck.ExpireDate = null;
+                lck.ExpireDate = DateTime.Now.AddSeconds(3);
                 Monitor.Exit(lck);
             }
          
