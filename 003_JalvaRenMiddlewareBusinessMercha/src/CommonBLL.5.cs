@@ -91,6 +91,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // seconds ago, and the request is refused.
             if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
+                System.Threading.Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertReceivingNoteResp>(ret, (-9).ToString(), $"3s内不能重复保存");
             }
 			// This marks the sheet busy for 3 seconds, for example a save entered at 10:00:00
@@ -143,10 +144,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-				// Clearing ExpireDate here means that once a save finishes, normally or by
-				// exception, the next save of the same sheet is accepted at once instead of
-				// waiting out the 3 seconds.
-				lockObj.ExpireDate = null;
+				// ExpireDate is left set here, so a repeat save of the same sheet within the
+				// 3 seconds is refused by the check above.
                 System.Threading.Monitor.Exit(lockObj);
             }
 
@@ -168,6 +167,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
                 // Refused because a save of this sheet started within the last 3 seconds.
+                System.Threading.Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertRequestResp>(ret, (-9).ToString(), $"3s内不能重复保存");
             }
 			lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
@@ -212,9 +212,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-				// The 3-second mark is cleared after every attempt, so a finished save does not
-				// block the next one.
-				lockObj.ExpireDate = null;
+				// The 3-second mark stays set, so a repeat save within 3 seconds is refused.
                 System.Threading.Monitor.Exit(lockObj);
             }
 
@@ -391,6 +389,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             System.Threading.Monitor.Enter(lockObj);
             if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
+                System.Threading.Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertReceivingReturnResp>(ret, (-9).ToString(), $"3s内不能重复保存");
             }
 			lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
@@ -435,7 +434,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-				lockObj.ExpireDate = null;
                 System.Threading.Monitor.Exit(lockObj);
             }
 

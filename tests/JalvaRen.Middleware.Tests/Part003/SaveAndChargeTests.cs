@@ -58,5 +58,18 @@ namespace JalvaRen.Middleware.Tests.Part003
             // a retry of the sheet reads this row and does not charge the member again
             Assert.Contains(_sql.Log, l => l.Contains("INSERT INTO [ma_t_order_result]") && l.Contains("'" + sheetNo + "'") && l.Contains("@ret varchar in = '0'"));
         }
+
+        [Fact]
+        public void A_second_save_of_the_same_receiving_note_within_3_seconds_is_refused()
+        {
+            Data("ma_t_receiving_note_master", "[]");
+            Data("ma_pr_insert_receiving_note", "[{\"SheetNo\":\"RN0001\"}]");
+            var req = new MaPrInsertReceivingNoteReq { Master = new MaTReceivingNoteMasterReq { SheetNo = "RN" + Guid.NewGuid().ToString("N") } };
+
+            CommonBLL.Instance.MaPrInsertReceivingNote(req);
+            var again = CommonBLL.Instance.MaPrInsertReceivingNote(req);
+
+            Assert.Equal("3s内不能重复保存", again.Message);
+        }
     }
 }
