@@ -143,10 +143,13 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // 3 seconds.
             DateTime? locktime = locker.ExpireDate;
             if (locktime != null && locktime >= DateTime.Now)
+            {
+                Monitor.Exit(locker);
                 return REST.Util.CommonDealReturnModel.Fail(result, (-9).ToString(), "3s内不能重复保存", null);
+            }
             // For example, a save starting at 10:00:00.000 sets the window end to 10:00:03.000.
-            // The finally block clears this value when the save finishes, so the window only
-            // blocks while a save of this sheet is running.
+            // The value is kept when the save finishes, so a repeat save of this sheet before
+            // that time is rejected.
             locker.ExpireDate = DateTime.Now.AddSeconds(3);
             try
             {
@@ -187,9 +190,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // The window is cleared before the lock is released, so the next waiting request
-                // for this sheet sees no active window and can proceed.
-                locker.ExpireDate = null;
+                // The window is kept when the lock is released, so a request for this sheet
+                // within it is rejected.
                 Monitor.Exit(locker);
             }
         }
@@ -243,7 +245,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             Monitor.Enter(locker);
             DateTime? locktime = locker.ExpireDate;
             if (locktime != null && locktime >= DateTime.Now)
+            {
+                Monitor.Exit(locker);
                 return REST.Util.CommonDealReturnModel.Fail(result, (-9).ToString(), "3s内不能重复保存", null);
+            }
             locker.ExpireDate = DateTime.Now.AddSeconds(3);
             try
             {
@@ -289,9 +294,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // The window is cleared before the lock is released, so the next waiting save of
-                // this sheet is not rejected.
-                locker.ExpireDate = null;
+                // The window is kept when the lock is released, so a save of this sheet within
+                // it is rejected.
                 Monitor.Exit(locker);
             }
         }
