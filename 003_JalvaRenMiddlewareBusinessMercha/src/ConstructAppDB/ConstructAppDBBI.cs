@@ -109,9 +109,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.ConstructAppDB
             catch (Exception ex)
             {
                 // Any failure in path lookup, table creation or filling sets status "-1", using
-                // the Soon variant, with the message and stack trace. Upload1 catches its own
-                // exceptions, so an upload failure does not reach here, and status "26" is still
-                // set afterwards.
+                // the Soon variant, with the message and stack trace. Upload1 logs and rethrows
+                // its exceptions, so an upload failure also reaches here and status "26" is not set.
                 APIStatusHelper.Current.SetAppDBStatusSoon(req.CustId.ToString(), req.BranchNo, "-1", "异常原因：" + ex.Message + ex.StackTrace);
                 LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "ConStructAppDB", " ConStructAppDB失败：" + ex.Message + ex.StackTrace);
             }
@@ -451,7 +450,7 @@ INSERT INTO `main`.`SystemStamp` VALUES ('itemsupprice', -1, null);
             try
             {
                 // The zipped path for this request. If it comes back null, the dereference below
-                // throws and the exception is only logged.
+                // throws and the exception is logged and rethrown.
                 DBPathModel dbPath = AbsAppDBFilePathDI.Create().GetZipedDBPath1(req);
                 // Status "22" is written before the upload starts. No other upload status is set
                 // here, so the next one the caller writes is "26".
@@ -461,6 +460,7 @@ INSERT INTO `main`.`SystemStamp` VALUES ('itemsupprice', -1, null);
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "PDA:AbsLogUploadHelper", ex.Message + ex.StackTrace);
+                throw;
             }
         }
 
