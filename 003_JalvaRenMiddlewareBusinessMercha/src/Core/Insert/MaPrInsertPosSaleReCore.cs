@@ -120,6 +120,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                     req.MaPrInsertVipCostModel.SaleWay = "B";
                     var vipCostResult = AbsVipCostDI.Create(req.MELROVANCustId).InsertVipCostRefund(req.MaPrInsertVipCostModel, null);
                     LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:新版Refund:", "Refund  Remote ,扣款response:" + JsonConvert.SerializeObject(vipCostResult));
+                    if (vipCostResult.StatusNo != ((int)ReturnEnum.SUCCESS).ToString())
+                    {
+                        resp.CommonResult1((ReturnEnum)Enum.Parse(typeof(ReturnEnum), vipCostResult.StatusNo));
+                    }
                 }
             }
             if (resp.StatusNo == ((int)ReturnEnum.SUCCESS).ToString())
@@ -210,6 +214,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                             }).SuccessResult3("接口已经调用成功，不能再次调用").SuccessResult4(GetType().ToString(), MethodInfo.GetCurrentMethod().Name).SuccessResult5("1");
                         }
 
+                        var integralPayOk = true;
                         if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Equals("积分支付")))
                         {
                             var payVipIntegralModel = new MaPrVipIntegralPayReq
@@ -225,13 +230,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                             };
                             vipCostResult = AbsVipIntegralPayDI.Create(req.MELROVANCustId).InsertVipIntegralPay(payVipIntegralModel);
                             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:PayOrder2:", "会员积分支付    :" + JsonConvert.SerializeObject(vipCostResult));
+                            integralPayOk = vipCostResult.StatusNo == ((int)ReturnEnum.SUCCESS).ToString();
                         }
-                        if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Contains("会员卡") && !string.IsNullOrWhiteSpace(x.PayName)))
+                        if (integralPayOk && req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Contains("会员卡") && !string.IsNullOrWhiteSpace(x.PayName)))
                         {
                             vipCostResult = AbsVipCostDI.Create(req.MELROVANCustId).InsertVipCost(req.MaPrInsertVipCostModel, req.MaPrInsertVipCostList);
                             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:PayOrder2:", "会员卡支付    :" + JsonConvert.SerializeObject(vipCostResult));
                         }
-                        else if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayWay) && x.PayWay.Contains("D") && string.IsNullOrWhiteSpace(x.PayName)))
+                        else if (integralPayOk && req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayWay) && x.PayWay.Contains("D") && string.IsNullOrWhiteSpace(x.PayName)))
                         {
                             vipCostResult = AbsVipCostDI.Create(req.MELROVANCustId).InsertVipCost(req.MaPrInsertVipCostModel, req.MaPrInsertVipCostList);
                             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:PayOrder2:", "会员卡支付(兼容老版本)    :" + JsonConvert.SerializeObject(vipCostResult));
@@ -355,14 +361,17 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                         Task.Factory.StartNew(() =>
                         {
                             //返还会员卡余额
+                            var refunded = new bool[vipPayDetails.Count];
                             for (int i = 0; i < 6; i++)
                             {
                                 System.Threading.Thread.Sleep(10000);
                                 for (int j = 0; j < vipPayDetails.Count; j++)
                                 {
-                                    bool isSuccess = HttpRequestZT.CreateInstance().CyraViaVipPrePayReturnMoneyTask(saleMaster.SheetNo, vipPayMoney, i, j.ToString(), saleMaster.BranchNo, saleMaster.CashierNo);
-                                    if (isSuccess && j == vipPayDetails.Count - 1) return;
+                                    if (refunded[j]) continue;
+                                    if (null == vipPayDetails[j] || vipPayDetails[j].PayAmt <= 0) { refunded[j] = true; continue; }
+                                    refunded[j] = HttpRequestZT.CreateInstance().CyraViaVipPrePayReturnMoneyTask(saleMaster.SheetNo, (int)(vipPayDetails[j].PayAmt * 100), i, j.ToString(), saleMaster.BranchNo, saleMaster.CashierNo);
                                 }
+                                if (refunded.All(x => x)) return;
                             }
                         });
                         throw e;
@@ -428,6 +437,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                 {
                     var couponId = confirmRefundResponse.Item2.coupon?.FirstOrDefault()?.couponId;
                     LogWriter.Current.WriteText(AllowLogType.Pda, "DWT:第二次写单请求:", string.Format(" 核销优惠券成功，核销券号{0}", couponId));
+                }
+                else
+                {
+                    throw new Exception("优惠券核销失败");
                 }
             }
         }
@@ -836,7 +849,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
 
                                 //中台上报订单
                                 Tuple<bool, string, UploadOrderRespose> uploadDwt = string.IsNullOrWhiteSpace(request?.SalesMaster?.VipNo) ? new Tuple<bool, string, UploadOrderRespose>(true, "", null) : HttpRequestZT.CreateInstance().CyraViaOrderUploadDWT(request, request.SalesMaster.SheetNo, request.SalesMaster.userId, request.SalesMaster.CashierNo);
-                                if (!uploadDwt.Item1) return;
+                                if (!uploadDwt.Item1) continue;
                                 LogWriter.Current.WriteText(AllowLogType.Pda, "DWT:上传订单返回结果 线下写单:", " cyraViaOrderNo 2:" + request.SalesMaster.SheetNo + " uploadOrderResult " + JsonConvert.SerializeObject(uploadDwt) + " ");
                                 request.SalesMaster.NewJf = Convert.ToInt32(uploadDwt.Item3?.integral);
                                 ExecuteOrder(request, MELROVANCustId);
