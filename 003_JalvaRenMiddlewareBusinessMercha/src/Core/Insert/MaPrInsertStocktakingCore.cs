@@ -180,6 +180,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                     // The old master row for this sheet number is removed before the new one is
                     // inserted, so a repeated submission overwrites the earlier master.
                     AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
                     AbsTicketDI.Create(req.MELROVANCustId).InsertSalesTicketMaster(req.Master);
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
@@ -297,6 +298,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                     // Same replace-then-insert order as the use-loss bill. The only difference is
                     // the final StockInsertReportBadBill call.
                     AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
                     AbsTicketDI.Create(req.MELROVANCustId).InsertSalesTicketMaster(req.Master);
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
@@ -405,6 +407,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.insert
                     #region 入库过账单
                     // The existing master is replaced before the details are rewritten.
                     AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    AbsTicketDI.Create(req.MELROVANCustId).Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
                     AbsTicketDI.Create(req.MELROVANCustId).InsertSalesTicketMaster(req.Master);
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
