@@ -272,8 +272,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.UploadInfo
                         if (respSaleTicketPay.StatusNo == (-100).ToString() && respSaleTicketPay.Data != null)// 订单存在支付记录时
                         {
                             //插入供PDA内部的后台服务调用的
-                            InsertSaleTicketPay2(new InsertSaleTicketPayReq()
+                            var insertResp = InsertSaleTicketPay2(new InsertSaleTicketPayReq()
                             {
+                                MELROVANCustId = MELROVANCustId,
+                                EncryptBalance = bakItem.EncryptBalance,
                                 BranchNo = bakItem.BranchNo,
                                 OperId = bakItem.OperId,
                                 PayAmount = bakItem.PayAmount,
@@ -284,12 +286,13 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.Core.UploadInfo
                                 XddNo= bakItem.XddNo,
                                 AppNo = bakItem.AppNo
                             });
+                            if (!insertResp.Success) continue;
                         }
                     }
 
                     // The backup row is deleted after any reply that did not throw, paid or not,
-                    // so each row is checked at most once. If an exception happens first, the row
-                    // is kept for the next run.
+                    // so each row is checked at most once. If an exception happens first or the
+                    // payment insert fails, the row is kept for the next run.
                     AbsSalesDI.Create(MELROVANCustId).DeleteSaleTicketPayBakData(bakItem.AppNo, bakItem.SheetNo);
                     // Waits one second between items to space out calls to the remote service.
                     System.Threading.Thread.Sleep(1000);
