@@ -40,6 +40,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.VipInfo
                 switch (SystemSetConfigHelper.Current.SystemSetModel.Product.Code)
                 {
                     case "4": // 与18一样需要对卡号特殊处理
+                    case "18":
                     case "19":
                     case "21":
                     case "29":

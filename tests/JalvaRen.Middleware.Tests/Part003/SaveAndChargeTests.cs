@@ -1,10 +1,13 @@
 using System;
 using System.IO;
 using JalvaRen.Middleware.Business.MerchantAssistant;
+using JalvaRen.Middleware.Business.MerchantAssistant.VipInfo;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
+using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.Stubs;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace JalvaRen.Middleware.Tests.Part003
@@ -70,6 +73,18 @@ namespace JalvaRen.Middleware.Tests.Part003
             var again = CommonBLL.Instance.MaPrInsertReceivingNote(req);
 
             Assert.Equal("3s内不能重复保存", again.Message);
+        }
+
+        [Fact]
+        public void A_new_member_of_product_18_is_the_row_of_the_second_table()
+        {
+            SystemSetConfigHelper.Current.SystemSetModel.Product.Code = "18";
+            Data("ma_pr_insert_vip_info", "{\"resultsets\":[[{\"Ret\":\"1\"}],[{\"CardId\":\"C18\",\"VipName\":\"Ann\"}]]}");
+
+            var result = new VipInfoBI().InsertVipInfo(new InsertVipInfoReq { CardId = "C18", VipName = "Ann" });
+
+            Assert.True(result.Success);
+            Assert.Equal("C18", (string)((JObject)result.Data)["CardId"]);
         }
     }
 }
