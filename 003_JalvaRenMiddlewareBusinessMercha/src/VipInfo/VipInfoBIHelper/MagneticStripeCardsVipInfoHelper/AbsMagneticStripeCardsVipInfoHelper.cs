@@ -82,26 +82,24 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.VipInfo.VipInfoBIHelper
             //1.加密处理
             var encryptedVipNo = GetEncryptedVipNo();
             //2.调接口过滤会员信息数据
-            var vipRows = (JArray)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(AbsVipInfoDI.Create(ReqObj.MELROVANCustId).GetVipDetail(new GetVipDetailReq() { CardId = encryptedVipNo, CardType = ReqObj.CardType }).Data.Tables[0]));
+            var encryptedResult = AbsVipInfoDI.Create(ReqObj.MELROVANCustId).GetVipDetail(new GetVipDetailReq() { CardId = encryptedVipNo, CardType = ReqObj.CardType });
+            // When the encrypted lookup reports status -16, a second lookup is made with the
+            // original request, whose CardId is still the unencrypted card number.
+            if (encryptedResult.StatusNo == (-16).ToString())
+            {
+                var plainRows = (JArray)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(AbsVipInfoDI.Create(ReqObj.MELROVANCustId).GetVipDetail(ReqObj).Data.Tables[0]));
+                return returnModel.SuccessResult1()
+                 .SuccessResult2(plainRows?.FirstOrDefault() != null ? plainRows?.FirstOrDefault() : new object())
+                 .SuccessResult3("成功")
+                 .SuccessResult4("", "")
+                 .SuccessResult5(0);
+            }
+            var vipRows = (JArray)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(encryptedResult.Data.Tables[0]));
             returnModel.SuccessResult1()
                .SuccessResult2(vipRows?.FirstOrDefault() != null ? vipRows?.FirstOrDefault() : new object())
                .SuccessResult3("成功")
                .SuccessResult4("", "")
                .SuccessResult5(0);
-            // When the encrypted lookup reports status -16, a second lookup is made with the
-            // original request, whose CardId is still the unencrypted card number.
-            if (returnModel.Success)
-            {
-                if (returnModel.StatusNo == (-16).ToString())
-                {
-                    var plainRows = (JArray)JsonConvert.DeserializeObject(JsonConvert.SerializeObject(AbsVipInfoDI.Create(ReqObj.MELROVANCustId).GetVipDetail(ReqObj).Data.Tables[0]));
-                    return returnModel.SuccessResult1()
-                     .SuccessResult2(plainRows?.FirstOrDefault() != null ? plainRows?.FirstOrDefault() : new object())
-                     .SuccessResult3("成功")
-                     .SuccessResult4("", "")
-                     .SuccessResult5(0);
-                }
-            }
             return returnModel;
         }
 
