@@ -45,9 +45,9 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.VipPayInfo
                 dto.VipConsAmount = (rep.consumBalance == null ? (double?)null : ((double)rep.consumBalance / 100))?.ToString("#0.00");
                 dto.CardType = rep.erpCode;
                 dto.CardTypeName = rep.gradeName;
-                // The discount is truncated to an int, so 9.5 is sent as "9", and a missing value
+                // The discount keeps its fractional part, so 9.5 is sent as "9.5", and a missing value
                 // as "0".
-                dto.Discount = (rep.discount == null ? 0 : (int)(rep.discount)).ToString();
+                dto.Discount = (rep.discount == null ? "0" : rep.discount.ToString());
                 dto.PreferentialType = (rep.preferentialType != null ? rep.preferentialType.ToString() : "");
                 dto.userId = rep.userId;
                 dto.CzFlag = "1"; //充值标记
