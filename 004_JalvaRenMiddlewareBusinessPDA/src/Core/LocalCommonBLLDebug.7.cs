@@ -166,9 +166,8 @@ namespace JalvaRen.Middleware.Business.PDA.Core
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "-----------------------------------------------------------");
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "GetPromotion  local ,req:" + JsonConvert.SerializeObject(req));
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "-----------------------------------------------------------");
-            // This calls base.GetPromotion, not a single-item variant, so it returns exactly what
-            // GetPromotion returns for the same request.
-            var result = base.GetPromotion(req);
+            // This calls the single-item variant of the base promotion lookup.
+            var result = base.GetSingleItemPromotion(req);
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "-----------------------------------------------------------");
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "GetPromotion  local ,response:" + new StreamReader(result).ReadToEnd());
             LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:GetPromotion:", "-----------------------------------------------------------");
