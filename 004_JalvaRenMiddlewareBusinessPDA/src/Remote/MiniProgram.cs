@@ -54,6 +54,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                     LogWriter.Current.WriteText(AllowLogType.Pda, "MiniProgram:", "GetOrderInfoAndPayInfo,UpdateTcpStatus: reqObj:" + JsonConvert.SerializeObject(reqObj));
                     new UpdateTcpStatus(branchKey).GetBossData<ReqTemp>(reqObj);
                 }
+                resp.Success = isSuccess;
                 return Result(resp);
             }
             catch (Exception ex)
