@@ -1,8 +1,12 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Model.PDA.SalePromotion.ReponseDTO;
+using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;
 using JalvaRen.Middleware.Stubs;
 using Xunit;
 
@@ -42,6 +46,45 @@ namespace JalvaRen.Middleware.Tests.Part004
                     string lookup = stub.Log.Single(l => l.Contains("from pos_t_spec_price_new"));
                     Assert.Contains("branch_id=@branch_id", lookup);
                     Assert.Contains("@branch_id varchar in = '7'", lookup);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void BundlePrice_TellsWhichBasketLinesItRejected()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bundle-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "bi_v_item_subno.json"), "[{\"item_id\":101,\"item_subno\":\"690\",\"item_no\":\"690\",\"item_name\":\"Milk\",\"unit_no\":\"box\",\"in_price\":5.5}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_info.json"), "[{\"item_subno\":\"690\",\"sx_flag\":\"\",\"sx_type\":false,\"lifecycle_flag\":\"2\",\"min_saleprice\":0.5,\"use_flag\":\"1\",\"enable_possale\":true,\"custgiving_flag\":\"0\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_branch_info.json"), "[{\"branch_id\":7}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_sup.json"), "[{\"CtrlPriceFlag\":\"10\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_i.json"), "[{\"Price\":12.5}]");
+            // One bundle: a box of 690 for 8.
+            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), "[{\"voucher_no\":\"V1\",\"gn\":1,\"item_subno\":\"690\",\"buy_qty\":1,\"new_saleprice\":8,\"spec_flag\":\"AG\",\"flow_id\":\"1\"}]");
+            foreach (string empty in new[] { "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
+                File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    var resp = new CombinationPromotion().GetPrice(new List<CombinationReq>
+                    {
+                        new CombinationReq { branchno = "0002", itemsubno = "690", count = 2, vipno = "" },
+                        new CombinationReq { branchno = "0002", itemsubno = "6901", count = 0, vipno = "" }
+                    });
+
+                    Assert.Equal(16m, resp.TotalAmt);
+                    ErrorItem rejected = Assert.Single(resp.ErrorItemList);
+                    Assert.Equal("6901", rejected.ItemSubNo);
+                    Assert.Equal("普通商品数量不能为空", rejected.Msg);
                 }
                 finally
                 {

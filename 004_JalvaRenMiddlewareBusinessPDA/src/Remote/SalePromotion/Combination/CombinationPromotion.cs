@@ -185,8 +185,8 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination
         /// <returns></returns>
         private PromotionResp GetLastResult(KeyValuePair<string, decimal> targetFangAn)
         {
-            // The caller receives ErrorItemList through the result, which starts empty here.
-            var result = new PromotionResp() { ItemList = new List<SingleProductResp>(), ErrorItemList = new List<ErrorItem>() };
+            // The caller receives the collected ErrorItemList through the result.
+            var result = new PromotionResp() { ItemList = new List<SingleProductResp>(), ErrorItemList = new List<ErrorItem>(this.ErrorItemList) };
             // Remaining counts start at the full requested counts and are reduced by each bundle
             // chosen below.
             NoFreshMerchandiseNotIncludedInThePackageListReq = GetNoFreshMerchandiseNotIncludedInThePackageListReq();
