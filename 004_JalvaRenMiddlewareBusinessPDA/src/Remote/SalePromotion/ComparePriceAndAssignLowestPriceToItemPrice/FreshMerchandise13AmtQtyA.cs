@@ -19,7 +19,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.ComparePriceAndA
             // wins, taking its flag, flow and deduct rate.
             if (obj.PosTspecPriceNewList != null && obj.PosTspecPriceNewList.Where(r => r.new_saleprice > 0 && r.new_saleprice < localMinimumPrice).FirstOrDefault()!=null)
             {
-                PosTspecPriceNew1 PosTspecPriceNew1 = obj.PosTspecPriceNewList.Where(r => r.new_saleprice == obj.PosTspecPriceNewList.Min(s => s.new_saleprice)).First();
+                PosTspecPriceNew1 PosTspecPriceNew1 = obj.PosTspecPriceNewList.Where(r => r.new_saleprice > 0).OrderBy(r => r.new_saleprice).First();
 
                 obj.SpecPrice  = PosTspecPriceNew1.new_saleprice;
                 obj.SpecFlag   = PosTspecPriceNew1.spec_flag;
