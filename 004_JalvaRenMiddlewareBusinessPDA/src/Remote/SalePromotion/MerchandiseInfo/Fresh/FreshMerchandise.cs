@@ -298,7 +298,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.
         public bool IsFreshGeneralMerchandise(string ItemSubNo, string BranchNo)
         {
             var mer = AbsMerchandise.Create(new BasePromotionReqItem() { ItemSubNo = ItemSubNo, BranchNo = BranchNo });
-            if (mer is FreshMerchandise)
+            if (mer is FreshMerchandise && !(mer is FreshMerchandise13) && !(mer is FreshMerchandise18))
             {
                 return true;
             }
