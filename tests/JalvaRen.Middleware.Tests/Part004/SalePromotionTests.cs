@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.NFoldSpecialPrice;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Common.Imp.Sys;
+using JalvaRen.Middleware.Model.PDA.SalePromotion;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.ReponseDTO;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;
 using JalvaRen.Middleware.Stubs;
@@ -92,6 +94,15 @@ namespace JalvaRen.Middleware.Tests.Part004
                 }
             }
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void NFoldCount_OfABundleLeftover_CountsFractionalBuyQuantities()
+        {
+            // Weighed goods: 3 kg in the basket, 1 kg left over by the bundles, the rule sells by 0.5 kg.
+            var helper = new NFoldSpecialBuyMapGeneralCombHelper { RemainCount = 1 };
+
+            Assert.Equal(2, helper.GetCount(3m, new PosTspecPriceNew1 { buy_qty = 0.5m }));
         }
     }
 }

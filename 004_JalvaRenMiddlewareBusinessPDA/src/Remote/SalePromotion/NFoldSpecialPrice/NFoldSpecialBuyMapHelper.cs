@@ -33,9 +33,9 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.NFoldSpecialPric
         {
             int c2 = (int)(sourceCount * (decimal)1000) / (int)(obj1.buy_qty * (decimal)1000);
 
-            // Unscaled integer division, so fractional quantities are truncated first. Example:
+            // Scaled by 1000 like c2, so fractional quantities divide as integers. Example:
             // source 7, remain 3, buy_qty 2 gives c2 3, c1 2, result 1.
-            int c1 = (int)(sourceCount - RemainCount) / (int)obj1.buy_qty;
+            int c1 = (int)((sourceCount - RemainCount) * (decimal)1000) / (int)(obj1.buy_qty * (decimal)1000);
             return c2 - c1;
         }
     }
