@@ -105,7 +105,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion
                         {
                             PromotionRespItemForApi2 pri = new PromotionRespItemForApi2();
 
-                            pri.deduct_rate = decimal.Parse(item.DeductRate ?? "0");
+                            pri.deduct_rate = decimal.Parse(string.IsNullOrWhiteSpace(item.DeductRate) ? "0" : item.DeductRate);
                             pri.item_clsno = item.ItemClsNo;
                             pri.item_name = item.ItemName;
                             pri.item_no = item.ItemNo;
@@ -125,14 +125,12 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion
                                 pri.IsPromotion = true;
                             }
                             // Only non-fresh lines (res false) are merged. A match is found by
-                            // sub-number and flag, but the line updated is looked up by item
-                            // number and flag, so the two lookups can pick different rows.
+                            // sub-number and flag, and the line updated is looked up the same way.
                             if (pForApi.ItemList.Exists(r => r.item_subno == pri.item_subno && r.spec_flag == pri.spec_flag && !r.res))
                             {
-                                decimal temQty = pForApi.ItemList.Where(r => r.item_no == pri.item_no && r.spec_flag == pri.spec_flag).FirstOrDefault().sale_qty;
-                                // The merge adds exactly one to the quantity, not n.Qty, so a line
-                                // with Qty 3 landing on an existing row makes it grow by 1.
-                                pForApi.ItemList.Where(r => r.item_no == pri.item_no && r.spec_flag == pri.spec_flag).FirstOrDefault().sale_qty = temQty + Decimal.One;
+                                decimal temQty = pForApi.ItemList.Where(r => r.item_subno == pri.item_subno && r.spec_flag == pri.spec_flag && !r.res).FirstOrDefault().sale_qty;
+                                // The merge adds the line's own quantity n.Qty to the existing row.
+                                pForApi.ItemList.Where(r => r.item_subno == pri.item_subno && r.spec_flag == pri.spec_flag && !r.res).FirstOrDefault().sale_qty = temQty + n.Qty;
                             }
                             else
                             {
@@ -151,7 +149,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion
                         {
                             PromotionRespItemForApi2 pri = new PromotionRespItemForApi2();
 
-                            pri.deduct_rate = decimal.Parse(item.DeductRate ?? "0");
+                            pri.deduct_rate = decimal.Parse(string.IsNullOrWhiteSpace(item.DeductRate) ? "0" : item.DeductRate);
                             pri.item_clsno = item.ItemClsNo;
                             pri.item_name = item.ItemName;
                             pri.item_no = item.ItemNo;
