@@ -572,6 +572,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 throw new Exception("请求单号不能为空");
             }
             bool isTransportVipOrderToERPTimeOut = false;//是否是转单给erp超时导致失败
+            bool hasVipBalancePay = req?.salespaydetail?.Exists(x => x.pay_way?.Trim() == "D") == true;
             // One lock per sheet number, so two submissions of the same order run one after
             // another. The result lookup and the rewrite of the order tables below both happen
             // inside it, which stops a second request from passing the duplicate check while the
@@ -630,7 +631,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
                 // Only an order containing a member-balance line (pay_way "D" after trimming)
                 // whose exception message mentions a timeout gets this message. It tells the
                 // cashier the balance was already charged and the sale must not be settled again.
-                if (req?.salespaydetail?.Exists(x => x.pay_way?.Trim() == "D") == true)
+                if (hasVipBalancePay)
                 {
                     if (ex.Message.Contains("超时") || ex.Message.Contains("timeout"))
                     {
