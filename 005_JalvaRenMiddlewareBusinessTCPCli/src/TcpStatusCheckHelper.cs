@@ -27,7 +27,8 @@ namespace JalvaRen.Middleware.Business.TCPClient
             }
             new TcpStatusCheckHelper().InitSocket();
             Thread.Sleep(TcpCheckStatusInterval);
-            TcpTimer = new Timer(TcpCheckCallBack, TcpTimer, 0, TcpCheckStatusInterval);
+            TcpTimer = new Timer(TcpCheckCallBack, TcpTimer, Timeout.Infinite, TcpCheckStatusInterval);
+            TcpTimer.Change(0, TcpCheckStatusInterval);
             
         }
 
