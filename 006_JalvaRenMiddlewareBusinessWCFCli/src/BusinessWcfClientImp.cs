@@ -247,15 +247,15 @@ namespace JalvaRen.Middleware.Business.WCFClient
             }
             catch (System.ServiceModel.CommunicationException ex)
             {
-                (proxy as ICommunicationObject).Abort();
+                if (proxy is ICommunicationObject) (proxy as ICommunicationObject).Abort();
             }
             catch (System.TimeoutException ex)
             {
-                (proxy as ICommunicationObject).Abort();
+                if (proxy is ICommunicationObject) (proxy as ICommunicationObject).Abort();
             }
             catch (System.Exception ex)
             {
-                (proxy as ICommunicationObject).Abort();
+                if (proxy is ICommunicationObject) (proxy as ICommunicationObject).Abort();
                 proxy = null;
             }
 
