@@ -1669,11 +1669,12 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                     // line. The ?. guards only the Replace calls on a null parameter. Replies
                     // longer than 10000 characters are logged as their length plus the first 10000
                     // characters. Example: a 25000-character reply logs 长度【25000】 followed by its
-                    // first 10000 characters.
+                    // first 10000 characters. Cashier login and PayOrder2 log only the reply length.
+                    bool isSensitiveLog = parms.method == "CyraViaCashierLogin" || parms.method == "PayOrder2";
                     LogWriter.Current.WriteText(AllowLogType.Pda, parms.method + " Wcf_Duplex " + ttt.ToString(),
                             "请求耗时" + (DateTime.Now - ttt).TotalSeconds.ToString() + "\n" +
-                                    "请求参数" +parameter?.Replace("\n","")?.Replace("\r","")+ "\n" +
-                                    "响应结果" + (_CompressDwtSlowDuplx == 1 & isAllowZip ? "加密" : "") + (sendMsg.Length > 10000 ? "长度【" + sendMsg.Length + "】" + sendMsg.Substring(0, 10000) : sendMsg));
+                                    "请求参数" + (isSensitiveLog ? "" : parameter?.Replace("\n","")?.Replace("\r","")) + "\n" +
+                                    "响应结果" + (_CompressDwtSlowDuplx == 1 & isAllowZip ? "加密" : "") + (isSensitiveLog ? "长度【" + sendMsg.Length + "】" : (sendMsg.Length > 10000 ? "长度【" + sendMsg.Length + "】" + sendMsg.Substring(0, 10000) : sendMsg)));
                 }
 
 
