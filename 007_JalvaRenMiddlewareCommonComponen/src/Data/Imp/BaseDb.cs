@@ -513,9 +513,8 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp
                         }
                     }
                     LogWriter.Current.WriteText(AllowLogType.Pda, "SelectSqlByDataSet:" + sqlCmd, "过程执行开始：" + log.ToString());
-                    // CloseConnection means closing the reader in finally also closes the shared
-                    // connection, while the open flag stays true.
-                    reader = sqlCmd1.ExecuteReader(CommandBehavior.CloseConnection);
+                    // Closing the reader in finally leaves the shared connection open.
+                    reader = sqlCmd1.ExecuteReader();
                     do
                     {
                        // Column names are reread for every result set, because each set can have a
@@ -854,8 +853,8 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp
                     // page.
                     encoding = Encoding.GetEncoding("gb2312");       //创建编码器  
                     FileWriter = new StreamWriter(fs, encoding);    //声明并创建文件写对象  
-                    // CloseConnection means closing this reader also closes the shared connection.
-                    DbDataReader reader = sqlCmd1.ExecuteReader(CommandBehavior.CloseConnection);
+                    // Closing this reader leaves the shared connection open.
+                    DbDataReader reader = sqlCmd1.ExecuteReader();
                     int i = 0;
                     string temp = string.Empty;
                     while (reader.Read())
