@@ -491,9 +491,9 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp.Trans
                     //打印日志
                     LogWriter.Current.WriteText(AllowLogType.Info, $"SelectSqlByDataSet:{text}", "过程执行开始：" + strbuilder.ToString());
 
-                    // CloseConnection closes the shared transaction's connection when the reader
-                    // is closed in the finally block. After this call Trans can no longer be used.
-                    sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                    // The reader is closed in the finally block; the shared transaction's
+                    // connection stays open so Trans can still be used afterwards.
+                    sdr = cmd.ExecuteReader();
 
                     // A do-while loop, so the first result set is added even when it has no
                     // columns. Every later set found by NextResult gets its own table.
@@ -505,6 +505,7 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp.Trans
                         for (int i = 0; i < sdr.FieldCount; i++)
                         {
                             colname = sdr.GetName(i);
+                            if (colNameLst.Contains(colname)) colname = string.Empty;
                             colNameLst.Add(colname);
                             // Columns are added untyped, so every column is a string column and
                             // every value is stored as text.
@@ -515,17 +516,17 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp.Trans
                         {
                             //每行都重新实例化行对象 
                             DataRow dr = dt.NewRow();
-                            foreach (var item in colNameLst)
+                            for (int i = 0; i < colNameLst.Count; i++)
                             {
                                 // DateTime values are formatted to seconds, such as 2000-01-31
                                 // 13:05:09, and milliseconds are dropped.
-                                if (sdr[item] is DateTime)
+                                if (sdr[i] is DateTime)
                                 {
-                                    dr[item] = ((DateTime)sdr[item]).ToString("yyyy-MM-dd HH:mm:ss");
+                                    dr[i] = ((DateTime)sdr[i]).ToString("yyyy-MM-dd HH:mm:ss");
                                 }
                                 else
                                 {
-                                    dr[item] = sdr[item];
+                                    dr[i] = sdr[i];
                                 }
                             }
                             dt.Rows.Add(dr);
@@ -864,8 +865,17 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp.Trans
         /// <returns></returns>
         public int ExecuteSqlCmd(DbTransaction sqlTrans, string sql, DbPars[] pars)
         {
-            // sqlTrans is not used. The command always runs on this.Trans.
-            return ExecuteOpr(CommandType.Text, sql, 30, pars);
+            // The command runs on sqlTrans, or on this.Trans when sqlTrans is null.
+            var savedTrans = this.Trans;
+            this.Trans = sqlTrans ?? savedTrans;
+            try
+            {
+                return ExecuteOpr(CommandType.Text, sql, 30, pars);
+            }
+            finally
+            {
+                this.Trans = savedTrans;
+            }
         }
 
 
