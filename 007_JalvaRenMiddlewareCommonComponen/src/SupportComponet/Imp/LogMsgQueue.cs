@@ -21,9 +21,10 @@ namespace JalvaRen.Middleware.Common.Component.SupportComponet.Imp
         private LogMsgQueue()
         {
             _msgLinkedList = new LinkedList<LogItemEntity>();
-            // Due time 0 runs the first drain at once; the period is overridden inside Work, so
-            // the interval only matters until the first tick.
-            _timer = new Timer(Work, _timer, 0, workInterval);
+            // Created disarmed, then started with due time 0 so the first drain runs at once; the
+            // period is overridden inside Work, so the interval only matters until the first tick.
+            _timer = new Timer(Work, _timer, Timeout.Infinite, workInterval);
+            _timer.Change(0, workInterval);
         }
 
         private void Work(object workObj)
