@@ -162,6 +162,10 @@ namespace JalvaRen.Middleware.Common.Component.SupportComponet.Imp
                 DateTime dtNow = DateTime.Now;
                 foreach (string item in strLogDirList)
                 {
+                    if (!Directory.Exists(item))
+                    {
+                        continue;
+                    }
                     string[] dirPaths = Directory.GetDirectories(item);
                     DirectoryInfo dirInf = null;
                     foreach (string dp in dirPaths)
