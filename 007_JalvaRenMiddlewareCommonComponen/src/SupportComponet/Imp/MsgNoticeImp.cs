@@ -31,19 +31,31 @@ namespace JalvaRen.Middleware.Common.Component.SupportComponet.Imp
         {
             // Stopped while the handler runs so a slow handler cannot cause re-entrant ticks.
             _timer.Stop();
-            lock (_modelList)
+            try
             {
-                // The list is cleared only after a subscriber has received it; with no subscriber,
-                // queued notices wait.
-                if (MsgNoticeEvent != null && _modelList.Count > 0)
+                lock (_modelList)
                 {
-                    // Handlers receive the live list, which is cleared right after they return; a
-                    // handler must copy it if it keeps it.
-                    MsgNoticeEvent(_modelList);
-                    _modelList.Clear();
+                    // The list is cleared only after a subscriber has received it; with no subscriber,
+                    // queued notices wait.
+                    if (MsgNoticeEvent != null && _modelList.Count > 0)
+                    {
+                        // Handlers receive the live list, which is cleared right after they return or
+                        // throw; a handler must copy it if it keeps it.
+                        try
+                        {
+                            MsgNoticeEvent(_modelList);
+                        }
+                        finally
+                        {
+                            _modelList.Clear();
+                        }
+                    }
                 }
             }
-            _timer.Start();
+            finally
+            {
+                _timer.Start();
+            }
         }
 
         public static MsgNoticeImp Current
