@@ -68,15 +68,18 @@ namespace JalvaRen.Middleware.Common.Imp.FileUpload.Log
             {
                 AbsLogInfo absLogInfo = AbsLogInfo.CreateLogInfo(LogTime);
                 // The size comes from the log-info object, while the MD5 is read from LogFilePath.
-                logProgress.GetRequestParms();
+                if (logProgress != null)
+                    logProgress.GetRequestParms();
                 FileSize = absLogInfo.GetFileSize();
                 FileMd5 = FileHelper.GetMD5HashFromFile(LogFilePath);
 
-                logProgress.BeginUpLoad();
+                if (logProgress != null)
+                    logProgress.BeginUpLoad();
 
                 InitUpLoad();
 
-                logProgress.UpLoadFile();
+                if (logProgress != null)
+                    logProgress.UpLoadFile();
 
                 UpLoadFile();
 
@@ -87,12 +90,14 @@ namespace JalvaRen.Middleware.Common.Imp.FileUpload.Log
                 {
                     ((TodayLog)absLogInfo).DeleteZipFile();
                 }
-                logProgress.UpLoadSuccess(LogTime.ToString("yyyy-MM-dd") + " 的日志上传成功");
+                if (logProgress != null)
+                    logProgress.UpLoadSuccess(LogTime.ToString("yyyy-MM-dd") + " 的日志上传成功");
             }
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:LogUploadHelper BeginUpLoad", "ex:" + ex.Message + ex.StackTrace);
-                this.logProgress.UpLoadFail("日志上传失败");
+                if (this.logProgress != null)
+                    this.logProgress.UpLoadFail("日志上传失败");
             }
         }
         protected void UpLoadFile()
