@@ -52,7 +52,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             //基础配置参数加载
             try
             {
-                using (FileStream fs = File.Open(_baseAppConfigUrl, FileMode.Open))
+                using (FileStream fs = File.Open(_baseAppConfigUrl, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     _configItems = SerializerHelper.XmlDeserializer<List<BaseAppConfigItem>>(fs);
                 }
@@ -84,7 +84,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             string sqlStr = string.Empty;
             try
             {
-                using (FileStream fs = File.Open(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, url), FileMode.Open))
+                using (FileStream fs = File.Open(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, url), FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     byte[] sqlBits = StreamIOHelper.ReadStreamBytes(fs, false);
                     sqlStr = Encoding.UTF8.GetString(sqlBits);
