@@ -131,9 +131,14 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         /// </summary>
         private static DataloadCheck _dataloadCheck = new DataloadCheck();
         /// <summary>
+        /// The connection CheckProduct last put into ReConnStr.
+        /// </summary>
+        private string _checkedConnStr;
+        /// <summary>
         /// Sets ReConnStr for SqlServer calls under product code "15". It must run before ConnStr
-        /// is read. It never clears ReConnStr, so in every other case the instance keeps whatever
-        /// value an earlier call left.
+        /// is read. When no connection is found for the id it clears a ReConnStr that an earlier
+        /// check set, and keeps one the caller set; outside that branch the instance keeps
+        /// whatever value an earlier call left.
         /// </summary>
         public void CheckProduct(DbModelType dbModeltype, string custId)
         {
@@ -146,8 +151,12 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                     // up again on every call.
                     if (check == null)
                     {
+                        if (ReConnStr == _checkedConnStr)
+                        {
+                            ReConnStr = null;
+                        }
                         long bossCustId;
-                        // An id that is not a whole number returns without touching ReConnStr.
+                        // An id that is not a whole number returns with an earlier check's ReConnStr cleared.
                         if (!long.TryParse(custId, out bossCustId))
                         {
                             return;
@@ -168,6 +177,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                             _dataloadCheck.SetCheck(custId, client.ServerLinkStr);
 
                             ReConnStr = client.ServerLinkStr;
+                            _checkedConnStr = ReConnStr;
                         }
                     }
                     else {
@@ -175,6 +185,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                         // CustomerDB.
                         var val = _dataloadCheck.GetCheck(custId);
                         ReConnStr = val;
+                        _checkedConnStr = val;
                     }
                    
                 }
