@@ -22,9 +22,12 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         /// <returns></returns>
         public static List<string> Get(string key)
         {
-            // This read takes no lock and searches every entry in turn. It returns null for an
+            // This read takes the lock and searches every entry in turn. It returns null for an
             // unknown key.
-            return List.FirstOrDefault(x => x.Key == key).Value;
+            lock (_objLock)
+            {
+                return List.FirstOrDefault(x => x.Key == key).Value;
+            }
         }
 
         /// <summary>
