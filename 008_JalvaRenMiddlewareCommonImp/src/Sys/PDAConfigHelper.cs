@@ -45,7 +45,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             //基础配置参数加载
             try
             {
-                using (FileStream fs = File.Open(_baseAppConfigUrl, FileMode.Open))
+                using (FileStream fs = File.Open(_baseAppConfigUrl, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     _configItems = SerializerHelper.XmlDeserializer<List<PDAConfigItem>>(fs);
                 }
@@ -81,7 +81,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             {
                 // url is resolved against the application base directory; a rooted url replaces
                 // that directory, as Path.Combine does.
-                using (FileStream fs = File.Open(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, url), FileMode.Open))
+                using (FileStream fs = File.Open(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, url), FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     byte[] sqlBits = StreamIOHelper.ReadStreamBytes(fs, false);
                     sqlStr = Encoding.UTF8.GetString(sqlBits);
