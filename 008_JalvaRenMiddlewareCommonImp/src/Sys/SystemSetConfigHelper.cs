@@ -256,7 +256,15 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                     #region 加载配置分片文件
                     // Per-customer part files are loaded only when the main file exists; with no
                     // main file the part dictionaries stay empty.
-                    this.LoadPart();
+                    try
+                    {
+                        this.LoadPart();
+                    }
+                    catch (Exception partExc)
+                    {
+                        LogWriter.Current.WriteEx(AllowLogType.Error, @"系统设置配置文件-LoadPart()异常", partExc);
+                        value = false;
+                    }
                     #endregion
                 }
                 else
@@ -272,7 +280,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
             }
             catch (Exception exc)
             {
-                // Any read or parse failure leaves a fresh empty model and the unconfigured
+                // Any main file read or parse failure leaves a fresh empty model and the unconfigured
                 // status, so callers never get a null SystemSetModel from Load.
                 LogWriter.Current.WriteEx(AllowLogType.Error, @"系统设置配置文件-Load()异常", exc);
                 value = false;

@@ -104,6 +104,20 @@ namespace JalvaRen.Middleware.Tests.Part008
         }
 
         [Fact]
+        public void SystemSetConfig_UnreadablePartFile_KeepsTheLoadedMainFile()
+        {
+            SystemSetConfigHelper helper = Reload(clean: true);
+            helper.SystemSetModel.Product.Code = "2";
+            Assert.True(helper.Flush());
+            File.WriteAllText(Path.Combine(ConfigDir, "1024_SystemSetConfig.xml"), "not xml");
+
+            SystemSetConfigHelper loaded = Reload();
+            Assert.Equal(ConfigStatus.Configed, loaded.ConfigStatus);
+            Assert.Equal("2", loaded.SystemSetModel.Product.Code);
+            Reload(clean: true);
+        }
+
+        [Fact]
         public void BaseAppConfig_FlushThenLoad_ReadsItemsBackAndScriptsByUrl()
         {
             BaseAppConfigHelper helper = BaseAppConfigHelper.Current;
