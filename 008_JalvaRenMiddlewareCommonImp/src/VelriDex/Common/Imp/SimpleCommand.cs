@@ -24,7 +24,20 @@ namespace VelriDex.Common.Imp
         /// <summary>
         /// 获取或设置是否启用
         /// </summary>
-        public bool IsEnadbled { get; set; }
+        public bool IsEnadbled
+        {
+            get { return _isEnadbled; }
+            set
+            {
+                _isEnadbled = value;
+                EventHandler handler = CanExecuteChanged;
+                if (handler != null)
+                {
+                    handler(this, EventArgs.Empty);
+                }
+            }
+        }
+        private bool _isEnadbled;
 
         /// <summary>
         /// 用于判断这个命令是否能够在它当前的状态下执行。
@@ -33,8 +46,8 @@ namespace VelriDex.Common.Imp
         /// <returns></returns>
         public bool CanExecute(object parameter)
         {
-            // Changing IsEnadbled does not raise CanExecuteChanged, so bound controls only see the
-            // new value when they query CanExecute again.
+            // Changing IsEnadbled raises CanExecuteChanged, so bound controls query CanExecute again
+            // and see the new value.
             return IsEnadbled;
         }
 
