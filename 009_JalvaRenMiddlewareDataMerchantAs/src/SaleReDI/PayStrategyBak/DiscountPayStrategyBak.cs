@@ -48,13 +48,13 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SaleReDI.PayStrategyBak
             }
 
             // Second row holds the discount given (FreeFlag "1"), summing platform and shop
-            // discounts. If either amount is null the sum is null and becomes 0. For example, 3 +
-            // 2 gives 5, while 3 + null gives 0, not 3.
+            // discounts. A null amount counts as 0. For example, 3 + 2 gives 5, and 3 + null
+            // gives 3.
             MaTPayssDetailReq req2 = new MaTPayssDetailReq
             {
                 SheetNo = PayInfo?.SheetNo,
                 PayWay = PayInfo?.PayWay,
-                PayAmt = PayInfo?.PlatformDiscountAmount + PayInfo?.ShopDiscountAmount ?? 0,
+                PayAmt = (PayInfo?.PlatformDiscountAmount ?? 0) + (PayInfo?.ShopDiscountAmount ?? 0),
                 CoinNo = PayInfo?.CoinNo,
                 SellWay = PayInfo?.SellWay,
                 TradeNo = PayInfo?.TradeNo,
