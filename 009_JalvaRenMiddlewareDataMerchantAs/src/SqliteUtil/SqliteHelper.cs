@@ -77,8 +77,8 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SqliteUtil
         /// </summary>
         public void InitDB()
         {
-            // Failures never reach the caller; they are only logged, and the "finished" line is
-            // logged either way.
+            // Failures are logged and then passed on to the caller; the "finished" line is
+            // logged only on success.
             LogWriter.Current.WriteText(AllowLogType.Pda, "InitDB：", "开始填充数据库" + this.SqliteDbPath + "的表" + this.TableName);
             try
             {
@@ -93,6 +93,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SqliteUtil
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "InitDB错误：", ex.Message + ex.Source);
+                throw;
             }
             LogWriter.Current.WriteText(AllowLogType.Pda, "InitDB：", "填充数据库完毕");
         }
@@ -256,6 +257,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.SqliteUtil
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "InsertAppDb错误：", ex.Message + ex.Source);
+                throw;
             }
         }
 

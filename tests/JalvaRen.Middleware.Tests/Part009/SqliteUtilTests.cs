@@ -79,7 +79,7 @@ namespace JalvaRen.Middleware.Tests.Part009
             dt.Rows.Add("1");
             dt.Rows.Add("1");
 
-            SqliteHelper.Create(_path, dt, "ItemUnit").InitDB();
+            Assert.ThrowsAny<Exception>(() => SqliteHelper.Create(_path, dt, "ItemUnit").InitDB());
 
             Assert.Equal(0L, db.GetSingle("select count(*) from ItemUnit"));
         }
