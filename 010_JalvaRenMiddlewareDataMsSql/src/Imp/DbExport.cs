@@ -54,6 +54,8 @@ namespace JalvaRen.Middleware.Data.MsSql.Imp
             // The connection is not in a using block; CloseConnection ties its closing to disposal
             // of the returned reader.
             DbConnection connection = this.CreateDbConnection(dbConfig);
+            try
+            {
             using (DbCommand cmd = connection.CreateCommand())
             {
                 cmd.CommandType = commandType;
@@ -66,6 +68,12 @@ namespace JalvaRen.Middleware.Data.MsSql.Imp
                 // Disposing the command here leaves the open reader usable. The caller must
                 // dispose the reader, or the connection stays open.
                 return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
             }
         }
     }
