@@ -246,14 +246,14 @@ namespace JalvaRen.Middleware.Data.PDA
                                        SqlDbType=SqlDbType.Decimal,
                                        Size=255,
                                        ParameterName="@unit_factor",
-                                       Value=string.IsNullOrWhiteSpace(req.unit_factor)?"":req.unit_factor                                                                              
+                                       Value=string.IsNullOrWhiteSpace(req.unit_factor)?(object)DBNull.Value:req.unit_factor                                                                              
                                    },
                                     new DbPars
                                    {
                                        SqlDbType=SqlDbType.Decimal,
                                        Size=255,
                                        ParameterName="@source_price",
-                                       Value=string.IsNullOrWhiteSpace(req.sale_price)?"":req.sale_price                                                                              
+                                       Value=string.IsNullOrWhiteSpace(req.sale_price)?(object)DBNull.Value:req.sale_price                                                                              
                                    }
                    
                                };
