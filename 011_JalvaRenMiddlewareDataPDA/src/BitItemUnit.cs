@@ -152,7 +152,11 @@ namespace JalvaRen.Middleware.Data.PDA
   /// <returns></returns>
   public List<JalvaRen.Middleware.Model.PDA.BitItemUnit4> GetUnitFactorList(List<string> itemSubnoList)
   {
-      // Stays empty when the list is null or empty, which leaves the IN list below as "()".
+      if (itemSubnoList == null || itemSubnoList.Count == 0)
+      {
+          return new List<JalvaRen.Middleware.Model.PDA.BitItemUnit4>();
+      }
+      // Filled below with the generated parameter names for the IN list.
       var itemStr = "";
        List<string> strList=new List<string>();
        List<DbPars> parList = new List<DbPars>();
