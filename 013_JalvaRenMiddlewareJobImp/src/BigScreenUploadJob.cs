@@ -134,7 +134,14 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // The timer is paused while the actions run, so a run that takes longer than the
                 // interval cannot start again on top of itself.
-                workJobModel.Timer.Change(-1, 0);
+                lock (this)
+                {
+                    if (workJobModel.Timer == null)
+                    {
+                        return;
+                    }
+                    workJobModel.Timer.Change(-1, 0);
+                }
                 //本次任务使用的新的输出信息存放对象
                 jobUpdateDebugHelper.NewItemByFinish();
                 jobUpdateDebugHelper.SetBeginDate();
@@ -149,7 +156,13 @@ namespace JalvaRen.Middleware.Job.Imp
 
                 // The timer is re-armed as one-shot, so the next run starts one full interval
                 // after this one finishes, not on a fixed clock.
-                workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                lock (this)
+                {
+                    if (workJobModel.Timer != null)
+                    {
+                        workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                    }
+                }
             }
             LogWriter.Current.WriteText(AllowLogType.Debug, "YS大屏演示作业-TimerCallbackJob", "Job结束");
         }
