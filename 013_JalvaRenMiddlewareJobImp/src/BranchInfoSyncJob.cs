@@ -213,7 +213,8 @@ namespace JalvaRen.Middleware.Job.Imp
 
                     // A due time of 0 starts the first sync at once. The period given here is
                     // replaced inside the callback.
-                    _workJob.Timer = new Timer(TimerCallbackJob, _workJob, 0, _workJob.WorkInterval);
+                    _workJob.Timer = new Timer(TimerCallbackJob, _workJob, Timeout.Infinite, _workJob.WorkInterval);
+                    _workJob.Timer.Change(0, _workJob.WorkInterval);
                     _isStart = true;
                 }
                 else
@@ -289,7 +290,13 @@ namespace JalvaRen.Middleware.Job.Imp
                 // This re-arms the timer as one-shot (period 0), so the interval counts from the
                 // end of a run. For example, a 5-minute run with the default 7200000 ms means runs
                 // start about 2h05m apart.
-                model.Timer.Change(model.WorkInterval, 0);
+                lock (this)
+                {
+                    if (model.Timer != null)
+                    {
+                        model.Timer.Change(model.WorkInterval, 0);
+                    }
+                }
             }
             LogWriter.Current.WriteText(AllowLogType.Debug, "门店信息同步作业-TimerCallbackJob", "Job结束");
         }

@@ -136,5 +136,35 @@ namespace JalvaRen.Middleware.Tests.Part013
             Assert.True(starts[1] - starts[0] >= TimeSpan.FromMilliseconds(950), (starts[1] - starts[0]).ToString());
             Assert.True(starts[2] - starts[1] >= TimeSpan.FromMilliseconds(950), (starts[2] - starts[1]).ToString());
         }
+
+        [Fact]
+        public void Stop_DuringARun_EndsTheRunWithoutReArmingTheTimer()
+        {
+            var job = new BranchInfoSyncJob();
+            WorkJobModel work = WorkJob(job);
+            work.WorkInterval = 60000;
+            bool stopInRun = false;
+            var firstRun = new ManualResetEventSlim();
+            work.Acts.Add(o =>
+            {
+                if (stopInRun)
+                {
+                    job.Stop();
+                }
+                firstRun.Set();
+                return "";
+            });
+            job.Start();
+            Assert.True(firstRun.Wait(15000));
+            // the first run re-arms the timer for a minute
+            Thread.Sleep(200);
+
+            // a run as the timer calls it, while the service is stopped
+            stopInRun = true;
+            typeof(BranchInfoSyncJob).GetMethod("TimerCallbackJob", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(job, new object[] { work });
+
+            Assert.False(job.IsStart());
+            Assert.Null(work.Timer);
+        }
     }
 }
