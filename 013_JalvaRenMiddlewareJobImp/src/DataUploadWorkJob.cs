@@ -221,7 +221,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 // Change(WorkInterval, 0) calls below, so two runs of the same job never overlap.
                 // A period of 0 makes each restart one-shot. Every path below must reach one of
                 // those calls, or the job stays stopped until Stop and Start.
-                model.Timer.Change(-1, 0);
+                ChangeTimer(model, -1);
                 dataUploadDebugHelper.NewItemByFinish();
                 dataUploadDebugHelper.SetBeginDate();
                 // Acts run in list order on this thread pool thread, and their return values are
@@ -254,7 +254,7 @@ namespace JalvaRen.Middleware.Job.Imp
                         }
                         else if (string.IsNullOrEmpty(foodBillTimestamp) || Convert.ToInt32(foodBillTimestamp) < maxRowVersion)
                         {
-                            model.Timer.Change(model.WorkInterval, 0);
+                            ChangeTimer(model, model.WorkInterval);
                         }
                         else
                         {
@@ -274,7 +274,7 @@ namespace JalvaRen.Middleware.Job.Imp
                             }
                             else if (string.IsNullOrEmpty(foodBillTimestamp) || Convert.ToInt32(foodBillTimestamp) < _countRowVersion)
                             {
-                                model.Timer.Change(model.WorkInterval, 0);
+                                ChangeTimer(model, model.WorkInterval);
                             }
                             else
                             {
@@ -294,11 +294,11 @@ namespace JalvaRen.Middleware.Job.Imp
                                 if (curCount >= numConfig)
                                 {
                                     _countRowVersion = GetMaxRowVersion();
-                                    model.Timer.Change(model.WorkInterval, 0);
+                                    ChangeTimer(model, model.WorkInterval);
                                 }
                                 else
                                 {
-                                    model.Timer.Change(model.WorkInterval, 0);
+                                    ChangeTimer(model, model.WorkInterval);
                                 }
                             }
                         }
@@ -309,15 +309,30 @@ namespace JalvaRen.Middleware.Job.Imp
                         LogWriter.Current.WriteEx(AllowLogType.Error, "作业定时器", ex);
                         // Restart here as well, so an exception in the checks does not stop the
                         // job.
-                        model.Timer.Change(model.WorkInterval, 0);
+                        ChangeTimer(model, model.WorkInterval);
                     }
                 }
                 else
                 {
-                    model.Timer.Change(model.WorkInterval, 0);
+                    ChangeTimer(model, model.WorkInterval);
                 }
             }
             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-TimerCallbackJob", model.Name + "Job结束");
+        }
+
+        /// <summary>
+        /// Changes the job's timer under the same lock as Start and Stop, so it waits until Start
+        /// has assigned the timer and does nothing once Stop has released it.
+        /// </summary>
+        private void ChangeTimer(WorkJobModel model, int dueTime)
+        {
+            lock (this)
+            {
+                if (model.Timer != null)
+                {
+                    model.Timer.Change(dueTime, 0);
+                }
+            }
         }
 
         ////版 本:2017
