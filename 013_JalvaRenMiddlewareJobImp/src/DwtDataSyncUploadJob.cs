@@ -96,9 +96,9 @@ namespace JalvaRen.Middleware.Job.Imp
                             var cloudOrderAccounts = BusinessFactory.CreateBusinessBase().SelectCloudOrderAccountId(SystemSetConfigHelper.Current.SystemSetModel.Product.Code, partModel.ServerLinkStr);
                             if (cloudOrderAccounts != null && cloudOrderAccounts.Count > 0)
                             {
-                                // Every account is stamped with the top-level shop's client code
-                                // before it is sent, in both branches.
-                                cloudOrderAccounts.ForEach(n => n.CustId = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode));
+                                // Every account is stamped with its part's own client code
+                                // before it is sent.
+                                cloudOrderAccounts.ForEach(n => n.CustId = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetPartModel[custId].ShopInfo.ClientInfoSet.ClientCode));
                                 var rs = BusinessFactory.CreateBusinessBoss().SetBindingAccountInfo(cloudOrderAccounts);
                                 LogWriter.Current.WriteObject(AllowLogType.Debug, "同步店务通数据", rs);
                             }
