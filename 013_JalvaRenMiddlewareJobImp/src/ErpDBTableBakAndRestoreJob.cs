@@ -116,11 +116,18 @@ namespace JalvaRen.Middleware.Job.Imp
             // Interval is a "HH:mm:ss" start time; the ordinal string compare works because both
             // sides are zero-padded. The backup runs only when now is after it and at most 30
             // minutes past it, e.g. start 02:00:00 allows 02:00:01 to 02:30:00.
-            if (string.Compare(interval, DateTime.Now.ToString("HH:mm:ss"), true) >= 0)
+            DateTime nowTime = DateTime.Now;
+            string now = nowTime.ToString("HH:mm:ss");
+            string past = nowTime.AddMinutes(-30).ToString("HH:mm:ss");
+            bool afterStart = string.Compare(interval, now, true) < 0;
+            bool withinWindow = string.Compare(interval, past, true) >= 0;
+            if (string.Compare(past, now, true) <= 0 ? !(afterStart && withinWindow) : !(afterStart || withinWindow))
             {
                 return;
             }
-            if (string.Compare(interval, DateTime.Now.AddMinutes(-30).ToString("HH:mm:ss"), true) < 0)
+            // A window that began before midnight belongs to the previous day.
+            string runDate = (afterStart ? nowTime : nowTime.AddDays(-1)).ToString("yyyy-MM-dd");
+            if (lastBackUpDate == runDate)
             {
                 return;
             }
@@ -209,20 +216,24 @@ namespace JalvaRen.Middleware.Job.Imp
                         if (resultCount >= _pageSize && primaryKeyDs != null && primaryKeyDs.Tables != null)
                         {
                             primaryKeyWhereStr = string.Empty;
+                            string keyEqualStr = string.Empty;
                             string[] maxPrimaryKeyValueArray = maxPrimaryKeyValue.Split('\t');
                             foreach (System.Data.DataRow row in primaryKeyDs.Tables[0].Rows)
                             {
                                 if (Convert.ToInt32(row["keyno"]) > 0)
                                 {
                                     // Quotes are doubled so key values containing ' stay inside
-                                    // the SQL literal.
-                                    primaryKeyWhereStr += row["name"]?.ToString() + ">'" + maxPrimaryKeyValueArray[Convert.ToInt32(row["colorder"]) - 1].Replace("'", "''") + "' and ";
+                                    // the SQL literal. The rows after the last key read
+                                    // "k1>v1 or k1=v1 and k2>v2 ...", as and binds before or.
+                                    string keyValue = maxPrimaryKeyValueArray[Convert.ToInt32(row["colorder"]) - 1].Replace("'", "''");
+                                    primaryKeyWhereStr += keyEqualStr + row["name"]?.ToString() + ">'" + keyValue + "' or ";
+                                    keyEqualStr += row["name"]?.ToString() + "='" + keyValue + "' and ";
                                 }
                             }
                             if (!string.IsNullOrWhiteSpace(primaryKeyWhereStr))
                             {
-                                // Strips the trailing " and " left by the loop.
-                                primaryKeyWhereStr = " where " + primaryKeyWhereStr.TrimEnd().TrimEnd('d').TrimEnd('n').TrimEnd('a');
+                                // Strips the trailing " or " left by the loop.
+                                primaryKeyWhereStr = " where " + primaryKeyWhereStr.TrimEnd().TrimEnd('r').TrimEnd('o');
                             }
                             else
                             {
@@ -242,7 +253,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 }
             }
             // Marked done even if some tables failed, so failures are not retried the same day.
-            lastBackUpDate = DateTime.Now.ToString("yyyy-MM-dd");
+            lastBackUpDate = runDate;
             _isBacking = false;
         }
 
@@ -279,8 +290,8 @@ namespace JalvaRen.Middleware.Job.Imp
         /// </summary>
         public void ErpDBTableDownload()
         {
-            // Set before the checks so a timer tick cannot start a backup meanwhile; the early
-            // returns on a running backup leave it true.
+            // Set before the checks so a timer tick cannot start a backup meanwhile; every early
+            // return clears it again.
             _isRestoring = true;
             var configs = ErpDBTableBakAndRestoreConfigJson.CreateInstrance();
             if (configs == null)
@@ -297,6 +308,7 @@ namespace JalvaRen.Middleware.Job.Imp
             if (_isBacking)
             {
                 Form?.NoticeForm("异常状态：数据正在备份");
+                _isRestoring = false;
                 return;
             }
 
@@ -304,12 +316,14 @@ namespace JalvaRen.Middleware.Job.Imp
             if (!res.Item1)
             {
                 Form?.NoticeForm("数据下载异常");
+                _isRestoring = false;
                 return;
             }
             var _data = JsonHelper.JsonConvertDeserialize<ReturnModel<List<appdbdbfile>>>(res.Item2);
             if (!_data.Success || _data.Data == null || _data.Data.Count <= 0)
             {
                 Form?.NoticeForm("未找到本月最后一次的备份文件");
+                _isRestoring = false;
                 return;
             }
             var config = configs.Where(x => x.ProductCode.Contains("," + _productCode + ",")).FirstOrDefault();
@@ -317,13 +331,13 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 try
                 {
-                    // Names end in "_N.zip"; cutting 6 characters maps "Orders_0.zip" back to
-                    // "Orders", so this match only holds for single-digit page numbers.
+                    // Names end in "_N.zip"; cutting at the last '_' maps "Orders_0.zip" back to
+                    // "Orders", for any page number.
                     if (string.IsNullOrWhiteSpace(row?.FileName) || row.FileName.Length < 6)
                     {
                         continue;
                     }
-                    var dbtable = config.Tables.Where(x => string.Compare(row.FileName.Substring(0, row.FileName.Length - 6), x, true) == 0).FirstOrDefault();
+                    var dbtable = config.Tables.Where(x => string.Compare(row.FileName.Substring(0, Math.Max(0, row.FileName.LastIndexOf('_'))), x, true) == 0).FirstOrDefault();
                     if (string.IsNullOrWhiteSpace(dbtable))
                     {
                         continue;
@@ -372,6 +386,7 @@ namespace JalvaRen.Middleware.Job.Imp
             if (_isBacking)
             {
                 Form?.NoticeForm("异常状态：数据正在备份");
+                _isRestoring = false;
                 return;
             }
 

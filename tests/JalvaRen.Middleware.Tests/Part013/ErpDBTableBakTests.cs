@@ -74,6 +74,24 @@ namespace JalvaRen.Middleware.Tests.Part013
             }
         }
 
+        /// <summary>A table keyed on two columns, a then b.</summary>
+        private class TwoKeyRowsHelper : RowsHelper
+        {
+            public override DataSet GetTablePrimaryColumnsWithIdentity(string table)
+            {
+                var t = new DataTable();
+                t.Columns.Add("colorder", typeof(int));
+                t.Columns.Add("name");
+                t.Columns.Add("IsIdentity", typeof(int));
+                t.Columns.Add("keyno", typeof(int));
+                t.Rows.Add(1, "a", 0, 1);
+                t.Rows.Add(2, "b", 0, 2);
+                var ds = new DataSet();
+                ds.Tables.Add(t);
+                return ds;
+            }
+        }
+
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t013_" + Guid.NewGuid().ToString("N"));
         private readonly FileUploadServiceStub _files = new FileUploadServiceStub();
 
@@ -155,6 +173,39 @@ namespace JalvaRen.Middleware.Tests.Part013
             using (var reader = new StreamReader(zip.Entries.Single().Open(), Encoding.GetEncoding("gb2312")))
             {
                 Assert.Equal("id\tname\n3\tnull\n4\td\n", reader.ReadToEnd().Replace("\r\n", "\n"));
+            }
+        }
+
+        [Fact]
+        public void DailyBackup_OfATwoColumnKey_PagesOnAfterTheLastRowsWholeKey()
+        {
+            Directory.CreateDirectory(_dir);
+            var helper = new TwoKeyRowsHelper { Conn = "data source=" + Path.Combine(_dir, "shop.db") };
+            using (var con = new SQLiteConnection(helper.Conn))
+            {
+                con.Open();
+                new SQLiteCommand("create table t013_k(a integer, b integer, name text, primary key(a, b));" +
+                    "insert into t013_k values(1,1,'a');insert into t013_k values(1,2,'b');insert into t013_k values(1,3,'c');insert into t013_k values(2,1,'d');", con).ExecuteNonQuery();
+            }
+            ConfigCache.SetValue(null, new List<ErpDBTableBakAndRestoreConfigJson> { new ErpDBTableBakAndRestoreConfigJson { ProductCode = ",p013,", Tables = new[] { "t013_k" } } });
+            InstanceField.SetValue(null, null);
+            Config.ToInitiateMultipartUpload = _files.Host + "/api/FileTrans/FileUploadAliyun/InitiateMultipartUpload";
+            Config.ToUploadParts = _files.Host + "/api/FileTrans/FileUploadAliyun/UploadParts";
+            Config.ToCompleteUploadPart = _files.Host + "/api/FileTrans/FileUploadAliyun/CompleteUploadPart";
+            ErpDBTableBakAndRestoreJob.DBHelperCreator = conn => helper;
+            var job = ErpDBTableBakAndRestoreJob.GetInstance("Data Source=127.0.0.1,1;Connect Timeout=1", 13, "B13", "p013");
+            typeof(ErpDBTableBakAndRestoreJob).GetField("_pageSize", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(job, 2);
+
+            using (new JobTimeCloud("[{\"JobType\":\"ErpDBTableBakAndRestoreJob\",\"Interval\":\"" + DateTime.Now.AddMinutes(-1).ToString("HH:mm:ss") + "\"}]"))
+            {
+                // what a timer tick runs
+                typeof(ErpDBTableBakAndRestoreJob).GetMethod("ErpDBTableBak", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(job, null);
+            }
+
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DBBack", "t013_k_1.zip")))
+            using (var reader = new StreamReader(zip.Entries.Single().Open(), Encoding.GetEncoding("gb2312")))
+            {
+                Assert.Equal("a\tb\tname\n1\t3\tc\n2\t1\td\n", reader.ReadToEnd().Replace("\r\n", "\n"));
             }
         }
     }
