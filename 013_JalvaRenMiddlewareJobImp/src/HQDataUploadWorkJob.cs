@@ -332,7 +332,7 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // A due time of -1 suspends the timer so the callback cannot start again while
                 // this run is still uploading.
-                model.Timer.Change(-1, 0);
+                ChangeTimer(model, -1);
                 // Starts a new statistics record for this run. After the acts finish, the record
                 // is written to the Info log and then cleared.
                 debugHelper.NewItemByFinish();
@@ -367,7 +367,7 @@ namespace JalvaRen.Middleware.Job.Imp
                         {
                             // The timestamp has not reached the saved row version yet, so the
                             // group is simply rescheduled.
-                            model.Timer.Change(model.WorkInterval, 0);
+                            ChangeTimer(model, model.WorkInterval);
                         }
                         else
                         {
@@ -387,7 +387,7 @@ namespace JalvaRen.Middleware.Job.Imp
                             }
                             else if (string.IsNullOrEmpty(foodBillTimestamp) || Convert.ToInt32(foodBillTimestamp) < _countRowVersion)
                             {
-                                model.Timer.Change(model.WorkInterval, 0);
+                                ChangeTimer(model, model.WorkInterval);
                             }
                             else
                             {
@@ -408,11 +408,11 @@ namespace JalvaRen.Middleware.Job.Imp
                                 if (curNum >= curCount)
                                 {
                                     _countRowVersion = GetMaxRowVersion();
-                                    model.Timer.Change(model.WorkInterval, 0);
+                                    ChangeTimer(model, model.WorkInterval);
                                 }
                                 else
                                 {
-                                    model.Timer.Change(model.WorkInterval, 0);
+                                    ChangeTimer(model, model.WorkInterval);
                                 }
                             }
                         }
@@ -423,15 +423,26 @@ namespace JalvaRen.Middleware.Job.Imp
                         LogWriter.Current.WriteEx(AllowLogType.Error, "作业定时器", ex);
                         // Reschedule even after an exception, so one failed check does not stop
                         // the "bill" group.
-                        model.Timer.Change(model.WorkInterval, 0);
+                        ChangeTimer(model, model.WorkInterval);
                     }
                 }
                 else
                 {
-                    model.Timer.Change(model.WorkInterval, 0);
+                    ChangeTimer(model, model.WorkInterval);
                 }
             }
             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-TimerCallbackJob", model.Name + "Job结束");
+        }
+
+        private void ChangeTimer(WorkJobModel model, int dueTime)
+        {
+            lock (_locker)
+            {
+                if (model.Timer != null)
+                {
+                    model.Timer.Change(dueTime, 0);
+                }
+            }
         }
 
         /// <summary>
@@ -641,6 +652,7 @@ namespace JalvaRen.Middleware.Job.Imp
                         // A missing note or a missing timestamp becomes "". The transport call
                         // then receives an empty TimeStamp.
                         branchTimeStamp = branchSyncResult.data == null || branchSyncResult.data.Timestamp == null ? string.Empty : branchSyncResult.data.Timestamp.Trim();
+                        timeStamp = branchTimeStamp;
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-DataUploadByBill", string.Format("档点信息时间戳timeStamp:{0}", branchTimeStamp));
 
                         string maxTimeStamp = null;
