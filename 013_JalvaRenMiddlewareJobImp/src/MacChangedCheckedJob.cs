@@ -86,7 +86,8 @@ namespace JalvaRen.Middleware.Job.Imp
                             // A due time of 0 runs the first check immediately. The callback then
                             // takes over scheduling, so this period only applies until the first
                             // callback runs.
-                            v.Timer = new Timer(this.TimerCallbackJob, v, 0, v.WorkInterval);
+                            v.Timer = new Timer(this.TimerCallbackJob, v, Timeout.Infinite, v.WorkInterval);
+                            v.Timer.Change(0, v.WorkInterval);
                         }
                         _isStart = true;
                     }
@@ -265,9 +266,15 @@ namespace JalvaRen.Middleware.Job.Imp
                 }
 
                 // Re-arms as a one-shot with period 0, so the next run is measured from the end of
-                // this one. If Stop disposed and nulled the timer during the run, this line uses
-                // the local reference, and Change on a disposed timer throws.
-                workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                // this one. If Stop disposed and nulled the timer during the run, the re-arm is
+                // skipped.
+                lock (this)
+                {
+                    if (workJobModel.Timer != null)
+                    {
+                        workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                    }
+                }
             }
 
             LogWriter.Current.WriteText(AllowLogType.Debug, "MAC地址检测作业-TimerCallbackJob", "Job结束");
