@@ -78,7 +78,8 @@ namespace JalvaRen.Middleware.Job.Imp
 
                         // A due time of 0 runs the cleanup as soon as the job starts. The callback
                         // replaces the period with one-shot re-arming.
-                        v.Timer = new Timer(this.TimerCallbackJob, v, 0, v.WorkInterval);
+                        v.Timer = new Timer(this.TimerCallbackJob, v, Timeout.Infinite, v.WorkInterval);
+                        v.Timer.Change(0, v.WorkInterval);
                     }
                     _isStart = true;
                 }
@@ -149,7 +150,13 @@ namespace JalvaRen.Middleware.Job.Imp
             if (workJobModel != null)
             {
                 // Pauses the timer during the run so runs cannot overlap.
-                workJobModel.Timer.Change(Timeout.Infinite, 0);
+                lock (this)
+                {
+                    if (workJobModel.Timer != null)
+                    {
+                        workJobModel.Timer.Change(Timeout.Infinite, 0);
+                    }
+                }
 
                 foreach (var job in workJobModel.Acts)
                 {
@@ -158,7 +165,13 @@ namespace JalvaRen.Middleware.Job.Imp
 
                 // Schedules the next run one full interval after this run finishes, not after it
                 // started.
-                workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                lock (this)
+                {
+                    if (workJobModel.Timer != null)
+                    {
+                        workJobModel.Timer.Change(workJobModel.WorkInterval, 0);
+                    }
+                }
             }
 
             LogWriter.Current.WriteText(AllowLogType.Debug, "PDA临时表清除作业-TimerCallbackJob", "Job结束");
