@@ -84,11 +84,13 @@ namespace JalvaRen.Middleware.Job.Imp
                         j.Tag = debugItem;
 
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-Start", string.Format("定时器准备启动:Interval={0}",j.WorkInterval));
-                        // Due time 0 makes the first run start right away on a thread-pool thread.
+                        // The timer is created idle and then given due time 0, so the first run
+                        // starts right away on a thread-pool thread.
                         // The period passed here is replaced by Change(-1, 0) as soon as the
                         // callback runs, so WorkInterval ends up as the gap between the end of one
                         // run and the start of the next, not a fixed rate.
-                        j.Timer = new Timer(TimerCallbackJob, j, 0, j.WorkInterval);
+                        j.Timer = new Timer(TimerCallbackJob, j, Timeout.Infinite, j.WorkInterval);
+                        j.Timer.Change(0, j.WorkInterval);
                     }
                     _isStart = true;
                 }
@@ -209,7 +211,11 @@ namespace JalvaRen.Middleware.Job.Imp
                 debugHelper.Clear();
 
                 //重新启动定时器
-                job.Timer.Change(job.WorkInterval, 0);
+                lock (this)
+                {
+                    if (job.Timer != null)
+                        job.Timer.Change(job.WorkInterval, 0);
+                }
             }
 
             LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-TimerCallbackJob", job.Name + "Job结束");
