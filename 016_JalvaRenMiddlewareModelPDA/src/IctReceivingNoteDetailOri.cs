@@ -80,7 +80,7 @@ namespace JalvaRen.Middleware.Model.PDA
             }
             // Convert.ToDateTime returns DateTime.MinValue for null, which the getter turns back
             // into an empty string; unparsable text throws FormatException.
-            set { _product_date = Convert.ToDateTime(value); }
+            set { _product_date = string.IsNullOrEmpty(value) ? DateTime.MinValue : Convert.ToDateTime(value); }
         }
 
         /// <summary>
