@@ -48,9 +48,9 @@ namespace JalvaRen.Middleware.Model.PDA
                 else
                 { return val; }
             }
-            // A null value becomes DateTime.MinValue; text that cannot be parsed throws
+            // A null or empty value becomes DateTime.MinValue; text that cannot be parsed throws
             // FormatException.
-            set { _oper_date = Convert.ToDateTime(value); }
+            set { _oper_date = string.IsNullOrEmpty(value) ? DateTime.MinValue : Convert.ToDateTime(value); }
         }
         /// <summary>
         /// 经手人
