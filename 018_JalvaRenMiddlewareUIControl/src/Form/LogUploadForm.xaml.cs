@@ -115,8 +115,8 @@ namespace JalvaRen.Middleware.UI.Control.Form
                         help = AbsLogUploadHelper.CreateLogUploadHelper(LogUpoladType.Normal, this);
                     }
                     help.LogTime = SelectDate;
-                    // int.Parse throws on a non-numeric client code; the catch below only logs it,
-                    // so the window stays open with no message.
+                    // int.Parse throws on a non-numeric client code; the catch below logs it and
+                    // shows the error to the user.
                     help.CustId = int.Parse(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode);
                     help.BranchNo = SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ShopInfoSet.ShopCode;
                     help.FileName = SelectDate.ToString("yyyy-MM-dd") + ".zip";
@@ -128,8 +128,9 @@ namespace JalvaRen.Middleware.UI.Control.Form
                 }
                 catch (Exception ex)
                 {
-                    // Failures are written to the log only; nothing is shown to the user.
+                    // Failures are written to the log and shown to the user.
                     LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:AbsLogUploadHelper", ex.Message + ex.StackTrace);
+                    ShowResult(ex.Message);
                 }
             })
             {
