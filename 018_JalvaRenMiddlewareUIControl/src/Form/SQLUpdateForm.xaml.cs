@@ -36,6 +36,7 @@ namespace JalvaRen.Middleware.UI.Control.Form
         /// </summary>
         public void BeginUpdateSql(int cmdId)
         {
+            bool updated = false;
             try
             {
                 ProcHelper = UpdateProcessDetail.Create();
@@ -80,6 +81,7 @@ namespace JalvaRen.Middleware.UI.Control.Form
 
                 SetProgressBar(0.8);
                 SetMsgText("结束替换更新文件...");
+                updated = true;
             }
             catch (Exception ex)
             {
@@ -104,28 +106,38 @@ namespace JalvaRen.Middleware.UI.Control.Form
                 //执行成功后做相应的清理操作
                 try
                 {
-                    SetMsgText("开始删除备份文件...");
-                    //删除备份文件
-                    ProcHelper.DeleteBackupSourceFile(ProcHelper.BakSQLDir);
-                    SetProgressBar(0.9);
-                    SetMsgText("结束删除备份文件...");
-                    //修改数据表状态
-                    if (cmdId != 0)
+                    if (updated)
                     {
-                        ProcHelper.UpdateTcpStatus(cmdId);
-                    }
-                    //更新脚本
-                    SetMsgText("开始执行脚本...");
-                    BusinessFactory.CreateBusinessScript().DataUploadScript();
-                    SetMsgText("结束执行脚本...");
+                        SetMsgText("开始删除备份文件...");
+                        //删除备份文件
+                        ProcHelper.DeleteBackupSourceFile(ProcHelper.BakSQLDir);
+                        SetProgressBar(0.9);
+                        SetMsgText("结束删除备份文件...");
+                        //修改数据表状态
+                        if (cmdId != 0)
+                        {
+                            ProcHelper.UpdateTcpStatus(cmdId);
+                        }
+                        //更新脚本
+                        SetMsgText("开始执行脚本...");
+                        BusinessFactory.CreateBusinessScript().DataUploadScript();
+                        SetMsgText("结束执行脚本...");
 
-                    SetProgressBar(1);
-                    SetMsgText("脚本更新成功!");
-                    SuccessEvent();
+                        SetProgressBar(1);
+                        SetMsgText("脚本更新成功!");
+                        SuccessEvent();
+                    }
+                    else
+                    {
+                        SetMsgText("脚本更新失败!");
+                        SuccessEvent();
+                    }
                 }
                 catch (Exception ex)
                 {
                     LogWriter.Current.WriteText(AllowLogType.Debug, "CheckUpdateInfo-Start", ex.Message + "," + ex.StackTrace);
+                    this.Dispatcher.Invoke(new Action(() => MessageBox.Show("脚本更新失败!")));
+                    SuccessEvent();
                 }
             }
         }
@@ -232,7 +244,14 @@ namespace JalvaRen.Middleware.UI.Control.Form
         {
             new Thread(() =>
             {
-                BeginUpdateSql(0);
+                try
+                {
+                    BeginUpdateSql(0);
+                }
+                catch (Exception)
+                {
+                    //异常已在 BeginUpdateSql 中记录
+                }
             })
             { IsBackground = true }.Start();
         }
