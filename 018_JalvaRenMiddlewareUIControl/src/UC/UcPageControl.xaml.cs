@@ -339,11 +339,11 @@ namespace JalvaRen.Middleware.UI.Control.UC
         public static int? CalPageNumByCount(int count, int? pageNum)
         {
             int? all_page = null;
-            if (pageNum != null)
+            if (pageNum != null && pageNum != 0)
             {
                 // This is ceiling division: 95 records at 10 per page gives 9 full pages plus 1
-                // partial page, so 10 pages. Exactly 90 records gives 9 pages. A null page size
-                // returns null rather than a count.
+                // partial page, so 10 pages. Exactly 90 records gives 9 pages. A null or zero page
+                // size returns null rather than a count.
                 all_page = count / (int)pageNum + (count % (int)pageNum == 0 ? 0 : 1);
             }
             return all_page;
