@@ -84,9 +84,10 @@ namespace JalvaRen.Middleware.UI.Control.UC
                 {
                     cr.AllPageSize = 3;
                 }
-                // Any new page count restarts at page 0. When this changes the value, the
-                // CurPageNum callback re-evaluates the middle button.
+                // Any new page count restarts at page 0. The CurPageNum callback then
+                // re-evaluates the middle button, even when the page was already 0.
                 cr.CurPageNum = 0;
+                CurPageNumPropertyChangedCallback(cr, e);
             }
         }
 
