@@ -380,10 +380,10 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 else if (this.DataBaseSetViewModel == null && iBaseView.ViewModel is DataBaseSetViewModel)
                 {
                     this.DataBaseSetViewModel = iBaseView.ViewModel as DataBaseSetViewModel;
-                    // Assumes a product was already chosen. When the database page is opened
-                    // before that, SelectedItem is null here.
-                    ProductCode = this.ChooseProductViewModel.SelectedItem.Code;
-                    ProductCodeExt = this.ChooseProductViewModel.SelectedItem.CodeExt;
+                    // When the database page is opened before a product is chosen, the product
+                    // codes are left null here.
+                    ProductCode = this.ChooseProductViewModel?.SelectedItem?.Code;
+                    ProductCodeExt = this.ChooseProductViewModel?.SelectedItem?.CodeExt;
 
                 }
                 else if (iBaseView.ViewModel is ShopInfoConfigViewModel)
@@ -536,7 +536,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
         {
             // Product code "15" takes the partial path, where a database view model is built if
             // missing and par may carry the form. Every other product uses the normal save.
-            if (this.ChooseProductViewModel.SelectedItem.Code == "15")
+            if (this.ChooseProductViewModel?.SelectedItem?.Code == "15")
             {
                 if (this.DataBaseSetViewModel == null)
                 {
