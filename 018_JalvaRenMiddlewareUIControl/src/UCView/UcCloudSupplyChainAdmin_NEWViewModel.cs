@@ -522,10 +522,9 @@ namespace JalvaRen.Middleware.UI.Control.UCView
 
                     Application.Current.Dispatcher.Invoke((Action)(delegate
                     {
-                        // Empty numbers, and any number containing "00", are treated as having no
-                        // distributor. OnLoad uses the exact value "00" for the same state. Note
-                        // that Contains also matches longer numbers such as "1003".
-                        if (string.IsNullOrWhiteSpace(OrganNo) || OrganNo.Contains("00"))
+                        // Empty numbers, and the exact value "00", are treated as having no
+                        // distributor. OnLoad uses the exact value "00" for the same state.
+                        if (string.IsNullOrWhiteSpace(OrganNo) || OrganNo == "00")
                         {
                             BingOrang bingOrang = new BingOrang(_waitCircle, Convert.ToInt32(OprCustId));
                             // When the dialog confirms, OnLoad runs again and reloads the grant
