@@ -74,9 +74,8 @@ namespace JalvaRen.Middleware.UI.Control.UCView
         /// <param name="selectedItemModel"></param>
         private void OnSelectedItemChanged(MenuListBoxItemModel selectedItemModel)
         {
-            // Assigning null to SelectedItemModel throws here, because Content is read without a
-            // null check.
-            ItemContent = selectedItemModel.Content;
+            // Assigning null to SelectedItemModel clears ItemContent.
+            ItemContent = selectedItemModel == null ? null : selectedItemModel.Content;
         }
         #endregion
 
