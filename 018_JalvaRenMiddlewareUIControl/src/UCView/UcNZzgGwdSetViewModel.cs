@@ -481,13 +481,14 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     {
                         Business.PDA.Remote.ZzgConfigInfoRemote _iZzgConfigInfoRemote = new Business.PDA.Remote.ZzgConfigInfoRemote();
 
-                        // Unlike the full reload, this query sends no CustId or BranchNo. Rows
-                        // built here carry no Id and no DeleteItemCommand, so deleting them does
-                        // nothing.
+                        // Like the full reload, this query is limited to the current customer and
+                        // branch, and rows carry their Id and a DeleteItemCommand.
                         Model.PDA.BagsiteminfoResponse res = _iZzgConfigInfoRemote.QueryBagsiteminfoByDb(null, new Model.PDA.QueryBagsiteminfoRequest()
                         {
                             PageNum = model.CurPageNum,
-                            PageSize = model.PageNum
+                            PageSize = model.PageNum,
+                            CustId = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode),
+                            BranchNo = SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ShopInfoSet.ShopCode
                         });
                         System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
@@ -495,9 +496,14 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             {
                                 BagsiteminfoList.Add(new BagsiteminfoUiData()
                                 {
+                                    Id=item.Id,
                                     ItemName=item.ItemName,
                                     ItemPrice=item.Price,
-                                    ItemSubNo=item.ItemSubNo
+                                    ItemSubNo=item.ItemSubNo,
+                                    ItemNo=item.ItemNo,
+                                    ItemSize=item.ItemSize,
+                                    UnitNo=item.UnitNo,
+                                    DeleteItemCommand=new SimpleCommand(OnDeleteItemCommand)
                                 });
                             }
                         }));
