@@ -112,7 +112,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                 SectorList.Add(new SectorUiItem() { Name = i.ToString(), Value = i.ToString() });
             }
 
-            // QueryData uses the wait circle, so constructing with the default null throws.
+            // QueryData uses the wait circle when one is given, and loads directly otherwise.
             QueryData();
         }
 
@@ -180,7 +180,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             ClientPass = null;
             SectorSelectedItem = null;
 
-            _iWaitCircle.BeginExecute(() =>
+            Action load = () =>
             {
                 try
                 {
@@ -222,7 +222,12 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     LogWriter.Current.WriteEx(AllowLogType.Error, "查询数据异常!", ex);
                 }
 
-            });
+            };
+
+            if (_iWaitCircle == null)
+                load();
+            else
+                _iWaitCircle.BeginExecute(() => load());
         }
 
         #endregion
