@@ -437,16 +437,23 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         ZzgConfigInfoRemote remote = new ZzgConfigInfoRemote();
                         KmmResult<BagsiteminfoResponse> r = remote.QueryBagsiteminfoFromYunShang(new QueryBagsiteminfoRequest {
                             PageNum = data.CurPageNum,
-                            PageSize = data.PageNum
+                            PageSize = data.PageNum,
+                            CustId = Convert.ToInt32(SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ClientInfoSet.ClientCode),
+                            BranchNo = SystemSetConfigHelper.Current.SystemSetModel.ShopInfo.ShopInfoSet.ShopCode
                         });
                         Application.Current.Dispatcher.Invoke(new Action(delegate
                         {
                             foreach (bagsiteminfo item in r.data.BagsiteminfoList)
                             {
                                 this.BagsiteminfoList.Add(new BagsiteminfoUiData { 
+                                    Id = item.Id,
                                     ItemName = item.ItemName,
                                     ItemPrice = item.Price,
-                                    ItemSubNo = item.ItemSubNo
+                                    ItemSubNo = item.ItemSubNo,
+                                    ItemNo = item.ItemNo,
+                                    ItemSize = item.ItemSize,
+                                    UnitNo = item.UnitNo,
+                                    DeleteItemCommand = new SimpleCommand(new Action<object>(this.OnDeleteItemCommand))
                                 });
                             }
                         }), new object[0]);
