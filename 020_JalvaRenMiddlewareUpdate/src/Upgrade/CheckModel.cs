@@ -36,7 +36,7 @@ namespace JalvaRen.Middleware.Update.Upgrade
             var version = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"Xml\Version.xml");
             if (File.Exists(version))
             {
-                using (FileStream fileStream = File.Open(version, FileMode.Open))
+                using (FileStream fileStream = File.Open(version, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var obj = SerializerHelper.XmlDeserializer<CheckModel>(fileStream);
                     result.VersionCode = obj.VersionCode;
@@ -53,7 +53,7 @@ namespace JalvaRen.Middleware.Update.Upgrade
                     var mulFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"GroupSerialNo.dat");
                     if (File.Exists(mulFilePath))
                     {
-                        using (FileStream stream = new FileStream(mulFilePath, FileMode.Open))
+                        using (FileStream stream = new FileStream(mulFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             using (StreamReader reader = new StreamReader(stream))
                             {
