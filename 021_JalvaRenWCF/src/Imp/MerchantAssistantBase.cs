@@ -21,6 +21,7 @@ namespace JalvaRen.WCF.Imp
     {
         private static DateTime LastClearDate = DateTime.Now.AddHours(6);
         private static List<Tuple<string, DateTime>> ValidatedAccessTokens = new List<Tuple<string, DateTime>>();
+        private static readonly object ValidatedAccessTokensLock = new object();
         /// <summary>
         /// 店铺编码,如果当前店铺是线上店铺
         /// </summary>
@@ -85,12 +86,16 @@ namespace JalvaRen.WCF.Imp
         /// <returns></returns>
         protected ReturnModel<object> ValidateAccessToken(string accessToken)
         {
-            if (LastClearDate < DateTime.Now)
+            Tuple<string, DateTime> validated;
+            lock (ValidatedAccessTokensLock)
             {
-                ValidatedAccessTokens.Clear();
-                LastClearDate = DateTime.Now.AddHours(6);
+                if (LastClearDate < DateTime.Now)
+                {
+                    ValidatedAccessTokens.Clear();
+                    LastClearDate = DateTime.Now.AddHours(6);
+                }
+                validated = ValidatedAccessTokens.Where(x => x.Item1 == accessToken).FirstOrDefault();
             }
-            var validated = ValidatedAccessTokens.Where(x => x.Item1 == accessToken).FirstOrDefault();
             if (validated != null)
             {
                 if (validated.Item2 > DateTime.Now)
@@ -109,8 +114,11 @@ namespace JalvaRen.WCF.Imp
             if (result.StatusNo == ((int)ResultCode.Success).ToString() || result.StatusNo == ((int)ResultCode.StoreMemberIsOut).ToString())
             {
                 result.Success = true;
-                ValidatedAccessTokens.Remove(validated);
-                ValidatedAccessTokens.Add(new Tuple<string, DateTime>(accessToken, DateTime.Now.AddHours(2)));
+                lock (ValidatedAccessTokensLock)
+                {
+                    ValidatedAccessTokens.Remove(validated);
+                    ValidatedAccessTokens.Add(new Tuple<string, DateTime>(accessToken, DateTime.Now.AddHours(2)));
+                }
             }
             else
             {
