@@ -28,7 +28,7 @@ namespace LordaTec.BLL
                 if (sys != null && sys.Value == "1")
                 {
                     SysSetting sys2 = App_Code.BufferList.GetSysSettingById("Retail_Balance_Min");
-                    double VipBalance = BaseUtil.VarToStr(sys2.Value) == "" ? 0 : Convert.ToDouble(sys2.Value);
+                    double VipBalance = sys2 == null || BaseUtil.VarToStr(sys2.Value) == "" ? 0 : Convert.ToDouble(sys2.Value);
                     // The contract price is dropped only when the setting is "1" and the balance
                     // is strictly below the minimum. An empty minimum counts as 0.
                     if (VipBalance > mainVip.Balance)
@@ -395,7 +395,7 @@ namespace LordaTec.BLL
                 // With the member discount flag set, PreferentialType "1" multiplies the promotion
                 // price by the member discount but never goes below MinRetailPrice. For example,
                 // price 10, discount 0.8 and minimum 9 gives 9.
-                if (mainVip != null && itemObj != null && VipDiscountFlag == "1")
+                if (mainVip != null && mainVip.VipClsMode != null && itemObj != null && VipDiscountFlag == "1")
                 {
                     if (mainVip.VipClsMode.PreferentialType == "1")
                     {
@@ -414,9 +414,9 @@ namespace LordaTec.BLL
                     }
                     else
                     {
-                        // Other preferential types replace the price with the passed sell price,
-                        // which is the contract price from the caller, times the row's discount.
-                        if (Convert.ToDouble(discount) > 0)
+                        // Other preferential types, when the caller passes a contract price, replace
+                        // the price with that contract price times the row's discount.
+                        if (Convert.ToDouble(discount) > 0 && itemSellPrice > 0)
                         {
                             itemPrice = itemSellPrice * Convert.ToDouble(discount);
                         }
@@ -525,7 +525,7 @@ namespace LordaTec.BLL
                     Ps_Price = itemObj.RetailPrice * Convert.ToDouble(discount);
                 }
 
-                if (mainVip != null && itemObj != null && VipDiscountFlag == "1")
+                if (mainVip != null && mainVip.VipClsMode != null && itemObj != null && VipDiscountFlag == "1")
                 {
                     if (mainVip.VipClsMode.PreferentialType == "1")
                     {
@@ -545,7 +545,7 @@ namespace LordaTec.BLL
                     }
                     else
                     {
-                        if (Convert.ToDouble(discount) > 0)
+                        if (Convert.ToDouble(discount) > 0 && itemSellPrice > 0)
                         {
                             Ps_Price = itemSellPrice * Convert.ToDouble(discount);
                         }
@@ -647,7 +647,7 @@ namespace LordaTec.BLL
 
                 string VipDiscountFlag = resLimt.First()["VipDiscountFlag"].ToString();
 
-                if (mainVip != null && itemObj != null && VipDiscountFlag == "1")
+                if (mainVip != null && mainVip.VipClsMode != null && itemObj != null && VipDiscountFlag == "1")
                 {
                     if (mainVip.VipClsMode.PreferentialType == "1")
                     {
@@ -668,7 +668,7 @@ namespace LordaTec.BLL
                     }
                     else
                     {
-                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0)
+                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0 && itemSellPrice > 0)
                         {
                             Plprice = itemSellPrice * Convert.ToDouble(resLimt.First()["Discount"].ToString());
                         }
@@ -758,7 +758,7 @@ namespace LordaTec.BLL
                 plprice = (itemObj.RetailPrice * (Convert.ToDouble(resLimt.First()["Discount"].ToString())));
 
                 string VipDiscountFlag = resLimt.First()["VipDiscountFlag"].ToString();
-                if (mainVip != null && itemObj != null && VipDiscountFlag == "1")
+                if (mainVip != null && mainVip.VipClsMode != null && itemObj != null && VipDiscountFlag == "1")
                 {
                     if (mainVip.VipClsMode.PreferentialType == "1")
                     {
@@ -777,7 +777,7 @@ namespace LordaTec.BLL
                     }
                     else
                     {
-                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0)
+                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0 && itemSellPrice > 0)
                         {
                             plprice = itemSellPrice * Convert.ToDouble(resLimt.First()["Discount"].ToString());
                         }
@@ -813,18 +813,18 @@ namespace LordaTec.BLL
             }
 
 
-            // Supplier codes use the same comma-anchored substring match, with the newest row and
+            // Supplier codes must match a comma-delimited code whole, with the newest row and
             // then the highest Id winning.
             List<DataRow> resLimt = BufferList.PromotionTable.AsEnumerable().Where(a => a["PromotionModel"].VarToStr() == "1" && a["PromotionFun"].VarToStr() == "51"
            && (a["PromotionFlag"].VarToStr() == "0" || (a["PromotionFlag"].VarToStr() == "1" && a["VipClsId"].VarToStr().Contains("," + VipClsId.VarToStr() + ",")) || (a["PromotionFlag"].VarToStr() == "2" && a["VipClsId"].VarToStr() == VipClsId.VarToStr()))
-           && ("," + itemObj.ItemSupId).Contains("," + a["E_ItemSupId"].VarToStr())).OrderByDescending(a => a["OperDate"]).ThenByDescending(a => a["Id"]).ToList();
+           && ("," + itemObj.ItemSupId + ",").Contains("," + a["E_ItemSupId"].VarToStr() + ",")).OrderByDescending(a => a["OperDate"]).ThenByDescending(a => a["Id"]).ToList();
 
             if (itemObj.ValuationFlag != "0")//VSS1481 计重类商品不匹配定时促销（有序，无序）
             {
                 List<DataRow> res_Date = BufferList.PromotionTable.AsEnumerable().Where(a => a["PromotionModel"].VarToStr() == "1" && a["PromotionFun"].VarToStr() == "52"
                 && (a["PromotionFlag"].VarToStr() == "0" || (a["PromotionFlag"].VarToStr() == "1" && a["VipClsId"].VarToStr().Contains("," + VipClsId.VarToStr() + ",")) || (a["PromotionFlag"].VarToStr() == "2" && a["VipClsId"].VarToStr() == VipClsId.VarToStr()))
                  && a["StartTime"].VarToStr().Replace(":", "").VarToInt() <= DateTime.Now.ToString("HHmm").VarToInt() && a["EndTime"].VarToStr().Replace(":", "").VarToInt() >= DateTime.Now.ToString("HHmm").VarToInt()
-                      && ("," + itemObj.ItemSupId).Contains("," + a["E_ItemSupId"].VarToStr())).OrderByDescending(a => a["OperDate"]).ThenByDescending(a => a["Id"]).ToList();
+                      && ("," + itemObj.ItemSupId + ",").Contains("," + a["E_ItemSupId"].VarToStr() + ",")).OrderByDescending(a => a["OperDate"]).ThenByDescending(a => a["Id"]).ToList();
                 if (res_Date.Count > 0)
                 {//有个定时
                     resLimt = res_Date;
@@ -865,7 +865,7 @@ namespace LordaTec.BLL
                 plprice = (itemObj.RetailPrice * (Convert.ToDouble(resLimt.First()["Discount"].ToString())));
 
                 string VipDiscountFlag = resLimt.First()["VipDiscountFlag"].ToString();
-                if (mainVip != null && itemObj != null && VipDiscountFlag == "1")
+                if (mainVip != null && mainVip.VipClsMode != null && itemObj != null && VipDiscountFlag == "1")
                 {
                     if (mainVip.VipClsMode.PreferentialType == "1")
                     {
@@ -884,7 +884,7 @@ namespace LordaTec.BLL
                     }
                     else
                     {
-                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0)
+                        if (Convert.ToDouble(resLimt.First()["Discount"].ToString()) > 0 && itemSellPrice > 0)
                         {
                             plprice = itemSellPrice * Convert.ToDouble(resLimt.First()["Discount"].ToString());
                         }

@@ -93,6 +93,19 @@ namespace JalvaRen.Middleware.Tests.Part022
         }
 
         [Fact]
+        public void MemberWithoutClass_KeepsTheSpecialPriceWithMemberDiscountFlag()
+        {
+            DataTable dt = NewTable();
+            Add(dt, "PC1", "1", "2", price: "8");
+            dt.Rows[0]["VipDiscountFlag"] = "1";
+            BufferList.SysSettingDt = new List<SysSetting> {
+                new SysSetting { Id = "Retail_Balance_NoDiscount", Value = "1" }, new SysSetting { Id = "Retail_Balance_Min", Value = "100" } };
+            ItemrecordModel r = new PromotionBLL().GetItemPricebyPromotion("B1", new Vip { Id = "V1", Balance = 5 }, NewItem(1), false).Single();
+            Assert.Equal(8, r.ItemPrice);
+            Assert.Equal("PC1", r.PromotionSheetId);
+        }
+
+        [Fact]
         public void BrandDiscount_SkipsItemsExcludedFromTheSheet()
         {
             DataTable dt = NewTable();
