@@ -63,9 +63,23 @@ namespace LordaTec.DAO
         {
             List<SysSetting> result = new List<SysSetting>();
 
-            string sql = " select Id,Value from SysSetting where Id in (" + Ids + ") ";
+            string[] idArr = (Ids ?? string.Empty).Split(',');
+            List<string> paramNames = new List<string>();
+            List<SqlParameter> paramList = new List<SqlParameter>();
+            for (int j = 0; j < idArr.Length; j++)
+            {
+                string id = idArr[j].Trim();
+                if (id.Length >= 2 && id.StartsWith("'") && id.EndsWith("'"))
+                {
+                    id = id.Substring(1, id.Length - 2).Replace("''", "'");
+                }
+                paramNames.Add("@Id" + j);
+                paramList.Add(new SqlParameter("@Id" + j, id));
+            }
 
-            DataTable dt = DbHelper.ExecuteDataTable(sql, new SqlParameter[0]);
+            string sql = " select Id,Value from SysSetting where Id in (" + string.Join(",", paramNames.ToArray()) + ") ";
+
+            DataTable dt = DbHelper.ExecuteDataTable(sql, paramList.ToArray());
             if (dt != null && dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
