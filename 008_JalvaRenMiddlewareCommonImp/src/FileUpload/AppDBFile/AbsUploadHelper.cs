@@ -61,8 +61,8 @@ namespace JalvaRen.Middleware.Common.Imp.FileUpload.AppDBFile
 
         /// <summary>
         /// Size and MD5 are read before init because CompleteUpload sends them. Statuses 23, 24 and
-        /// 25 mark each stage. Exceptions are logged and swallowed, so the last status set shows
-        /// how far it got.
+        /// 25 mark each stage. Exceptions are logged and rethrown, so the caller does not report
+        /// the upload as finished.
         /// </summary>
         public void BeginUpLoad()
         {
@@ -80,6 +80,7 @@ namespace JalvaRen.Middleware.Common.Imp.FileUpload.AppDBFile
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:AppDBFile UploadHelper  ", "ex:" + ex.Message + ex.StackTrace);
+                throw;
             }
         }
 
