@@ -132,15 +132,18 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                         {
                             Task.Factory.StartNew(() =>
                             {
+                                var refunded = new bool[vipPayDetails.Count];
                                 for (int j = 0; j < 3; j++)
                                 {
                                     System.Threading.Thread.Sleep(1000 * 10);//暂停 【以便前一次请求完成】
                                     for (int k = 0; k < vipPayDetails.Count; k++)
                                     {
-                                        var su = JalvaRen.Middleware.Data.PDA.HttpRequestZT.CreateInstance().CyraViaVipPrePayReturnMoneyTask(sheetNo, vipPayMoney, j, k.ToString(), saleMaster.BranchNo, saleMaster.CashierNo);//3次失败了 只有记日志了
-                                        if (su && k == vipPayDetails.Count - 1)
-                                            return;//最后一笔回滚成功即可结束
+                                        if (refunded[k]) continue;
+                                        if (vipPayDetails[k] == null || vipPayDetails[k].PayAmt <= 0) { refunded[k] = true; continue; }
+                                        refunded[k] = JalvaRen.Middleware.Data.PDA.HttpRequestZT.CreateInstance().CyraViaVipPrePayReturnMoneyTask(sheetNo, (int)(vipPayDetails[k].PayAmt * 100), j, k.ToString(), saleMaster.BranchNo, saleMaster.CashierNo);//3次失败了 只有记日志了
                                     }
+                                    if (refunded.All(x => x))
+                                        return;//每笔都回滚成功即可结束
 
 
                                 }
@@ -285,6 +288,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 {
                     var CouponId = obj.Item2.coupon?.FirstOrDefault()?.couponId;
                     JalvaRen.Middleware.Common.Component.SupportComponet.Imp.LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "DWT:第二次写单请求:", $" 核销优惠券成功，核销券号{CouponId}");
+                }
+                else
+                {
+                    throw new Exception("优惠券核销失败");
                 }
             }
         }
