@@ -196,9 +196,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     }
 
                     var ticketDi = AbsTicketDI.Create(req.MELROVANCustId);
-                    // The master row for this sheet is removed first, so a repeat save replaces
-                    // the slip instead of adding a second master row.
+                    // The master and detail rows for this sheet are removed first, so a repeat
+                    // save replaces the slip instead of adding a second master row.
                     ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
 
                     //插入主表
                     ticketDi.InsertSalesTicketMaster(req.Master);
@@ -206,11 +207,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     //插入详表
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
-                        // Old detail rows are cleared only when new details are sent. If Detail is
-                        // null or empty, detail rows from an earlier save of this sheet stay in
-                        // place under the new master row.
-                        ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
-
                         foreach (var item in req.Detail)
                         {
                             ticketDi.InsertSalesTicketDetail(item);
@@ -301,6 +297,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 
                     var ticketDi = AbsTicketDI.Create(req.MELROVANCustId);
                     ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
 
                     //插入主表
                     ticketDi.InsertSalesTicketMaster(req.Master);
@@ -308,8 +305,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     //插入详表
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
-                        ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
-
                         foreach (var item in req.Detail)
                         {
                             ticketDi.InsertSalesTicketDetail(item);
@@ -391,6 +386,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 
                     var ticketDi = AbsTicketDI.Create(req.MELROVANCustId);
                     ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_master");
+                    ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
 
                     //插入主表
                     ticketDi.InsertSalesTicketMaster(req.Master);
@@ -398,10 +394,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     //插入详表
                     if (req.Detail != null && req.Detail.Count > 0)
                     {
-                        // As with the other saves, earlier detail rows stay when this request
-                        // carries no details.
-                        ticketDi.Delete1(req.Master.SheetNo, "ma_t_sales_ticket_detail");
-
                         foreach (var item in req.Detail)
                         {
                             ticketDi.InsertSalesTicketDetail(item);
