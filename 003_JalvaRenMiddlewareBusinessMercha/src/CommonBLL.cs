@@ -398,13 +398,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             //同一时间，只能保存一个单据,否则，会提醒，3s内不能重复保存
             var lockobj = LockHelper.GetLock(req.Master.SheetNo);
             // Monitor.Enter runs outside the try, so any exception from here up to the try skips
-            // the finally. Only code inside the try gets the log-and-fail handling and the reset
+            // the finally. Only code inside the try gets the log-and-fail handling and the release
             // in finally.
             Monitor.Enter(lockobj);
-            // ExpireDate marks a save as in progress for this sheet. A caller that finds a stamp
-            // that has not yet passed gets the "-9" failure and no data is written.
+            // ExpireDate marks a save of this sheet started less than 3 s ago. A caller that finds
+            // a stamp that has not yet passed gets the "-9" failure and no data is written.
             if (lockobj.ExpireDate != null && lockobj.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockobj);
                 return CommonDealReturnModel.Fail(ret, (-9).ToString(), "3s内不能重复保存");
             }
             // Stamps the window before any database work, so the 3 s rule covers the whole save.
@@ -450,9 +451,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clears the stamp before releasing the lock, so the window ends when this save
-                // finishes, whether it succeeded or threw.
-                lockobj.ExpireDate = null;
+                // The stamp is left set, so a repeat save of this sheet within the 3 s is refused.
                 Monitor.Exit(lockobj);
             }
         }
