@@ -176,9 +176,10 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // writing the sheet again.
             if (lo.ExpireDate != null && lo.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lo);
                 return CommonDealReturnModel.Fail(rm, ((int)ReturnNo.BLL异常错误).ToString(), "3s内不能重复保存", null);
             }
-            // The stamp is set before any database work. The finally block clears it again.
+            // The stamp is set before any database work and stays set when the save ends.
             lo.ExpireDate = DateTime.Now.AddSeconds(3);
             #endregion
 
@@ -229,9 +230,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clearing the stamp and releasing the monitor in finally means both happen on
-                // success, on a failure result from the check, and on an exception.
-                lo.ExpireDate = null;
+                // Releasing the monitor in finally means it happens on success, on a failure
+                // result from the check, and on an exception.
                 Monitor.Exit(lo);
             }
         }
