@@ -88,9 +88,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clearing the mark here means the three-second window only blocks overlapping
-                // saves. A resave after this one has finished is accepted at once.
-                xTag.ExpireDate = null;
+                // The mark is left set, so a resave within the three seconds is refused.
                 Monitor.Exit(xTag);
             }
         }
