@@ -41,13 +41,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // database.
             if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertTransferOutResp>(returnModel, "-9", "3s内不能重复保存", null);
             }
             // Stamp the 3-second window before any database work, so a save that arrives while
             // this one is running is refused by the check above.
             lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
-            // Everything after the stamp runs under try/finally so the stamp is cleared and the
-            // monitor released on success, early return or exception alike.
+            // Everything after the stamp runs under try/finally so the monitor is released on
+            // success, early return or exception alike.
             try
             {
                 // 检查补录是否已审核   验证线程唯一性
@@ -87,9 +88,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clearing the stamp lets the next save of this sheet proceed as soon as this one
-                // has finished.
-                lockObj.ExpireDate = null;
+                // The stamp is left set, so a repeat save of this sheet within its 3 seconds is
+                // refused.
                 Monitor.Exit(lockObj);
             }
 
@@ -344,6 +344,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // not reach the database.
             if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertDeliveryReceivingResp>(returnModel, "-9", "3s内不能重复保存", null);
             }
             lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
@@ -381,9 +382,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clearing the stamp in finally lets the next save of this sheet proceed once this
-                // one ends, whatever the outcome.
-                lockObj.ExpireDate = null;
+                // The stamp is left set, so a repeat save of this sheet within its 3 seconds is
+                // refused, whatever the outcome.
                 Monitor.Exit(lockObj);
             }
 
