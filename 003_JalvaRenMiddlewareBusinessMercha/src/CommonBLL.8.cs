@@ -77,10 +77,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
              finally
             {
-                // Clearing the expiry here means the three-second window covers only a save that
-                // is still running. Once this save ends, success or failure, the same sheet can be
-                // saved again at once.
-                lockObj.ExpireDate = null;
+                // The expiry is left set, so the same sheet cannot be saved again within the
+                // three seconds, success or failure.
                 // Every path that leaves the try, including the early recall return and the catch,
                 // passes through here, so the monitor is always exited exactly once after the
                 // Enter above.
@@ -155,7 +153,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                lockObj.ExpireDate = null;
                 Monitor.Exit(lockObj);
             }
             return result;
