@@ -109,6 +109,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // at 10:00:02.
             if (lockVal.ExpireDate != null && lockVal.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockVal);
                 return result.Fail(((int)SystemStatusCodeEnum.Exception).ToString(), "3s内不能重复保存");
             }
             // The three-second stamp is set before any database work, so a request arriving during
@@ -160,16 +161,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + MethodBase.GetCurrentMethod().Name, ex);
                 // Any failure after the stamp was set is returned as an exception-status failure
-                // carrying the exception message. The finally block still clears the stamp and
-                // releases the lock.
+                // carrying the exception message. The finally block still releases the lock.
                 return result.Fail(((int)SystemStatusCodeEnum.Exception).ToString(),
                                     ex.Message);
             }
             finally
             {
-                // Clearing the stamp here means that once a save finishes, whether it succeeded or
-                // failed, the next save of the same sheet is accepted at once.
-                lockVal.ExpireDate = null;
+                // The stamp is left set, so whether this save succeeded or failed, the next save
+                // of the same sheet within the three seconds is refused.
                 Monitor.Exit(lockVal);
             }
             return result;
@@ -289,6 +288,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             Monitor.Enter(lockVal);
             if (lockVal.ExpireDate != null && lockVal.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockVal);
                 return result.Fail(((int)SystemStatusCodeEnum.Exception).ToString(), "3s内不能重复保存");
             }
             lockVal.ExpireDate = DateTime.Now.AddSeconds(3);
@@ -332,7 +332,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                lockVal.ExpireDate = null;
                 Monitor.Exit(lockVal);
             }
             return result;
@@ -348,6 +347,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             Monitor.Enter(lockVal);
             if (lockVal.ExpireDate != null && lockVal.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockVal);
                 return result.Fail(((int)SystemStatusCodeEnum.Exception).ToString(), "3s内不能重复保存");
             }
             lockVal.ExpireDate = DateTime.Now.AddSeconds(3);
@@ -386,10 +386,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // Clearing the stamp lets the next save of this sheet through immediately after
-                // this one ends.
-                lockVal.ExpireDate = null;
-               
+                // The stamp is left set, so a save of this sheet within its three seconds is
+                // refused.
                 Monitor.Exit(lockVal);
             }
             return result;
