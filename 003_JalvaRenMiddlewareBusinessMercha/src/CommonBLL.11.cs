@@ -24,10 +24,11 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // other; different sheets save in parallel.
             LockObj l = LockHelper.GetLock(req.Master.SheetNo);
             Monitor.Enter(l);
-            // A set, unexpired ExpireDate means another save of this sheet is in progress, so this
-            // call is refused with status -9 instead of writing the same rows again.
+            // A set, unexpired ExpireDate means another save of this sheet started less than three
+            // seconds ago, so this call is refused with status -9 instead of writing the same rows again.
             if ((l.ExpireDate != null) && (l.ExpireDate >= DateTime.Now))
             {
+                Monitor.Exit(l);
                 return CommonDealReturnModel.Fail<InsertPurchaseOrderPlanResp>(model, (-9).ToString(), "3s内不能重复保存");
             }
             // Marks the sheet as being saved for the next three seconds; for example, a save
@@ -72,9 +73,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                // The mark is cleared in finally, so a failed or completed save does not block the
-                // next save of the same sheet.
-                l.ExpireDate = null;
+                // The mark is left set, so a failed or completed save blocks the next save of the
+                // same sheet for the rest of its three seconds.
                 Monitor.Exit(l);
             }
             return model;
@@ -213,6 +213,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             Monitor.Enter(l);
             if ((l.ExpireDate != null) && (l.ExpireDate >= DateTime.Now))
             {
+                Monitor.Exit(l);
                 return CommonDealReturnModel.Fail<MaPrInsertDeliveryReturnReceivingResp>(model, (-9).ToString(), "3s内不能重复保存");
             }
             l.ExpireDate = DateTime.Now.AddSeconds(3.0);
@@ -248,7 +249,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                l.ExpireDate = null;
                 Monitor.Exit(l);
             }
             return model;
