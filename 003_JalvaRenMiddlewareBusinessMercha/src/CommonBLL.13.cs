@@ -173,9 +173,9 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             var lockObj = LockHelper.GetLock(req.Master.SheetNo);
             lock (lockObj)
             {
-                // ExpireDate is set only while a save of this sheet is running and is cleared in
-                // finally, so this check refuses a caller that gets the lock while an earlier save
-                // still has a date set. A null ExpireDate means no save is marked as running.
+                // ExpireDate is set when a save of this sheet starts and stays set, so this check
+                // refuses a caller within 3 seconds of an earlier save's start. A null ExpireDate
+                // means no save of this sheet has run.
                 if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
                     return CommonDealReturnModel.Fail(result, (-9).ToString(), "3s内不能重复保存", null);
 
@@ -227,13 +227,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 {
                     LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + System.Reflection.MethodInfo.GetCurrentMethod().Name, ex);
                     return CommonDealReturnModel.Fail(result, (-9).ToString(), ex.Message, null);
-                }
-                finally
-                {
-                    // Clearing the mark here, on success, refusal or exception, lets the same
-                    // sheet be saved again as soon as this call ends. Without it a failed save
-                    // would block retries until the 3 seconds ran out.
-                    lockObj.ExpireDate = null;
                 }
             }
         }
@@ -323,10 +316,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     DBHelper.Instance.ResultException(ref result, "", ex, GetType().ToString(), MethodInfo.GetCurrentMethod().Name);
                     return result;
                 }
-                finally
-                {
-                    lockObj.ExpireDate = null;
-                }
             }
         }
 
@@ -408,10 +397,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 {
                     LogWriter.Current.WriteEx(AllowLogType.Error, "DWT:" + System.Reflection.MethodInfo.GetCurrentMethod().Name, ex);
                     return CommonDealReturnModel.Fail(result, (-9).ToString(), ex.Message, null);
-                }
-                finally
-                {
-                    lockObj.ExpireDate = null;
                 }
             }
         }
