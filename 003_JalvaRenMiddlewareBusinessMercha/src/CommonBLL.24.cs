@@ -172,14 +172,15 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             // other.
             var lockObj = LockHelper.GetLock(req.Master.Sheetno);
             Monitor.Enter(lockObj);
-            // Return happens while the monitor is still held and before the try, so the finally
-            // never runs on this path.
+            // Return happens before the try, so the finally never runs on this path and the
+            // monitor is released here.
             if (lockObj.ExpireDate >= DateTime.Now)
             {
+                Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertPurchaseOrderResp>(result, (-9).ToString(), $"3s内不能重复保存");
             }
-            // This marks the sheet as being saved. The finally clears it when the save ends, so
-            // the three seconds only bound a save that never reaches the finally.
+            // This marks the sheet as being saved. It stays set when the save ends, so a repeat
+            // save within the three seconds is refused.
             lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
             try
             {
@@ -221,7 +222,6 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             }
             finally
             {
-                lockObj.ExpireDate = null;
                 Monitor.Exit(lockObj);
             }
             return result;
