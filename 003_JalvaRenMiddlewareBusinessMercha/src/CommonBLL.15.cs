@@ -57,6 +57,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 
                     }
                     //兼容代码，存在以前的数据
+                    var integralPayOk = true;
                     if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Equals("积分支付")))
                     {
                         // PayAmount is taken from the first points pay line. If several lines are
@@ -75,15 +76,16 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 
                         dt = JalvaRen.Middleware.Data.MerchantAssistant.VipIntegralPayDI.AbsVipIntegralPayDI.Create(req.MELROVANCustId).InsertVipIntegralPay(methodParamers);
                         JalvaRen.Middleware.Common.Component.SupportComponet.Imp.LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "PDA:PayOrder2:", "会员积分支付    :" + Newtonsoft.Json.JsonConvert.SerializeObject(dt));
+                        integralPayOk = dt.StatusNo == "-100";
                     }
                     // A member-card pay line is matched by a PayName containing "会员卡". The else
                     // branch matches older clients that send no PayName and a PayWay containing
                     // "D".
-                    if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Contains("会员卡") && !string.IsNullOrWhiteSpace(x.PayName))) {
+                    if (integralPayOk && req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayName) && x.PayName.Contains("会员卡") && !string.IsNullOrWhiteSpace(x.PayName))) {
                         dt = JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI.AbsVipCostDI.Create(req.MELROVANCustId).InsertVipCost(req.MaPrInsertVipCostModel, req.MaPrInsertVipCostList);
                         JalvaRen.Middleware.Common.Component.SupportComponet.Imp.LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "PDA:PayOrder2:", "会员卡支付:" + Newtonsoft.Json.JsonConvert.SerializeObject(dt));
                     }
-                    else if (req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayWay) && ( x.PayWay.Contains("D") ) && string.IsNullOrWhiteSpace(x.PayName)))//兼容旧版本
+                    else if (integralPayOk && req.MaPrInsertPosSaleModel.SalesPayDetail.Any(x => !string.IsNullOrWhiteSpace(x.PayWay) && ( x.PayWay.Contains("D") ) && string.IsNullOrWhiteSpace(x.PayName)))//兼容旧版本
                     {
                         dt = JalvaRen.Middleware.Data.MerchantAssistant.VipCostDI.AbsVipCostDI.Create(req.MELROVANCustId).InsertVipCost(req.MaPrInsertVipCostModel, req.MaPrInsertVipCostList);
                         JalvaRen.Middleware.Common.Component.SupportComponet.Imp.LogWriter.Current.WriteText(JalvaRen.Middleware.Common.Component.SupportComponet.Model.AllowLogType.Pda, "PDA:PayOrder2:", "会员卡支付(兼容老版本):" + Newtonsoft.Json.JsonConvert.SerializeObject(dt));
