@@ -37,8 +37,10 @@ namespace JalvaRen.Middleware.Business.WCFClient
 
             // Due time 0 runs the first check at once; each callback then re-arms its own timer,
             // so the period given here only matters until the first callback runs.
-            dbCheckTimer = new System.Threading.Timer(DbCheckCallBack, dbCheckTimer, 0, DbCheckStatusInterval);
-            webApiTimer = new Timer(WepApiCheckCallBack, webApiTimer, 0, ServiceCheckStatusInterval);
+            dbCheckTimer = new System.Threading.Timer(DbCheckCallBack, dbCheckTimer, Timeout.Infinite, DbCheckStatusInterval);
+            dbCheckTimer.Change(0, DbCheckStatusInterval);
+            webApiTimer = new Timer(WepApiCheckCallBack, webApiTimer, Timeout.Infinite, ServiceCheckStatusInterval);
+            webApiTimer.Change(0, ServiceCheckStatusInterval);
 
             SetDwtOrBossWcfMulConfig();
 
@@ -52,7 +54,8 @@ namespace JalvaRen.Middleware.Business.WCFClient
                     LogWriter.Current.WriteText(AllowLogType.Debug, "双工是否需要开启1003444", string.Format("wcfCheck:true,timer：{0}", 6 * 1000));
                     // Fixed 6 second re-arm, guarded by wcfDepluxTimerLastHeart inside
                     // WcfDepluxCheckCallBack6.
-                    wcfDepluxTimer = new System.Threading.Timer(WcfDepluxCheckCallBack6, wcfDepluxTimer, 0, 6 * 1000);
+                    wcfDepluxTimer = new System.Threading.Timer(WcfDepluxCheckCallBack6, wcfDepluxTimer, Timeout.Infinite, 6 * 1000);
+                    wcfDepluxTimer.Change(0, 6 * 1000);
                 }
             }
             else if (WcfDeplexCheckStatusInterval == 1003445)
@@ -118,7 +121,8 @@ namespace JalvaRen.Middleware.Business.WCFClient
             {
                 // Started only when GetWcfCheck returns true; otherwise no periodic duplex check
                 // runs.
-                wcfDepluxTimer = new System.Threading.Timer(WcfDepluxCheckCallBack, wcfDepluxTimer, 0, WcfDeplexCheckStatusInterval);
+                wcfDepluxTimer = new System.Threading.Timer(WcfDepluxCheckCallBack, wcfDepluxTimer, Timeout.Infinite, WcfDeplexCheckStatusInterval);
+                wcfDepluxTimer.Change(0, WcfDeplexCheckStatusInterval);
             }
         }
 
