@@ -525,6 +525,7 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp
                         for (int i = 0; i < reader.FieldCount; i++)
                         {
                             columnName = reader.GetName(i);
+                            if (colunmList.Contains(columnName)) columnName = string.Empty;
                             colunmList.Add(columnName);
                             // Columns are added untyped, so every value is stored in a string
                             // column.
@@ -533,17 +534,17 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp
                         while (reader.Read())
                         {
                             DataRow dr = dtData.NewRow();
-                            foreach (string columnName2 in colunmList)
+                            for (int i = 0; i < colunmList.Count; i++)
                             {
                                 // DateTime values are written as yyyy-MM-dd HH:mm:ss, e.g. 2:05 pm
                                 // becomes 14:05:00, so clients get one fixed format.
-                                if (reader[columnName2] is DateTime)
+                                if (reader[i] is DateTime)
                                 {
-                                    dr[columnName2] = ((DateTime)reader[columnName2]).ToString("yyyy-MM-dd HH:mm:ss");
+                                    dr[i] = ((DateTime)reader[i]).ToString("yyyy-MM-dd HH:mm:ss");
                                 }
                                 else
                                 {
-                                    dr[columnName2] = reader[columnName2];
+                                    dr[i] = reader[i];
                                 }
                             }
                             dtData.Rows.Add(dr);

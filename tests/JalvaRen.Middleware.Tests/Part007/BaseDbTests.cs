@@ -1,0 +1,31 @@
+using System.Data;
+using System.IO;
+using JalvaRen.Middleware.Common.Component.Data.Helper;
+using JalvaRen.Middleware.Common.Component.Data.Interface;
+using JalvaRen.Middleware.Stubs;
+using Xunit;
+
+namespace JalvaRen.Middleware.Tests.Part007
+{
+    // SelectSqlByDataSet against the SQL Server stand-in (stubs/SqlServerStub.cs), which answers each
+    // SELECT with the rows of its first FROM table.
+    public class BaseDbTests
+    {
+        [Fact]
+        public void SelectSqlByDataSet_UnnamedColumn_IsReadByPosition()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p007-db-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "t_sale.json"), "[{\"\":3}]");
+            using (var stub = new SqlServerStub(0, dir))
+            using (IDbSqlOpr db = new DbInstance().CreateMsSqlInstance())
+            {
+                db.ConnectString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                db.Open();
+                DataSet ds = db.SelectSqlByDataSet("select count(1) from t_sale", CommandType.Text, null, 30);
+                Assert.Equal("3", ds.Tables[0].Rows[0][0]);
+            }
+            Directory.Delete(dir, true);
+        }
+    }
+}
