@@ -37,7 +37,7 @@ namespace JalvaRen.Middleware.Update.UpdateSql
         {
             try
             {
-                using (FileStream fs = File.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"SQL\\Version.xml"), FileMode.Open))
+                using (FileStream fs = File.Open(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"SQL\\Version.xml"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     CurrentVersion = SerializerHelper.XmlDeserializer<SqlVersion>(fs);
                 }
