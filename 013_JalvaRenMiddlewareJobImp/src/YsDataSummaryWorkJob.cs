@@ -721,7 +721,14 @@ namespace JalvaRen.Middleware.Job.Imp
             if (workJob != null)
             {
                 //暂停定时器
-                workJob.Timer.Change(-1, 0);
+                lock (this)
+                {
+                    if (workJob.Timer == null)
+                    {
+                        return;
+                    }
+                    workJob.Timer.Change(-1, 0);
+                }
                 //1.将剩余的置为完成，计算记录
                 helper.NewItemByFinish();
                 // The begin and end dates bracket all the acts of this run, so the statistics
@@ -741,7 +748,13 @@ namespace JalvaRen.Middleware.Job.Imp
                 // the timer never fires by itself, so runs can't overlap. The next run starts
                 // WorkInterval ms after this one ends, for example 7,200,000 ms = 2 hours after
                 // the last act returns.
-                workJob.Timer.Change(workJob.WorkInterval, 0);
+                lock (this)
+                {
+                    if (workJob.Timer != null)
+                    {
+                        workJob.Timer.Change(workJob.WorkInterval, 0);
+                    }
+                }
             }
 
             LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示作业-TimerCallbackJob", workJob.Name + "Job结束");
