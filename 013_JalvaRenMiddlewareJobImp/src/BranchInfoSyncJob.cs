@@ -274,7 +274,14 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // The timer is paused while the actions run, so no further tick is scheduled
                 // during a long run.
-                model.Timer.Change(Timeout.Infinite, 0);
+                lock (this)
+                {
+                    if (model.Timer == null)
+                    {
+                        return;
+                    }
+                    model.Timer.Change(Timeout.Infinite, 0);
+                }
 
                 dataUploadDebugHelper.NewItemByFinish();
                 dataUploadDebugHelper.SetBeginDate();
