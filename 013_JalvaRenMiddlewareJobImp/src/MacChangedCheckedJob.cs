@@ -258,7 +258,14 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // Pauses the timer while the actions run, so a slow run cannot overlap the next
                 // tick.
-                workJobModel.Timer.Change(Timeout.Infinite, 0);
+                lock (this)
+                {
+                    if (workJobModel.Timer == null)
+                    {
+                        return;
+                    }
+                    workJobModel.Timer.Change(Timeout.Infinite, 0);
+                }
 
                 foreach (var job in workJobModel.Acts)
                 {
