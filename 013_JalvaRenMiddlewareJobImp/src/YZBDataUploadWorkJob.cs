@@ -188,7 +188,14 @@ namespace JalvaRen.Middleware.Job.Imp
             if (job != null)
             {
                 //把定时器停止了
-                job.Timer.Change(-1, 0);
+                lock (this)
+                {
+                    if (job.Timer == null)
+                    {
+                        return;
+                    }
+                    job.Timer.Change(-1, 0);
+                }
 
                 // The timer is first parked with Change(-1, 0), an infinite due time, so a slow
                 // upload cannot overlap the next tick. Because the period is 0 the timer fires
