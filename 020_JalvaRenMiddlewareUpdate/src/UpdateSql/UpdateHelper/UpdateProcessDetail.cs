@@ -27,6 +27,7 @@ namespace JalvaRen.Middleware.Update.UpdateSql.UpdateHelper
 
         public void BeginUpdateSql(int cmdId)
         {
+            bool updated = false;
             try
             {
                 LogWriter.Current.WriteText(AllowLogType.Pda, "更新版本信息校验...", "更新版本信息校验...");
@@ -54,7 +55,7 @@ namespace JalvaRen.Middleware.Update.UpdateSql.UpdateHelper
 
                 LogWriter.Current.WriteText(AllowLogType.Pda, "开始替换更新文件...", "开始替换更新文件...");
                 FileHelper.UpdateReplace(UpdateSQLDir, updateFile);
-
+                updated = true;
             }
             catch (Exception ex)
             {
@@ -70,21 +71,24 @@ namespace JalvaRen.Middleware.Update.UpdateSql.UpdateHelper
             }
             finally
             {
-                try
+                if (updated)
                 {
-                    LogWriter.Current.WriteText(AllowLogType.Pda, "开始删除备份文件...", "开始删除备份文件...");
-                    DeleteBackupSourceFile(BakSQLDir);
-                    if (cmdId != 0)
+                    try
                     {
-                        UpdateTcpStatus(cmdId);
+                        LogWriter.Current.WriteText(AllowLogType.Pda, "开始删除备份文件...", "开始删除备份文件...");
+                        DeleteBackupSourceFile(BakSQLDir);
+                        if (cmdId != 0)
+                        {
+                            UpdateTcpStatus(cmdId);
+                        }
+                        LogWriter.Current.WriteText(AllowLogType.Pda, "开始执行脚本...", "开始执行脚本...");
+                        BusinessFactory.CreateBusinessScript().DataUploadScript();
+                        LogWriter.Current.WriteText(AllowLogType.Pda, "脚本更新成功...", "脚本更新成功...");
                     }
-                    LogWriter.Current.WriteText(AllowLogType.Pda, "开始执行脚本...", "开始执行脚本...");
-                    BusinessFactory.CreateBusinessScript().DataUploadScript();
-                    LogWriter.Current.WriteText(AllowLogType.Pda, "脚本更新成功...", "脚本更新成功...");
-                }
-                catch (Exception ex)
-                {
-                    LogWriter.Current.WriteText(AllowLogType.Pda, "CheckUpdateInfo-Start", ex.Message + "," + ex.StackTrace);
+                    catch (Exception ex)
+                    {
+                        LogWriter.Current.WriteText(AllowLogType.Pda, "CheckUpdateInfo-Start", ex.Message + "," + ex.StackTrace);
+                    }
                 }
             }
         }
