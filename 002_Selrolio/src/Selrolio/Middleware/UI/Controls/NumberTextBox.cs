@@ -168,18 +168,18 @@ namespace Selrolio.Middleware.UI.Controls
             {
                 case WM_CHAR: //键盘输入字符
                     #region WM_CHAR
-                    int totalWidth;
+                    int charCode;
                     // For WM_CHAR, WParam is the character code; Keys.D0..D9 equal '0'..'9', and
                     // 26, 24, 3 and 22 are the codes Ctrl+Z, X, C and V produce, Backspace is 8.
-                    totalWidth = m.WParam.ToInt32();
-                    bool isNumber = (totalWidth > (Int32)Keys.D0 - 1) && (totalWidth < (Int32)Keys.D9 + 1);
-                    bool isBackSpace = totalWidth == (Int32)Keys.Back;
-                    bool isCtrlZ = totalWidth == 26;
-                    bool isCtrlX = totalWidth == 24;
-                    bool isCtrlC = totalWidth == 3;
-                    bool isCtrlV = totalWidth == 22;
+                    charCode = m.WParam.ToInt32();
+                    bool isNumber = (charCode > (Int32)Keys.D0 - 1) && (charCode < (Int32)Keys.D9 + 1);
+                    bool isBackSpace = charCode == (Int32)Keys.Back;
+                    bool isCtrlZ = charCode == 26;
+                    bool isCtrlX = charCode == 24;
+                    bool isCtrlC = charCode == 3;
+                    bool isCtrlV = charCode == 22;
                     bool isOperation = isBackSpace || isCtrlZ || isCtrlX || isCtrlC || isCtrlV;
-                    bool isDot = totalWidth == '.';
+                    bool isDot = charCode == '.';
                     int dotIndex = this.Text.IndexOf('.');
 
                     //如果是数字
@@ -196,7 +196,7 @@ namespace Selrolio.Middleware.UI.Controls
                         // The range check reads the text as it will be once this character goes in;
                         // a value above MaxValue or text that is not parseable is cleared, and
                         // MinValue is checked when the control loses focus.
-                        string newText = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, ((char)totalWidth).ToString());
+                        string newText = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, ((char)charCode).ToString());
                         if (decimal.TryParse(newText, out num))
                         {
                             if (num > MaxValue)
