@@ -20,7 +20,7 @@ namespace Selrolio.BI.ServerCore
     public class ServerCoreBI
     {
         /// <summary>
-        /// REST 服务的实现类型（PDA、商户助手 v1、v2），由 REST 服务部分加入程序时设置；未设置时不能启动 REST 服务
+        /// REST 服务的实现类型（PDA、商户助手 v1、v2）；未设置时不能启动 REST 服务
         /// </summary>
         public static Type PDAServiceType = typeof(JalvaRen.WCF.Imp.PDAServiceImpl);
         public static Type Dwt1ServiceType = typeof(JalvaRen.WCF.Imp.MerchantAssistantServceImpl);
