@@ -37,11 +37,11 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 {
                     return JalvaRen.Middleware.REST.Util.CommonDealReturnModel.Fail(returnModel, (-16).ToString(), "SheetNo参数不能为空", null);
                 }
-                var abc = JalvaRen.Middleware.Data.MerchantAssistant.SaleReDI.AbsSaleReDI.Create(req.MELROVANCustId);
+                var saleReDI = JalvaRen.Middleware.Data.MerchantAssistant.SaleReDI.AbsSaleReDI.Create(req.MELROVANCustId);
                 var saleMaster = req.MaPrInsertPosSaleModel.SalesMaster;
                 if (!string.IsNullOrWhiteSpace(vipNo))//中台版的会员
                 {
-                    var resp = abc.GetOrderResult(req?.MaPrInsertPosSaleModel?.SalesMaster?.SheetNo);//查询本地表 如果有数据不往下走 返回数据 挡一下客户端刷新接口
+                    var resp = saleReDI.GetOrderResult(req?.MaPrInsertPosSaleModel?.SalesMaster?.SheetNo);//查询本地表 如果有数据不往下走 返回数据 挡一下客户端刷新接口
                     if (resp != null)
                     {
                         var r = new JalvaRen.Middleware.Model.MerchantAssistant.RespDTO.MaPrInsertPosSaleReResp
@@ -114,8 +114,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                             if (!pr.Item1)
                             {
                                 var resp1 = new object[] { "", "", "", "", "0", pr.Item2 };
-                                abc.DeleteOrderResult(sheetNo);
-                                abc.InsertOrderResult(new Model.MerchantAssistant.RespDTO.OrderResultResponse()
+                                saleReDI.DeleteOrderResult(sheetNo);
+                                saleReDI.InsertOrderResult(new Model.MerchantAssistant.RespDTO.OrderResultResponse()
                                 {
                                     SheetNo = sheetNo,
                                     FlowNo = resp1[0]?.ToString(),
@@ -176,18 +176,18 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 //5写IBMS
                 req.MaPrInsertPosSaleModel.SalesMaster.NewJf = Convert.ToInt32(obj.Item3?.integral);//有积分赠送 记录积分
 
-                abc.Delete2(sheetNo, "ma_t_saless_master");
-                abc.Delete2(sheetNo, "ma_t_saless_detail");
-                abc.Delete2(sheetNo, "ma_t_payss_detail");
+                saleReDI.Delete2(sheetNo, "ma_t_saless_master");
+                saleReDI.Delete2(sheetNo, "ma_t_saless_detail");
+                saleReDI.Delete2(sheetNo, "ma_t_payss_detail");
 
 
-                abc.InsertSalessMaster(req.MaPrInsertPosSaleModel.SalesMaster);
+                saleReDI.InsertSalessMaster(req.MaPrInsertPosSaleModel.SalesMaster);
 
                 if (req.MaPrInsertPosSaleModel.SalesDetail != null && req.MaPrInsertPosSaleModel.SalesDetail.Count > 0)
                 {
                     foreach (var item in req.MaPrInsertPosSaleModel.SalesDetail)
                     {
-                        abc.InsertSalessDetail(item);
+                        saleReDI.InsertSalessDetail(item);
                     }
                 }
 
@@ -201,16 +201,16 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                             item.TradeNo = req.MaPrInsertPosSaleModel.SalesMaster.VipNo;//更新交易流水号
                         }
 
-                        abc.InsertPayssDetail(item);
+                        saleReDI.InsertPayssDetail(item);
                     }
                 }
 
                 var resp2 = new object[6];
-                abc.InsertSaleRe(sheetNo, ref resp2);
+                saleReDI.InsertSaleRe(sheetNo, ref resp2);
 
 
-                abc.DeleteOrderResult(sheetNo);
-                abc.InsertOrderResult(new Model.MerchantAssistant.RespDTO.OrderResultResponse()
+                saleReDI.DeleteOrderResult(sheetNo);
+                saleReDI.InsertOrderResult(new Model.MerchantAssistant.RespDTO.OrderResultResponse()
                 {
                     SheetNo = sheetNo,
                     FlowNo = resp2[0]?.ToString(),
@@ -399,13 +399,13 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             {
                 try
                 {
-                    JalvaRen.Middleware.Data.MerchantAssistant.SalesDI.AbsSalesDI abc = JalvaRen.Middleware.Data.MerchantAssistant.SalesDI.AbsSalesDI.Create(req.MELROVANCustId);
-                    if (abc.IsSaleTicketPayInserted(req.SheetNo))
+                    JalvaRen.Middleware.Data.MerchantAssistant.SalesDI.AbsSalesDI salesDI = JalvaRen.Middleware.Data.MerchantAssistant.SalesDI.AbsSalesDI.Create(req.MELROVANCustId);
+                    if (salesDI.IsSaleTicketPayInserted(req.SheetNo))
                     {
                         return JalvaRen.Middleware.REST.Util.CommonDealReturnModel.Success(returnModel, null, 1, 0, "接口已经调用成功，不能再次调用");
                     }
 
-                    abc.InsertSaleTicketPayBak(req);
+                    salesDI.InsertSaleTicketPayBak(req);
                     return JalvaRen.Middleware.REST.Util.CommonDealReturnModel.Success(returnModel, null, 1);
                 }
                 catch (Exception ex)
