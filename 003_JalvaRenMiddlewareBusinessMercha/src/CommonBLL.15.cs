@@ -96,31 +96,29 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                     // lets the sale be written.
                     if (dt.StatusNo != "-100")
                     {
-                        var smco = saleReDI;
                         // A failed member payment is stored as Ret "0" with the payment message,
                         // so a repeat submission of this sheet returns the same failure from the
                         // stored result instead of charging again.
                         object[] o = { "", "", "", "", "0", dt.Message };
-                        smco.DeleteOrderResult(sheetNo);
-                        smco.InsertOrderResult(new OrderResultResponse { SheetNo = sheetNo, FlowNo = o[0]?.ToString(), VipNo = o[1]?.ToString(), NewJf = o[2]?.ToString(), TotalJf = o[3]?.ToString(), Ret = o[4]?.ToString(), Msg = o[5]?.ToString() });
+                        saleReDI.DeleteOrderResult(sheetNo);
+                        saleReDI.InsertOrderResult(new OrderResultResponse { SheetNo = sheetNo, FlowNo = o[0]?.ToString(), VipNo = o[1]?.ToString(), NewJf = o[2]?.ToString(), TotalJf = o[3]?.ToString(), Ret = o[4]?.ToString(), Msg = o[5]?.ToString() });
                         return CommonDealReturnModel.Fail(ret, dt.StatusNo, dt.Message, new MaPrInsertPosSaleReResp { Ret = o[4].ToString(), Msg = dt.Message });
                     }
 
                 }
                 //先删除ERP-消费表这些可能存在的数据
-                var smc = saleReDI;
                 // The sale tables are cleared for this sheet first so that a resubmission replaces
                 // earlier rows and does not add duplicates.
-                smc.Delete2(sheetNo, "ma_t_saless_master");
-                smc.Delete2(sheetNo, "ma_t_saless_detail");
-                smc.Delete2(sheetNo, "ma_t_payss_detail");
+                saleReDI.Delete2(sheetNo, "ma_t_saless_master");
+                saleReDI.Delete2(sheetNo, "ma_t_saless_detail");
+                saleReDI.Delete2(sheetNo, "ma_t_payss_detail");
                 //插入消费
-                smc.InsertSalessMaster(req.MaPrInsertPosSaleModel.SalesMaster);
+                saleReDI.InsertSalessMaster(req.MaPrInsertPosSaleModel.SalesMaster);
                 if (req.MaPrInsertPosSaleModel.SalesDetail != null && req.MaPrInsertPosSaleModel.SalesDetail.Count > 0)
                 {
                     foreach (var item in req.MaPrInsertPosSaleModel.SalesDetail)
                     {
-                        smc.InsertSalessDetail(item);
+                        saleReDI.InsertSalessDetail(item);
                     }
                 }
                 if (req.MaPrInsertPosSaleModel.SalesPayDetail != null && req.MaPrInsertPosSaleModel.SalesPayDetail.Count > 0)
@@ -137,7 +135,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                             item.TradeNo = req.MaPrInsertPosSaleModel.SalesMaster.VipNo;
                         }
              
-                        smc.InsertPayssDetail(item);
+                        saleReDI.InsertPayssDetail(item);
                     }
                 }
                 object[] outPutValues = new object[6] ;
@@ -147,12 +145,12 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 hasWriteDb = true;
                 // InsertSaleRe fills outPutValues in this order: flow number, member number, new
                 // points, total points, Ret and message.
-                smc.InsertSaleRe(sheetNo, ref outPutValues);
+                saleReDI.InsertSaleRe(sheetNo, ref outPutValues);
                 hasWriteDb = false;
                 // The stored result is replaced only after the transfer returns, so a repeat call
                 // sees the newest outcome.
-                smc.DeleteOrderResult(sheetNo);
-                smc.InsertOrderResult(new OrderResultResponse { SheetNo = sheetNo, FlowNo = outPutValues[0]?.ToString(), VipNo = outPutValues[1]?.ToString(), NewJf = outPutValues[2]?.ToString(), TotalJf = outPutValues[3]?.ToString(), Ret = outPutValues[4]?.ToString(), Msg = outPutValues[5]?.ToString() });
+                saleReDI.DeleteOrderResult(sheetNo);
+                saleReDI.InsertOrderResult(new OrderResultResponse { SheetNo = sheetNo, FlowNo = outPutValues[0]?.ToString(), VipNo = outPutValues[1]?.ToString(), NewJf = outPutValues[2]?.ToString(), TotalJf = outPutValues[3]?.ToString(), Ret = outPutValues[4]?.ToString(), Msg = outPutValues[5]?.ToString() });
                 MaPrInsertPosSaleReResp newObject = new MaPrInsertPosSaleReResp();
                 newObject.FlowNo = outPutValues[0]?.ToString();
                 newObject.VipNo = outPutValues[1]?.ToString();
