@@ -45,28 +45,28 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
             try
             {
-                var abs = AbsUpFlagStatusDI.Create(req.MELROVANCustId);
+                var upFlagDI = AbsUpFlagStatusDI.Create(req.MELROVANCustId);
                 // A sheet that has been recalled must not be overwritten. The non-null result
                 // carries the status, message and sheet number sent back to the caller, and
                 // nothing is deleted or inserted.
-                var reCall = abs.CheckReCall(req.Master.SheetNo, "ma_t_fast_stocktaking_master");
+                var reCall = upFlagDI.CheckReCall(req.Master.SheetNo, "ma_t_fast_stocktaking_master");
                 if (reCall != null) { return CommonDealReturnModel.Fail(result, reCall.StatusNo, reCall.Message, new MaPrInsertFastStocktakingResp { SheetNo = reCall.Data }); }
-                var abs1 = AbsStockDI.Create(req.MELROVANCustId);
+                var stockDI = AbsStockDI.Create(req.MELROVANCustId);
                 // The existing master row is deleted before inserting, so saving a sheet number
                 // again replaces the earlier master instead of adding a duplicate.
-                abs1.Delete1(req.Master.SheetNo, "ma_t_fast_stocktaking_master");
-                abs1.InsertFastStocktakingMaster(req.Master);
+                stockDI.Delete1(req.Master.SheetNo, "ma_t_fast_stocktaking_master");
+                stockDI.InsertFastStocktakingMaster(req.Master);
                 // Old detail rows are deleted only when new details arrive. A resave with a null
                 // or empty Detail list keeps the details stored earlier and replaces only the
                 // master.
                 if (req.Detail != null && req.Detail.Count > 0)
                 {
-                    abs1.Delete1(req.Master.SheetNo, "ma_t_fast_stocktaking_detail");
-                    abs1.InsertFastStocktakingDetail(req.Detail);
+                    stockDI.Delete1(req.Master.SheetNo, "ma_t_fast_stocktaking_detail");
+                    stockDI.InsertFastStocktakingDetail(req.Detail);
                 }
                 // This final call receives only the sheet number and runs after the master and
                 // detail rows are written. Its return value becomes the method's response.
-                result = abs1.InsertFastStocktaking(req.Master.SheetNo);
+                result = stockDI.InsertFastStocktaking(req.Master.SheetNo);
             }
             catch (Exception ex)
             {
@@ -126,8 +126,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
 
             try
             {
-                var abs = AbsUpFlagStatusDI.Create(req.MELROVANCustId);
-                var reCall = abs.CheckReCall(req.Master.SheetNo, "ma_t_print_code_master");
+                var upFlagDI = AbsUpFlagStatusDI.Create(req.MELROVANCustId);
+                var reCall = upFlagDI.CheckReCall(req.Master.SheetNo, "ma_t_print_code_master");
                 if (reCall != null) { return CommonDealReturnModel.Fail(result, reCall.StatusNo, reCall.Message, new MaPrInsertPrintCodeResp { SheetNo = reCall.Data }); }
                 var print = AbsPrintDI.Create(req.MELROVANCustId);
                 print.Delete1(req.Master.SheetNo, "ma_t_print_code_master");
