@@ -37,22 +37,22 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             ReturnModel<MaPrInsertTicketOrderResp> result = new ReturnModel<MaPrInsertTicketOrderResp>();
             // One lock object per sheet number, so saves of different tickets run in parallel
             // while repeated saves of the same ticket are serialized.
-            var xTag = LockHelper.GetLock(req.Master.SheetNo);
-            Monitor.Enter(xTag);
+            var lockObj = LockHelper.GetLock(req.Master.SheetNo);
+            Monitor.Enter(lockObj);
             // ExpireDate is set to now plus three seconds while a save runs and cleared to null in
             // the finally block. A non-null future value here therefore means another save of the
             // same sheet is still inside the try block, and this caller is turned away with -9
             // instead of waiting.
-            if (xTag.ExpireDate != null && xTag.ExpireDate >= DateTime.Now)
+            if (lockObj.ExpireDate != null && lockObj.ExpireDate >= DateTime.Now)
             {
                 // This early return happens before the try block, so the monitor must be released
                 // here. Otherwise the finally block would never run and the lock would stay held.
-                Monitor.Exit(xTag);
+                Monitor.Exit(lockObj);
                 return CommonDealReturnModel.Fail<MaPrInsertTicketOrderResp>(result, (-9).ToString(), "3s内不能重复保存");
             }
             // The three-second mark is set while the monitor is held. The try block and its
             // finally exit are what make the check above see it.
-            xTag.ExpireDate = DateTime.Now.AddSeconds(3);
+            lockObj.ExpireDate = DateTime.Now.AddSeconds(3);
             try
             {
                 //检查销货单是否已回传
@@ -89,7 +89,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
             finally
             {
                 // The mark is left set, so a resave within the three seconds is refused.
-                Monitor.Exit(xTag);
+                Monitor.Exit(lockObj);
             }
         }
 
