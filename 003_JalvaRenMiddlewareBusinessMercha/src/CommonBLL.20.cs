@@ -112,8 +112,8 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 var itemExt = EList.DataTableToList<GetFreashPrBillPurchaseBillResp2>(dataSet.Data.Tables[1]);
                 // Table 0 holds the items and table 1 their extension rows. The two are joined on
                 // ItemId with the whitespace trimmed, so padded ids from either table still match.
-                var itemLsit = EList.DataTableToList<GetFreashPrBillPurchaseBillResp3>(dataSet.Data.Tables[0]);
-                itemLsit.ForEach(x =>
+                var itemList = EList.DataTableToList<GetFreashPrBillPurchaseBillResp3>(dataSet.Data.Tables[0]);
+                itemList.ForEach(x =>
                 {
                     x.ItemId = x.ItemId?.Trim();
                     // itemExt is filtered once for each item, so the cost grows as items times
@@ -127,7 +127,7 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant
                 return CommonDealReturnModel.Success<object>(rm, new GetFreashPrBillPurchaseBillResp() 
                 {
                     BranchList = dataSet.Data.Tables[2],
-                    ItemList = itemLsit
+                    ItemList = itemList
                 });
             }
             catch (Exception ex)
