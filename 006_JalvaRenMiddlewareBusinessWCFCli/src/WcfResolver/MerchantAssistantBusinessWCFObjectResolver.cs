@@ -109,7 +109,7 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                 //根据请求参数进行处理并返回结果
                 var parms = Newtonsoft.Json.JsonConvert.DeserializeObject<JalvaRen.Middleware.Model.PDA.RequestDTO.RequestModel<object>>(parameter);
                 // Start time for the elapsed-seconds figure written in the completion log line.
-                var ttt = DateTime.Now;
+                var startTime = DateTime.Now;
                         // GetSqlServerTime is excluded from both the start and the completion log
                         // lines, so its calls never appear in the Pda log.
                         if (parms.method != "GetSqlServerTime")
@@ -1671,8 +1671,8 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                     // characters. Example: a 25000-character reply logs 长度【25000】 followed by its
                     // first 10000 characters. Cashier login and PayOrder2 log only the reply length.
                     bool isSensitiveLog = parms.method == "CyraViaCashierLogin" || parms.method == "PayOrder2";
-                    LogWriter.Current.WriteText(AllowLogType.Pda, parms.method + " Wcf_Duplex " + ttt.ToString(),
-                            "请求耗时" + (DateTime.Now - ttt).TotalSeconds.ToString() + "\n" +
+                    LogWriter.Current.WriteText(AllowLogType.Pda, parms.method + " Wcf_Duplex " + startTime.ToString(),
+                            "请求耗时" + (DateTime.Now - startTime).TotalSeconds.ToString() + "\n" +
                                     "请求参数" + (isSensitiveLog ? "" : parameter?.Replace("\n","")?.Replace("\r","")) + "\n" +
                                     "响应结果" + (_CompressDwtSlowDuplx == 1 & isAllowZip ? "加密" : "") + (isSensitiveLog ? "长度【" + sendMsg.Length + "】" : (sendMsg.Length > 10000 ? "长度【" + sendMsg.Length + "】" + sendMsg.Substring(0, 10000) : sendMsg)));
                 }
