@@ -489,7 +489,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination
                         var reqObj = reqObjCopy2.Where(r => r.ItemSubNo == item.ItemSubNo).FirstOrDefault();
                         // For example, a bundle line with unit price 6.5, BuyCount 3 and 2 bundles
                         // adds 39.
-                        fangAnval += item.InnerNewPrice * decimal.Parse(item.BuyCount.ToString()) * decimal.Parse((FangAnMetrix[i][j]).ToString());
+                        fangAnval += item.InnerNewPrice * item.BuyCount * FangAnMetrix[i][j];
                         // Every bundle item comes from the request, so reqObj is expected to be
                         // non-null.
                         reqObj.Count = reqObj.Count - (item.BuyCount * FangAnMetrix[i][j]);
@@ -499,7 +499,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination
                 {
                     if (item.Count!=0)
                     {
-                        fangAnval += item.innerprice* decimal.Parse(item.Count.ToString());
+                        fangAnval += item.innerprice* item.Count;
                     }
                 }
                 // The key is the scheme itself, e.g. "1,0", and every generated scheme is

@@ -48,7 +48,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.SingleFullPriceR
                 {
                     // The threshold lookup is skipped when the total is zero or negative, so an
                     // empty or fully refunded order gets no reduction here.
-                    var mjInfo = posTSpecPriceNewDataImpl.GetMJSpeacil(decimal.Parse(TotalMoney.ToString() ?? "0"), BranchNo);
+                    var mjInfo = posTSpecPriceNewDataImpl.GetMJSpeacil(TotalMoney, BranchNo);
                     if (mjInfo != null && mjInfo.Deduct_amt > 0)
                     {
                         Result.Add(mjInfo.voucher_no, mjInfo.Deduct_amt);
@@ -69,7 +69,7 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.SingleFullPriceR
                 //满减
                 if (notcontainMJMoney.HasValue && notcontainMJMoney > 0)
                 {
-                    var mjInfo = posTSpecPriceNewDataImpl.GetMJNoSpeacil(decimal.Parse(notcontainMJMoney.ToString() ?? "0"), BranchNo);
+                    var mjInfo = posTSpecPriceNewDataImpl.GetMJNoSpeacil(notcontainMJMoney.Value, BranchNo);
                     if (mjInfo != null && mjInfo.Deduct_amt > 0)
                     {
 
