@@ -489,7 +489,7 @@ namespace LordaTec.BLL
                 double Actual = Convert.ToDouble(res.First()["ActualQty"].ToString());//已售数量
                 // This is what is left of the overall quantity after ActualQty already sold, never
                 // below 0.
-                double OverCount2 = Convert.ToDouble(OverCount - Actual) < 0 ? 0 : Convert.ToDouble(OverCount - Actual);
+                double OverCount2 = OverCount - Actual < 0 ? 0 : OverCount - Actual;
                 string VipDiscountFlag = res.First()["VipDiscountFlag"].ToString();
                 // In this table, ThresholdQty holds the per-member daily quantity limit and
                 // ApportionPrice the monthly one for single-item promotions.
