@@ -178,7 +178,7 @@ namespace JalvaRen.Middleware.Data.PDA
            }
            // Only the generated parameter names are joined into the SQL text; the item codes
            // themselves reach the server only as parameter values.
-           itemStr = string.Join(",", strList.ToList());
+           itemStr = string.Join(",", strList);
        }
 
        // The array order matches the names in itemStr because both were built in the same loop.
