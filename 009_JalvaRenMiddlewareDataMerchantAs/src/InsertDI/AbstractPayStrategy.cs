@@ -123,7 +123,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             this.InsertPay(trans, reqMine, custId);
             // Both discount amounts are combined into one row; the split between platform and shop
             // is not kept.
-            var reqGov = new MaTPayssDetailReq()
+            var reqDiscount = new MaTPayssDetailReq()
             {
                 SheetNo = this.PayInfo?.SheetNo,
                 PayWay = this.PayInfo?.PayWay,
@@ -133,7 +133,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                 TradeNo = this.PayInfo?.TradeNo,
                 FreeFlag = "1"
             };
-            this.InsertPay(trans, reqGov, custId);
+            this.InsertPay(trans, reqDiscount, custId);
         }
     }
 }
