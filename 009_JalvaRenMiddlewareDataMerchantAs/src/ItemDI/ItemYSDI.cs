@@ -276,7 +276,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
         {
             // The null-conditional chain lets a null req or null Master reach the procedure as
             // empty strings instead of throwing.
-            var parss = new DbPars[]  {
+            var pars = new DbPars[]  {
                                      new DbPars{SqlDbType = SqlDbType.VarChar ,Size=500, ParameterName="@sheet_no",Value=string.IsNullOrWhiteSpace(req?.Master?.SheetNo)?"":req?.Master?.SheetNo },
                                      new DbPars{SqlDbType =SqlDbType.VarChar,Size=500, ParameterName="@viptype",Value=string.IsNullOrWhiteSpace(req?.VipType)?"":req?.VipType},
                                      new DbPars{SqlDbType = SqlDbType.VarChar ,Size=500, ParameterName="@preferentialType", Value=string.IsNullOrWhiteSpace(req?.PreferentialType)?"":req?.PreferentialType},
@@ -286,7 +286,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.ItemDI
 
             // Each row of the procedure result is mapped to one MaPrGetItemDetailPreResp in the
             // returned list.
-            return GetDBHelper().GetRMList<MaPrGetItemDetailPreResp>(ProcessRMType.SqlStore, "ma_pr_get_item_detail_pre", parss);
+            return GetDBHelper().GetRMList<MaPrGetItemDetailPreResp>(ProcessRMType.SqlStore, "ma_pr_get_item_detail_pre", pars);
 
         }
     }
