@@ -96,7 +96,7 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // Stops the timer while this tick is handled, so a slow tick does not overlap the
                 // next one; it is re-armed below as a one-shot.
-                _timer.Change(-1, 0);
+                _timer.Change(Timeout.Infinite, 0);
                 if (!IsActive)
                 {
                     if (CommUpgrade.IsCloseUpgrade != "1")//是否关闭升级

@@ -140,7 +140,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         return;
                     }
-                    workJobModel.Timer.Change(-1, 0);
+                    workJobModel.Timer.Change(Timeout.Infinite, 0);
                 }
                 //本次任务使用的新的输出信息存放对象
                 jobUpdateDebugHelper.NewItemByFinish();

@@ -72,7 +72,7 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // Paused during the upload and re-armed afterwards as one-shot, so uploads never
                 // overlap and are spaced one interval from the end of the previous one.
-                timer.Change(-1, 0);
+                timer.Change(Timeout.Infinite, 0);
                 DataUpload();
                 timer.Change(_syncInterval, 0);
             }

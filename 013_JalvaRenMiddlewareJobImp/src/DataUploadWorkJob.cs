@@ -221,7 +221,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 // Change(WorkInterval, 0) calls below, so two runs of the same job never overlap.
                 // A period of 0 makes each restart one-shot. Every path below must reach one of
                 // those calls, or the job stays stopped until Stop and Start.
-                ChangeTimer(model, -1);
+                ChangeTimer(model, Timeout.Infinite);
                 dataUploadDebugHelper.NewItemByFinish();
                 dataUploadDebugHelper.SetBeginDate();
                 // Acts run in list order on this thread pool thread, and their return values are

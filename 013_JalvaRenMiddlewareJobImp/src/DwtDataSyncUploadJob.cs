@@ -68,7 +68,7 @@ namespace JalvaRen.Middleware.Job.Imp
             var timer = _timer;
             if (timer != null)
             {
-                timer.Change(-1, 0);
+                timer.Change(Timeout.Infinite, 0);
                 //数据需要同步到服务器端
                 DwtDataSyncUpload();
                 timer.Change(_workInterval, 0);

@@ -93,8 +93,8 @@ namespace JalvaRen.Middleware.Job.Imp
             if (t != null)
             {
                 // The timer is stopped while a backup runs and re-armed afterwards, so a long
-                // backup never overlaps itself; -1 disables it.
-                t.Change(-1, 0);
+                // backup never overlaps itself.
+                t.Change(System.Threading.Timeout.Infinite, 0);
                 ErpDBTableBak();
                 t.Change(_syncInterval, 0);
             }

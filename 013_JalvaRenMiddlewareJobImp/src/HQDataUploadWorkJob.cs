@@ -330,9 +330,9 @@ namespace JalvaRen.Middleware.Job.Imp
             DataUploadDebugHelper debugHelper = model.Tag as DataUploadDebugHelper;
             if (model != null)
             {
-                // A due time of -1 suspends the timer so the callback cannot start again while
-                // this run is still uploading.
-                ChangeTimer(model, -1);
+                // A due time of Timeout.Infinite suspends the timer so the callback cannot start
+                // again while this run is still uploading.
+                ChangeTimer(model, Timeout.Infinite);
                 // Starts a new statistics record for this run. After the acts finish, the record
                 // is written to the Info log and then cleared.
                 debugHelper.NewItemByFinish();

@@ -64,7 +64,7 @@ namespace JalvaRen.Middleware.Job.Imp
             }
             // Suspends the timer while collection runs so a slow pass never overlaps the next
             // tick.
-            timer.Change(-1, 0);
+            timer.Change(Timeout.Infinite, 0);
             //收集狗号-经销商
             CollectData();
             // Re-arms as a one-shot with period 0, so the next pass starts thirty minutes after

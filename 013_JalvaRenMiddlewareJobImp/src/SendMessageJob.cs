@@ -48,7 +48,7 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // Stops the timer while the batch runs so a slow send never overlaps the next
                 // tick.
-                tmpTimer.Change(-1, 0);
+                tmpTimer.Change(Timeout.Infinite, 0);
                 //数据上传
                 DataUpload();
                 // Rearms as one-shot, so the wait counts from the end of this run; with 600000 the

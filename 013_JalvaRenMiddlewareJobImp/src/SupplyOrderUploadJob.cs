@@ -48,7 +48,7 @@ namespace JalvaRen.Middleware.Job.Imp
             {
                 // Stops the timer during the upload so runs never overlap. The later Change rearms
                 // it as one-shot, so the next run is timed from the end of this one.
-                tmpTimer.Change(-1, 0);
+                tmpTimer.Change(Timeout.Infinite, 0);
                 //数据上传
                 DataUpload();
                 tmpTimer.Change(_syncInterval, 0);

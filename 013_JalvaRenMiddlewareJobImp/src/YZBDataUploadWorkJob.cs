@@ -86,9 +86,9 @@ namespace JalvaRen.Middleware.Job.Imp
                         LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-Start", string.Format("定时器准备启动:Interval={0}",j.WorkInterval));
                         // The timer is created idle and then given due time 0, so the first run
                         // starts right away on a thread-pool thread.
-                        // The period passed here is replaced by Change(-1, 0) as soon as the
-                        // callback runs, so WorkInterval ends up as the gap between the end of one
-                        // run and the start of the next, not a fixed rate.
+                        // The period passed here is replaced by Change(Timeout.Infinite, 0) as
+                        // soon as the callback runs, so WorkInterval ends up as the gap between
+                        // the end of one run and the start of the next, not a fixed rate.
                         j.Timer = new Timer(TimerCallbackJob, j, Timeout.Infinite, j.WorkInterval);
                         j.Timer.Change(0, j.WorkInterval);
                     }
@@ -194,11 +194,11 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         return;
                     }
-                    job.Timer.Change(-1, 0);
+                    job.Timer.Change(Timeout.Infinite, 0);
                 }
 
-                // The timer is first parked with Change(-1, 0), an infinite due time, so a slow
-                // upload cannot overlap the next tick. Because the period is 0 the timer fires
+                // The timer is first parked with Change(Timeout.Infinite, 0), so a slow upload
+                // cannot overlap the next tick. Because the period is 0 the timer fires
                 // once only, and it keeps running only because the job re-arms it at the end.
                 debugHelper.NewItemByFinish();
 

@@ -727,7 +727,7 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         return;
                     }
-                    workJob.Timer.Change(-1, 0);
+                    workJob.Timer.Change(Timeout.Infinite, 0);
                 }
                 //1.将剩余的置为完成，计算记录
                 helper.NewItemByFinish();
@@ -847,8 +847,9 @@ namespace JalvaRen.Middleware.Job.Imp
                         workJob.Tag = helper;
                         LogWriter.Current.WriteText(AllowLogType.Debug, "YS数据汇总作业-Start", string.Format("定时器准备启动:Interval={0}", workJob.WorkInterval));
                         // The due time of 0 fires the first run at once. The period given here
-                        // only matters until the first callback calls Change(-1, 0), which stops
-                        // the timer; from then on the callback schedules each run itself.
+                        // only matters until the first callback stops the timer with
+                        // Change(Timeout.Infinite, 0); from then on the callback schedules each
+                        // run itself.
                         workJob.Timer = new Timer(new TimerCallback(TimerCallbackJob), workJob, 0, workJob.WorkInterval);
                     }
                     _isStart = true;
