@@ -20,21 +20,21 @@ namespace JalvaRen.Middleware.Job.Imp
             // The default is two hours (2 × 60 × 60 × 1000 = 7,200,000 ms). A config entry
             // replaces it only when its ScreenSummaryInterval is zero or more and its job type is
             // IntervalJob.
-            int isScreenJobInterval = 2 * 60 * 60 * 1000;//2小时
+            int screenJobInterval = 2 * 60 * 60 * 1000;//2小时
             var model = BaseAppConfigHelper.Current.ConfigItems.Where(n => n.ProductCode== SystemSetConfigHelper.Current.SystemSetModel.Product.Code).FirstOrDefault();
             if (model != null && model.ScreenSummaryInterval >= 0 && model.SummaryJobType == SummaryJobType.IntervalJob)
             {
-                isScreenJobInterval = model.ScreenSummaryInterval;
+                screenJobInterval = model.ScreenSummaryInterval;
             }
             // A head-office ScreenSummary interval overrides the config value. If the call fails,
             // returns a code other than "0000", or has no ScreenSummary entry, the value from
             // above is kept.
-            GetWorkInterval(ref isScreenJobInterval);
+            GetWorkInterval(ref screenJobInterval);
             _workJob = new WorkJobModel()
             {
                 Name = "ScreenSummary",
                 Acts = new List<Func<object, string>>() { DataUploadByScreen},
-                WorkInterval = isScreenJobInterval,
+                WorkInterval = screenJobInterval,
             };
 
         }

@@ -34,8 +34,8 @@ namespace JalvaRen.Middleware.Job.Imp
               // Senders must use this exact URI and the ICloseNotice contract.
               host = new ServiceHost(typeof(CloseNotice),
                   new Uri[] { new Uri("net.pipe://localhost/JalvaRen_Middleware_CloseNotice") });
-              NetNamedPipeBinding netPipeBing = new NetNamedPipeBinding();
-              host.AddServiceEndpoint(typeof(ICloseNotice), netPipeBing,string.Empty);
+              NetNamedPipeBinding netPipeBinding = new NetNamedPipeBinding();
+              host.AddServiceEndpoint(typeof(ICloseNotice), netPipeBinding,string.Empty);
               host.Open();
               LogWriter.Current.WriteText(AllowLogType.Debug, "启动关闭通知服务成功!", "成功");
           }

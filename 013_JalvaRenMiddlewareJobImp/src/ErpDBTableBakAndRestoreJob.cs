@@ -189,11 +189,11 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         resultCount = 0;
                         maxPrimaryKeyValue = string.Empty;
-                        string selecyTop200000 = string.Format("select top {0} * from {1}{2}{3}", _pageSize, dbTable, primaryKeyWhereStr, primaryKeyOrderStr);
-                        LogWriter.Current.WriteText(AllowLogType.Debug, selecyTop200000, "");
+                        string selectPageSql = string.Format("select top {0} * from {1}{2}{3}", _pageSize, dbTable, primaryKeyWhereStr, primaryKeyOrderStr);
+                        LogWriter.Current.WriteText(AllowLogType.Debug, selectPageSql, "");
                         // The last row's values come back tab-separated in maxPrimaryKeyValue;
                         // "colorder" is 1-based, hence the -1 when indexing it.
-                        db.WriteCSVFlie(selecyTop200000, 60, _dbBackDirectory + dbTable + "_" + fileserial + ".csv", out resultCount, out maxPrimaryKeyValue);
+                        db.WriteCSVFlie(selectPageSql, 60, _dbBackDirectory + dbTable + "_" + fileserial + ".csv", out resultCount, out maxPrimaryKeyValue);
                         ZipUtil.ZipFile(_dbBackDirectory + dbTable + "_" + fileserial + ".csv", _dbBackDirectory + dbTable + "_" + fileserial + ".zip");
 
                         // Object path is per customer and branch; file index fileserial lets

@@ -198,7 +198,7 @@ namespace JalvaRen.Middleware.Job.Imp
         /// </summary>
         private bool GetWorkInterval(ref int billInterval, ref int bill0interval)
         {
-            bool b = false;
+            bool result = false;
             try
             {
                 // ClientCode must be numeric, or Convert.ToInt32 throws and the config intervals
@@ -218,14 +218,14 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         bill0interval = Convert.ToInt32(bill0Info.Interval);
                     }
-                    b = true;
+                    result = true;
                 }
             }
             catch (Exception ex)
             {
                 LogWriter.Current.WriteEx(AllowLogType.Error, "获得作业时间间隔异常", ex);
             }
-            return b;
+            return result;
         }
 
         public bool IsStart()

@@ -35,14 +35,14 @@ namespace JalvaRen.Middleware.Job.Imp
 
         private void TimerCallbackJob(object state)
         {
-            var instance = _timer;
-            if (instance != null)
+            var timer = _timer;
+            if (timer != null)
             {
                 // Pausing here and re-arming after the run keeps runs from overlapping; the next
                 // one starts _syncInterval after this one ends.
-                instance.Change(Timeout.Infinite, 0);
+                timer.Change(Timeout.Infinite, 0);
                 OrderProcess();
-                instance.Change(_syncInterval, 0);
+                timer.Change(_syncInterval, 0);
             }
         }
 

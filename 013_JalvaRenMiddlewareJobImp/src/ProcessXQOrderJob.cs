@@ -35,14 +35,14 @@ namespace JalvaRen.Middleware.Job.Imp
 
         private void TimerCallbackJob(object state)
         {
-            var instance = _timer;
-            if (instance != null)
+            var timer = _timer;
+            if (timer != null)
             {
                 // The timer is stopped during the run and re-armed as one-shot afterwards, so runs
                 // never overlap and the gap is measured from the end of each run.
-                instance.Change(Timeout.Infinite, 0);
+                timer.Change(Timeout.Infinite, 0);
                 OrderProcess();
-                instance.Change(_syncInterval, 0);
+                timer.Change(_syncInterval, 0);
             }
         }
 

@@ -123,10 +123,10 @@ namespace JalvaRen.Middleware.Job.Imp
                     {
                         dataNewSummaryJobInterval = Convert.ToInt32(restJobTimeModel.Interval);
                     }
-                    var UploadByBranchNoInterval = jobTimeModel.data.Where(n => n.JobType == "UploadByBranchNo").FirstOrDefault();
-                    if (UploadByBranchNoInterval != null)
+                    var uploadByBranchNoJobTimeModel = jobTimeModel.data.Where(n => n.JobType == "UploadByBranchNo").FirstOrDefault();
+                    if (uploadByBranchNoJobTimeModel != null)
                     {
-                        uploadByBranchNoInterval = Convert.ToInt32(UploadByBranchNoInterval.Interval);
+                        uploadByBranchNoInterval = Convert.ToInt32(uploadByBranchNoJobTimeModel.Interval);
                     }
                     // True means the server answered with success, even if it returned none of the
                     // job types looked up here.
@@ -965,9 +965,9 @@ namespace JalvaRen.Middleware.Job.Imp
                     // just written.
                     ms.Position = 0;
                 }
-                using (StreamReader sw = new StreamReader(ms))
+                using (StreamReader sr = new StreamReader(ms))
                 {
-                    val = sw.ReadToEnd();
+                    val = sr.ReadToEnd();
                 }
 
                 return MD5Helper.GetMd5Hash(val);
