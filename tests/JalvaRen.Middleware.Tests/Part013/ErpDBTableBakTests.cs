@@ -23,7 +23,7 @@ namespace JalvaRen.Middleware.Tests.Part013
     [Collection("Part008 shared state")]
     public class ErpDBTableBakTests : IDisposable
     {
-        /// <summary>The first commit's CSV writer (BaseDb.WriteCSVFlie) over a SQLite connection.</summary>
+        /// <summary>BaseDb's CSV writer (WriteCSVFlie) over a SQLite connection.</summary>
         private class SqliteDb : BaseDb
         {
             public SqliteDb(string conn)
