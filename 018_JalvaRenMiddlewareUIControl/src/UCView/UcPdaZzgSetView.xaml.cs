@@ -114,7 +114,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     }
                     else
                     {
-                        MsgAlertBox.Alert("提示", string.Format("刷新扫码购服务端信息失败!", new object[0]));
+                        MsgAlertBox.Alert("提示", string.Format("刷新扫码购服务端信息失败!"));
                     }
                 }
                 catch (Exception exception)
@@ -138,7 +138,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                     }
                     else
                     {
-                        MsgAlertBox.Alert("提示", string.Format("刷新扫码购服务端信息失败!", new object[0]));
+                        MsgAlertBox.Alert("提示", string.Format("刷新扫码购服务端信息失败!"));
                     }
                 }
                 catch (Exception exception2)
@@ -246,7 +246,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                             }
                             else
                             {
-                                MsgAlertBox.Alert("提示", string.Format("删除商品信息列表失败!", new object[0]));
+                                MsgAlertBox.Alert("提示", string.Format("删除商品信息列表失败!"));
                             }
                         }
                         catch (Exception exception)
@@ -326,7 +326,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         }
                         else
                         {
-                            MsgAlertBox.Alert("提示", string.Format("查询商品信息列表失败!", new object[0]));
+                            MsgAlertBox.Alert("提示", string.Format("查询商品信息列表失败!"));
                         }
                     }
                     catch (Exception exception)
@@ -359,12 +359,12 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         StringBuilder sb = new StringBuilder();
                         if (this.PdaCashierSelectedItem == null)
                         {
-                            sb.Append(string.Format("收银员不能为空!", new object[0]));
+                            sb.Append(string.Format("收银员不能为空!"));
                             isNotice = true;
                         }
                         if (this.PdaPosCodeSelectedItem == null)
                         {
-                            sb.Append(string.Format("POS机号不能为空!", new object[0]));
+                            sb.Append(string.Format("POS机号不能为空!"));
                             isNotice = true;
                         }
                         if (isNotice)
@@ -406,7 +406,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         }
                         else
                         {
-                            MsgAlertBox.Alert("提示", string.Format("保存扫码购服务端信息失败!", new object[0]));
+                            MsgAlertBox.Alert("提示", string.Format("保存扫码购服务端信息失败!"));
                         }
                     }
                 }
