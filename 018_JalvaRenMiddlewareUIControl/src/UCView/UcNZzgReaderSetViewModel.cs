@@ -227,7 +227,7 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             if (_iWaitCircle == null)
                 load();
             else
-                _iWaitCircle.BeginExecute(() => load());
+                _iWaitCircle.BeginExecute(load);
         }
 
         #endregion
