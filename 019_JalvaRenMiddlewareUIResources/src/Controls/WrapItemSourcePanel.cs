@@ -30,7 +30,7 @@ namespace JalvaRen.Middleware.UI.Resources.Controls
 
         public object SelectedItem
         {
-            get { return (object)GetValue(SelectedItemProperty); }
+            get { return GetValue(SelectedItemProperty); }
             set { SetValue(SelectedItemProperty, value); }
         }
 
