@@ -45,7 +45,7 @@ namespace JalvaRen.Middleware.StartUp
             try
             {
                 // Any read or parse failure is swallowed and leaves CurrentObj null.
-                using (FileStream fsr = File.Open(_configFilePath, FileMode.Open))
+                using (FileStream fsr = File.Open(_configFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     CurrentObj = FileIOHelper.XmlDeserializer<ERPYunShangZhuShouTransDTO>(fsr);
                 }
