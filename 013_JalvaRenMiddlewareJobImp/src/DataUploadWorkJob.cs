@@ -1320,7 +1320,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 if (File.Exists(configFile))
                 {
                     LogWriter.Current.WriteText(AllowLogType.Debug, "数据上传作业-GetMaxRowVersion", "开始");
-                    using (FileStream fs = File.Open(configFile, FileMode.Open))
+                    using (FileStream fs = File.Open(configFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs))
                         {
