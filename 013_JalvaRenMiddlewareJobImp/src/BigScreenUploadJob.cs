@@ -263,7 +263,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 }
                 else
                 {
-                    using (var fileStream = File.Open(filePath, FileMode.Open))
+                    using (var fileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fileStream))
                         {
