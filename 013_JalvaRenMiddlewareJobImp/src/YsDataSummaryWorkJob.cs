@@ -359,7 +359,7 @@ namespace JalvaRen.Middleware.Job.Imp
                 
                 if (File.Exists(fileName))
                 {
-                    using (FileStream fs = File.Open(fileName, FileMode.Open))
+                    using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs))
                         {
@@ -429,7 +429,7 @@ namespace JalvaRen.Middleware.Job.Imp
 
                 if (File.Exists(fileName))
                 {
-                    using (FileStream fs = File.Open(fileName, FileMode.Open))
+                    using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs))
                         {
@@ -776,7 +776,7 @@ namespace JalvaRen.Middleware.Job.Imp
 
                 if (File.Exists(fileName))
                 {
-                    using (FileStream fs = File.Open(fileName, FileMode.Open))
+                    using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs))
                         {
