@@ -193,7 +193,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                             // Every part file sets its customer's status to Configed and replaces
                             // any model loaded earlier, so calling LoadPart again refreshes
                             // entries but never removes keys whose files are gone.
-                            using (FileStream stream = System.IO.File.Open(info.FullName, FileMode.Open))
+                            using (FileStream stream = System.IO.File.Open(info.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                             {
                                 SystemSetConfigModel model = SerializerHelper.XmlDeserializer<SystemSetConfigModel>(stream);
 
@@ -232,7 +232,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                 if (File.Exists(this._configFilePath))
                 {
                     LogWriter.Current.WriteText(AllowLogType.Debug, @"系统设置配置文件-Load()", string.Format("找到文件:{0}", this._configFilePath));
-                    using (FileStream stream = File.Open(this._configFilePath, FileMode.Open))
+                    using (FileStream stream = File.Open(this._configFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         SystemSetConfigModel obj = SerializerHelper.XmlDeserializer<SystemSetConfigModel>(stream);
 
