@@ -186,7 +186,7 @@ namespace JalvaRen.Middleware.UI.Control.UC
             {
                 if (File.Exists(_openStartPath))
                 {
-                    using (FileStream fsWrite = new FileStream(_openStartPath, FileMode.Open))
+                    using (FileStream fsWrite = new FileStream(_openStartPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader writer = new StreamReader(fsWrite))
                         {
