@@ -664,8 +664,7 @@ namespace JalvaRen.Middleware.Stubs
                             ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(v, 0)).AddMinutes(BitConverter.ToUInt16(v, 2))
                             : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(v, 0)).AddMilliseconds(BitConverter.ToUInt32(v, 4) * 10 / 3.0);
                     case 0x6A: case 0x6C:
-                        decimal d = new decimal(BitConverter.ToInt32(v, 1), v.Length > 5 ? BitConverter.ToInt32(v, 5) : 0, v.Length > 9 ? BitConverter.ToInt32(v, 9) : 0, v[0] == 0, (byte)scale);
-                        return d;
+                        return new decimal(BitConverter.ToInt32(v, 1), v.Length > 5 ? BitConverter.ToInt32(v, 5) : 0, v.Length > 9 ? BitConverter.ToInt32(v, 9) : 0, v[0] == 0, (byte)scale);
                     case 0x24:
                         return new Guid(v);
                     case 0x28:
@@ -729,8 +728,7 @@ namespace JalvaRen.Middleware.Stubs
                 switch (type)
                 {
                     case 0x26:
-                        long l = (long)v;
-                        Byte((byte)max).Bytes(BitConverter.GetBytes(l).Take(max).ToArray());
+                        Byte((byte)max).Bytes(BitConverter.GetBytes((long)v).Take(max).ToArray());
                         return;
                     case 0x68:
                         Byte(1).Byte((byte)(v.Type == JTokenType.Boolean ? ((bool)v ? 1 : 0) : ((long)v != 0 ? 1 : 0)));
