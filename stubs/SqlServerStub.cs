@@ -549,7 +549,7 @@ namespace JalvaRen.Middleware.Stubs
             {
                 Param p = new Param { Name = Chars(Byte()) };
                 p.Output = (Byte() & 0x01) != 0;
-                int ti = Pos;
+                int typeStart = Pos;
                 p.Type = Byte();
                 int max = 0, scale = 0;
                 bool plp = false, collated = false, big = false;
@@ -577,9 +577,9 @@ namespace JalvaRen.Middleware.Stubs
                         break;   // fixed-length types
                 }
                 if (collated) Pos += 5;
-                p.TypeInfo = new byte[Pos - ti];
-                Buffer.BlockCopy(_b, ti, p.TypeInfo, 0, p.TypeInfo.Length);
-                int vs = Pos;
+                p.TypeInfo = new byte[Pos - typeStart];
+                Buffer.BlockCopy(_b, typeStart, p.TypeInfo, 0, p.TypeInfo.Length);
+                int valueStart = Pos;
                 byte[] v;
                 if (plp)
                 {
@@ -611,8 +611,8 @@ namespace JalvaRen.Middleware.Stubs
                     int n = Byte();
                     v = n == 0 ? null : Take(n);
                 }
-                p.Raw = new byte[Pos - vs];
-                Buffer.BlockCopy(_b, vs, p.Raw, 0, p.Raw.Length);
+                p.Raw = new byte[Pos - valueStart];
+                Buffer.BlockCopy(_b, valueStart, p.Raw, 0, p.Raw.Length);
                 p.Value = v == null ? null : Decode(p.Type, v, scale);
                 p.TypeName = TypeName(p.Type, v == null ? max : v.Length, max);
                 return p;
