@@ -52,8 +52,7 @@ namespace JalvaRen.Middleware.Business.Data.Imp
                     item.subtotal = Math.Round(amount, 2);
                     item.Sourcesubtotal = Math.Round(item.source_price * item.sale_qty, 2);
                     item.sale_price = qty == 0 ? item.source_price : Math.Round(amount / qty, 2);
-                    string sheets = string.Join(",", records.Where(r => !string.IsNullOrEmpty(r.PromotionSheetId)).Select(r => r.PromotionSheetId));
-                    item.spec_flowid = sheets;
+                    item.spec_flowid = string.Join(",", records.Where(r => !string.IsNullOrEmpty(r.PromotionSheetId)).Select(r => r.PromotionSheetId));
                 }
                 result.code = "0000";
                 result.msg = "成功";
