@@ -69,9 +69,7 @@ namespace JalvaRen.Middleware.Business.Data.Imp
                 }
                 model.ItemList.Add(MerchandiseUtil.MerchandiseHelper.ToItem(detail, line.sale_qty));
             }
-            var result = new DalvevioResult<PromotionModel> { code = "0000", msg = "成功" };
-            result.data = model;
-            return result;
+            return new DalvevioResult<PromotionModel> { code = "0000", msg = "成功", data = model };
         }
     }
 }
