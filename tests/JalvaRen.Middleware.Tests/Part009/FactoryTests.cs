@@ -36,7 +36,7 @@ namespace JalvaRen.Middleware.Tests.Part009
         [InlineData("2", typeof(CustomerDefaultDI), typeof(WPTDefaultDI))]
         [InlineData("4", typeof(CustomerWXDI), typeof(WPTWXDI))]
         [InlineData("99", typeof(CustomerWXDI), typeof(WPTXWZXDI))]
-        public void First_commit_factories(string code, Type customer, Type wpt)
+        public void Customer_and_WPT_data_access_chosen_from_the_product_code(string code, Type customer, Type wpt)
         {
             WithProduct(code, () =>
             {
