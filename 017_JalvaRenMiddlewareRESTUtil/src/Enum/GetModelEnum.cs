@@ -1,7 +1,7 @@
 namespace JalvaRen.Middleware.Common.Enum
 {
     /// <summary>
-    /// 取单条记录(GetModel)的状态，与 ReturnEnum 的值不重叠
+    /// 取单条记录(GetModel)的状态
     /// </summary>
     public enum GetModelEnum
     {
