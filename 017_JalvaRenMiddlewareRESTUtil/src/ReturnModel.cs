@@ -168,9 +168,9 @@ namespace JalvaRen.Middleware.REST.Util
             {
                 // With RemoveEmptyEntries, a message that begins with "EXECUTE" keeps the text
                 // after it as arr[0].
-                this.Message = arr[0].ToString();
+                this.Message = arr[0];
             }
-            LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:" + className + "." + methodName, "result: " + className + "." + methodName + ": ,Message:" + ex.Message + ",StackTrace:" + ex.StackTrace + ":ex?.InnerException?.Message:" + ex?.InnerException?.Message + ",ex.Source:" + ex.Source?.ToString());
+            LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:" + className + "." + methodName, "result: " + className + "." + methodName + ": ,Message:" + ex.Message + ",StackTrace:" + ex.StackTrace + ":ex?.InnerException?.Message:" + ex?.InnerException?.Message + ",ex.Source:" + ex.Source);
             return this;
         }
 

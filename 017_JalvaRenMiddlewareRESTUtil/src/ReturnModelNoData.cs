@@ -157,7 +157,7 @@ namespace JalvaRen.Middleware.REST.Util
             this.Message = GetInnerException(ex);
             // ex is dereferenced before this line, so a null ex throws in GetInnerException and
             // never reaches the null-conditional operators.
-            LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:" + className + "." + methodName, "result: " + className + "." + methodName + ": ,Message:" + ex.Message + ",StackTrace:" + ex.StackTrace + ":ex?.InnerException?.Message:" + ex?.InnerException?.Message + ",ex.Source:" + ex.Source?.ToString());
+            LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:" + className + "." + methodName, "result: " + className + "." + methodName + ": ,Message:" + ex.Message + ",StackTrace:" + ex.StackTrace + ":ex?.InnerException?.Message:" + ex?.InnerException?.Message + ",ex.Source:" + ex.Source);
             return this;
         }
 
