@@ -51,32 +51,32 @@ namespace JalvaRen.Middleware.Common.WebApi.BaseApi
         /// Hosts are read once, when the type is first used; a configuration change takes effect
         /// only after the application restarts.
         /// </summary>
-        public static string UpCompatibleSync = Convert.ToString(_baseUrl + "/api/base/UpCompatible/{0}");
+        public static string UpCompatibleSync = _baseUrl + "/api/base/UpCompatible/{0}";
         
-        public static string PDASync = Convert.ToString(_pdaUrl + "/api/PDA/PDAApi/{0}");
-        public static string SupplyBase = Convert.ToString(_supplyUrl + "/api/base/CloudSupply/{0}");
-        public static string SupplySync = Convert.ToString(_supplyUrl + "/api/CloudSupply/SyncOrder/{0}");
-        public static string TcpCommandBase = Convert.ToString(_baseUrl + "/api/base/TcpCommand/{0}");
-        public static string ClientSync = Convert.ToString(_baseUrl + "/api/base/ClientSync/{0}");
-        public static string ClientJobSync = Convert.ToString(_baseJobUrl + "/api/base/ClientSync/{0}");
-        public static string BaseManage = Convert.ToString(_baseUrl + "/api/base/manage/{0}");
-        public static string SelfService = Convert.ToString(_selfServiceUrl + "/api/base/SelfService/{0}");
-        public static string DataSync = Convert.ToString(_flowUrl + "/api/flow/DataSync/{0}");
-        public static string CustSync = Convert.ToString(_flowUrl + "/api/flow/CustSync/{0}");
-        public static string SelfServiceShoppingZzgData = Convert.ToString(_selfServiceUrl + "/api/miniprogram/ZzgDataApi/{0}");
-        public static string SelfServiceShoppingAPP = Convert.ToString(_selfServiceUrl + "/api/miniprogram/APP/{0}");
-        public static string RetailCustSync = Convert.ToString(_retailFlowUrl + "/api/RetailFlow/CustSync/{0}");
-        public static string RetailDataSync = Convert.ToString(_retailFlowUrl + "/api/RetailFlow/DataSync/{0}");
-        public static string LoanDataApi = Convert.ToString(_loanApiUrl + "/api/loan/uploader/{0}");
-        public static string FinancePlusLoanDataApi = Convert.ToString(_loanApiUrl + "/api/loan/FinancePlus/{0}");
-        public static string General = Convert.ToString(_baseUrl + "/api/base/General/{0}");
-        public static string ERPMsgUrl = Convert.ToString(_erpUrl + "/api/ERPApi/MessagePush/{0}");
-        public static string MerchantAssistant = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant/{0}");
-        public static string SummaryRecordSync = Convert.ToString(_currencyreport + "/api/CurrencyReport/SummaryRecord/{0}");
-        public static string JDShopingApi = Convert.ToString(_pdaUrl + "/api/MerchantAssistantApi/JDOrder/{0}");
-        public static string MerchantAssistant2 = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant2/{0}");
-        public static string WPT = Convert.ToString(_wpttUrl + "/api/mall/Order/{0}");
-        public static string MerchantAssistantCallBack = Convert.ToString(_merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistantCallBack/{0}");
+        public static string PDASync = _pdaUrl + "/api/PDA/PDAApi/{0}";
+        public static string SupplyBase = _supplyUrl + "/api/base/CloudSupply/{0}";
+        public static string SupplySync = _supplyUrl + "/api/CloudSupply/SyncOrder/{0}";
+        public static string TcpCommandBase = _baseUrl + "/api/base/TcpCommand/{0}";
+        public static string ClientSync = _baseUrl + "/api/base/ClientSync/{0}";
+        public static string ClientJobSync = _baseJobUrl + "/api/base/ClientSync/{0}";
+        public static string BaseManage = _baseUrl + "/api/base/manage/{0}";
+        public static string SelfService = _selfServiceUrl + "/api/base/SelfService/{0}";
+        public static string DataSync = _flowUrl + "/api/flow/DataSync/{0}";
+        public static string CustSync = _flowUrl + "/api/flow/CustSync/{0}";
+        public static string SelfServiceShoppingZzgData = _selfServiceUrl + "/api/miniprogram/ZzgDataApi/{0}";
+        public static string SelfServiceShoppingAPP = _selfServiceUrl + "/api/miniprogram/APP/{0}";
+        public static string RetailCustSync = _retailFlowUrl + "/api/RetailFlow/CustSync/{0}";
+        public static string RetailDataSync = _retailFlowUrl + "/api/RetailFlow/DataSync/{0}";
+        public static string LoanDataApi = _loanApiUrl + "/api/loan/uploader/{0}";
+        public static string FinancePlusLoanDataApi = _loanApiUrl + "/api/loan/FinancePlus/{0}";
+        public static string General = _baseUrl + "/api/base/General/{0}";
+        public static string ERPMsgUrl = _erpUrl + "/api/ERPApi/MessagePush/{0}";
+        public static string MerchantAssistant = _merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant/{0}";
+        public static string SummaryRecordSync = _currencyreport + "/api/CurrencyReport/SummaryRecord/{0}";
+        public static string JDShopingApi = _pdaUrl + "/api/MerchantAssistantApi/JDOrder/{0}";
+        public static string MerchantAssistant2 = _merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant2/{0}";
+        public static string WPT = _wpttUrl + "/api/mall/Order/{0}";
+        public static string MerchantAssistantCallBack = _merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistantCallBack/{0}";
 
     }
 }
