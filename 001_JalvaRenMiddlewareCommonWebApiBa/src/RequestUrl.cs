@@ -42,7 +42,7 @@ namespace JalvaRen.Middleware.Common.WebApi.BaseApi
         private static string _retailFlowUrl = GetString("RetailFlowApiHost", "");
         private static string _erpUrl = GetString("ERPUrlHost", "");
         private static string _currencyreport = GetString("CurrencyReport", "");
-        private static string _wpttUrl = GetString("WPTApiHost", "https://retail.example");
+        private static string _wptUrl = GetString("WPTApiHost", "https://retail.example");
         private static string _loanApiUrl = GetString("LoanApiHost", "");
         private static string _MerchantAssistantApi = GetString("MerchantAssistantApiHost", "https://shopservice.example");
         public static string _LogUploadApiHost = GetString("LogUploadApiHost", "");
@@ -75,7 +75,7 @@ namespace JalvaRen.Middleware.Common.WebApi.BaseApi
         public static string SummaryRecordSync = _currencyreport + "/api/CurrencyReport/SummaryRecord/{0}";
         public static string JDShopingApi = _pdaUrl + "/api/MerchantAssistantApi/JDOrder/{0}";
         public static string MerchantAssistant2 = _merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistant2/{0}";
-        public static string WPT = _wpttUrl + "/api/mall/Order/{0}";
+        public static string WPT = _wptUrl + "/api/mall/Order/{0}";
         public static string MerchantAssistantCallBack = _merchantassistantUrl + "/api/MerchantAssistantApi/MerchantAssistantCallBack/{0}";
 
     }
