@@ -44,13 +44,13 @@ namespace JalvaRen.Middleware.Model.Data.Promotion
                 decimal val = 0.0M;
                 if (ItemList != null)
                 {
-                    decimal _Jejf = 0;
+                    decimal voucherAmt = 0;
                     if (ReduceCashInfo != null)
                     {
-                        _Jejf = ReduceCashInfo.pay_amount;
+                        voucherAmt = ReduceCashInfo.pay_amount;
                     }
                     //优惠商品金额
-                    val = Convert.ToDecimal((ItemList.Sum(a => a.subtotal) - _Jejf).ToString("f2"));
+                    val = Convert.ToDecimal((ItemList.Sum(a => a.subtotal) - voucherAmt).ToString("f2"));
                 }
                 return val;
             }
