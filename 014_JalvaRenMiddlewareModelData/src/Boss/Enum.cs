@@ -54,7 +54,7 @@ namespace JalvaRen.Middleware.Model.Data.Boss
         DatacubeAppId = 8,
 
         /// <summary>
-        /// 主界面按授权功能建菜单与检查项时用到的功能(UI.Control UcMain)；云端的编号未知，取9起的值
+        /// 主界面按授权功能建菜单与检查项时用到的功能(UI.Control UcMain)；编号未与云端核对
         /// </summary>
         云供应链V1_0 = 9,
         点无通V1_0 = 10,
