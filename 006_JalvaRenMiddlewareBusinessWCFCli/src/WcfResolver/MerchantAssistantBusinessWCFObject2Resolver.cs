@@ -34,7 +34,7 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                 // queue.
                 if (sentDataType == -1)
                 {
-                    return JsonConvert.SerializeObject(new Model.PDA.Model.c<bool, string, string>(false, "-9", "通道测试"));
+                    return JsonConvert.SerializeObject(new Model.PDA.Model.StatusReply<bool, string, string>(false, "-9", "通道测试"));
                 }
 
                 //每次客户端的请求都会创建一个线程
@@ -60,7 +60,7 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
             {
                 SupportComponet.Imp.LogWriter.Current.WriteText(AllowLogType.Pda, "MerchantAssistantBusinessWCFObject2Resolver Exception :" + ex.Message + ". "
                     , "result: " + ex.Message);
-                return JsonConvert.SerializeObject(new Model.PDA.Model.c<bool, string, string>(false, "-9", "过程调用失败Message:" + ex.Message));
+                return JsonConvert.SerializeObject(new Model.PDA.Model.StatusReply<bool, string, string>(false, "-9", "过程调用失败Message:" + ex.Message));
             }
 
         }

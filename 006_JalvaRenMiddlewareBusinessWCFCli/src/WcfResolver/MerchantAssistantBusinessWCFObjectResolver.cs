@@ -1697,7 +1697,7 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                 {
                     // Unknown methods get the same false, "-9" shape as a failed call, but with
                     // the 接口不存在 text, so a client has to read the message to tell the two apart.
-                    sendMsg = Newtonsoft.Json.JsonConvert.SerializeObject(new JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.c<bool, string, string>(false, "-9", "接口不存在"));
+                    sendMsg = Newtonsoft.Json.JsonConvert.SerializeObject(new JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.StatusReply<bool, string, string>(false, "-9", "接口不存在"));
 
                 }
 
@@ -1711,7 +1711,7 @@ namespace JalvaRen.Middleware.Business.WCFClient.WcfResolver
                 // Failures reply with the false, "-9" shape and the exception message. This reply
                 // is never compressed and never written to the Pda log. The full request parameter
                 // goes to the error log above.
-                sendMsg = Newtonsoft.Json.JsonConvert.SerializeObject(new JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.c<bool, string, string>(false, "-9", "过程调用失败Message:" + ex.Message));
+                sendMsg = Newtonsoft.Json.JsonConvert.SerializeObject(new JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.StatusReply<bool, string, string>(false, "-9", "过程调用失败Message:" + ex.Message));
             }
 
 

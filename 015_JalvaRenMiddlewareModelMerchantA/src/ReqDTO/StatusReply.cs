@@ -5,9 +5,9 @@ namespace JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO
     /// method: success flag, status number, message. The names are those of ReturnModel
     /// (Success, StatusNo, Message), so the caller reads this reply like any other.
     /// </summary>
-    public class c<T1, T2, T3>
+    public class StatusReply<T1, T2, T3>
     {
-        public c(T1 success, T2 statusNo, T3 message)
+        public StatusReply(T1 success, T2 statusNo, T3 message)
         {
             this.Success = success;
             this.StatusNo = statusNo;

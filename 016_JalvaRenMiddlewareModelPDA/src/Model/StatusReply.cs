@@ -3,9 +3,9 @@ namespace JalvaRen.Middleware.Model.PDA.Model
     /// <summary>
     /// 双工通道的三字段应答：成功标志、状态号、信息（字段名同 ReturnModel）
     /// </summary>
-    public class c<T1, T2, T3>
+    public class StatusReply<T1, T2, T3>
     {
-        public c(T1 success, T2 statusNo, T3 message)
+        public StatusReply(T1 success, T2 statusNo, T3 message)
         {
             this.Success = success;
             this.StatusNo = statusNo;
