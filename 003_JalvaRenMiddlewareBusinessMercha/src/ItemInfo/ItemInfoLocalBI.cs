@@ -58,7 +58,14 @@ namespace JalvaRen.Middleware.Business.MerchantAssistant.ItemInfo
         /// </summary>
         public new ReturnModel<string> GetBarcodeInfo(GetBarcodeInfoReq req)
         {
-            // Unlike the other methods, the barcode lookup makes no token check here.
+            // Same token rule: only -100 or -15 continue, any other status is returned with its message.
+            var RespObject = ValidateAccessToken(new AuthorityVerificationReq { AccessToken = req.AccessToken });
+
+            if (RespObject.StatusNo != (-100).ToString() && RespObject.StatusNo != (-15).ToString())
+            {
+                return new ReturnModel<string>().Fail(RespObject.StatusNo, RespObject.Message);
+            }
+
             return base.GetBarcodeInfo(req);
         }
 

@@ -1,14 +1,19 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using JalvaRen.Middleware.Business.MerchantAssistant.Base;
+using JalvaRen.Middleware.Business.MerchantAssistant.ItemInfo;
 using JalvaRen.Middleware.Common.Imp.Model;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Common.WebApi.BaseApi;
+using JalvaRen.Middleware.Data.MerchantAssistant.HttpRequest.AccessTokenDI;
 using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO;
+using JalvaRen.Middleware.Model.MerchantAssistant.ReqDTO.MerchantAssistant2;
 using JalvaRen.Middleware.REST.Util;
+using JalvaRen.Middleware.Stubs;
 using Xunit;
 
 namespace JalvaRen.Middleware.Tests.Part003
@@ -108,6 +113,34 @@ namespace JalvaRen.Middleware.Tests.Part003
                 Assert.False(result.Success);
                 Assert.Equal(status, result.StatusNo);
                 Assert.Equal("m" + status, result.Message);
+            }
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Local_barcode_info_goes_on_only_with_a_token_the_cloud_issued(bool issued)
+        {
+            NewBll();
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string saved = RequestUrl.MerchantAssistant;
+            RequestUrl.MerchantAssistant = "http://127.0.0.1:" + port + "/api/MerchantAssistantApi/MerchantAssistant/{0}";
+            try
+            {
+                using (new CloudApiStub(new[] { port }))
+                {
+                    string token = issued ? AccessTokenDI.Instance.GetBossData<BaseReq, BaseReq>(new BaseReq()).Data.AccessToken : "tok-not-issued";
+                    var r = ItemInfoLocalBI.Instance.GetBarcodeInfo(new GetBarcodeInfoReq { AccessToken = token });
+                    Assert.Equal(issued, r.Success);
+                    Assert.Equal(issued ? "-100" : "-4", r.StatusNo);
+                }
+            }
+            finally
+            {
+                RequestUrl.MerchantAssistant = saved;
             }
         }
 
