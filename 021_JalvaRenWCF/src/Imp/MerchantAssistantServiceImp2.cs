@@ -142,6 +142,12 @@ namespace JalvaRen.WCF.Imp
             req.MELROVANCustId = GetCustIdForDuplex();
 
             DateTime dtStart = System.DateTime.Now;
+            //检验请求是否合法
+            ReturnModel<object> validateResult = ValidateAccessToken(req.AccessToken);
+            if (!validateResult.Success)
+            {
+                return ResultWithLog(req, validateResult, dtStart, System.Reflection.MethodInfo.GetCurrentMethod().Name);
+            }
             return ResultWithLog(req, JalvaRen.Middleware.Business.MerchantAssistant.CommonBLL.Instance.GetBarcodeInfo(req), dtStart, System.Reflection.MethodInfo.GetCurrentMethod().Name);
         }
 

@@ -14,7 +14,7 @@ namespace JalvaRen.Middleware.Tests.Part021
     {
         /// <summary>
         /// The three REST hosts run on 127.0.0.1 and each answers with the code's own JSON envelope:
-        /// the PDA service rejects a wrong signature, both merchant-assistant services a missing token.
+        /// the PDA service rejects a wrong signature, both merchant-assistant services a missing token (GetBarcodeInfo too).
         /// </summary>
         [Fact]
         public void EachServiceAnswersOnLoopbackWithItsEnvelope()
@@ -55,6 +55,10 @@ namespace JalvaRen.Middleware.Tests.Part021
                 var ma2 = Post(baseUrl + "merchantassistant2/GetSupList", "{\"req\":{}}");
                 Assert.False((bool)ma2["Success"]);
                 Assert.Equal("-9", (string)ma2["StatusNo"]);
+
+                var barcode = Post(baseUrl + "merchantassistant2/GetBarcodeInfo", "{\"req\":{}}");
+                Assert.False((bool)barcode["Success"]);
+                Assert.Equal("AccessToken不能为空", (string)barcode["Message"]);
             }
             finally
             {
