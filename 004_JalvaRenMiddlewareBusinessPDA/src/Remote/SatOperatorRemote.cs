@@ -10,7 +10,7 @@ using JalvaRen.Middleware.REST.Util;
 namespace JalvaRen.Middleware.Business.PDA.Remote
 {
     /// <summary>
-    /// Returns operators for a branch; this list call does no signature check.
+    /// Returns operators for a branch after a signature check.
     /// </summary>
     public class SatOperatorRemote : BaseBLL
     {
@@ -22,6 +22,13 @@ namespace JalvaRen.Middleware.Business.PDA.Remote
             };
             try
             {
+                if (EncryptHelper.ValidateSig(req) != req.sig)
+                {
+                    result.Message = "签名错误";
+                    result.Success = false;
+                    return Result(result);
+                }
+
                 // Editions 18, 4, 19, 21 and 29 use the Dwt query; all other codes use the default
                 // one.
                 switch (SystemSetConfigHelper.Current.SystemSetModel.Product.Code)

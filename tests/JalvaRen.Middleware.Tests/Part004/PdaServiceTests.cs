@@ -6,10 +6,12 @@ using System.Linq;
 using JalvaRen.Middleware.Business.Data.Imp;
 using JalvaRen.Middleware.Business.PDA.Core;
 using JalvaRen.Middleware.Business.PDA.Remote;
+using JalvaRen.Middleware.Common.Component.Common.Imp;
 using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Model.Data.Promotion;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
 using JalvaRen.Middleware.Model.PDA.SalePromotion.RequestDTO;
+using JalvaRen.Middleware.Stubs;
 using LordaTec.App_Code;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -37,6 +39,35 @@ namespace JalvaRen.Middleware.Tests.Part004
             Assert.Equal("签名错误", (string)r["Message"]);
             // "-1" tells the terminal the stamp was not read.
             Assert.Equal("-1", (string)r["Data"]);
+        }
+
+        [Fact]
+        public void OperatorList_IsSentOnlyForASignedRequest()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "oper-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string proc in new[] { "pda_pr_get_operator", "dwt_pr_get_operator" })
+                File.WriteAllText(Path.Combine(dir, proc + ".json"), "[{\"oper_id\":\"1001\",\"oper_pw\":\"x\"}]");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    JObject bad = Read(LocalCommonBLLDebug.Instance.GetSatOperatorList(new SatOperatorRequest { branch_no = "0002", sig = "bad" }));
+                    Assert.Equal("签名错误", (string)bad["Message"]);
+                    Assert.Empty(bad["Data"]);
+
+                    var req = new SatOperatorRequest { branch_no = "0002" };
+                    req.sig = EncryptHelper.ValidateSig(req);
+                    Assert.Equal("1001", (string)Read(LocalCommonBLLDebug.Instance.GetSatOperatorList(req))["Data"][0]["oper_id"]);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
         }
 
         [Fact]
