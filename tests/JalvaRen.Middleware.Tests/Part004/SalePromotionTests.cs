@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.GroupGood;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo.Fresh;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.NFoldSpecialPrice;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Single;
 using JalvaRen.Middleware.Common.Imp.Sys;
@@ -103,6 +105,18 @@ namespace JalvaRen.Middleware.Tests.Part004
             var helper = new NFoldSpecialBuyMapGeneralCombHelper { RemainCount = 1 };
 
             Assert.Equal(2, helper.GetCount(3m, new PosTspecPriceNew1 { buy_qty = 0.5m }));
+        }
+
+        [Fact]
+        public void Fresh18PCN_AddsEveryLabelToTheTotalOfItsKind()
+        {
+            // Two labels of 0.5 kg at 20, then one label under special price flag AA.
+            var plain = new FreshMerchandise18 { ResQty = 0.5m, ResPrice = 20m, ResAmt = 10m };
+            Assert.Equal(20m, Fresh18PCNGroupNHelper.Create().GetGruopedSingleProductResp(plain, new CombinationReq { count = 2 }).NoSpecialTotalAmt);
+            var special = new FreshMerchandise18 { ResQty = 0.5m, ResPrice = 20m, ResAmt = 10m, SpecFlag = "AA" };
+            SingleProductResp resp = Fresh18PCNGroupNHelper.Create().GetGruopedSingleProductResp(special, new CombinationReq { count = 1 });
+            Assert.Equal(10m, resp.SpecialTotalAmt);
+            Assert.Equal(0m, resp.NoSpecialTotalAmt);
         }
     }
 }

@@ -71,7 +71,14 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.GroupGood
                 fgi.Amt = (result.ResQty).Covert1(10) * (obj.ResPrice).Covert1(2);
                 result.GoodList.Add(fgi);
 
-                result.NoSpecialTotalAmt = result.ResAmt;
+                if (string.IsNullOrWhiteSpace(fgi.SpecFlag))
+                {
+                    result.NoSpecialTotalAmt += fgi.Amt;
+                }
+                else
+                {
+                    result.SpecialTotalAmt += fgi.Amt;
+                }
             }
         }
     }
