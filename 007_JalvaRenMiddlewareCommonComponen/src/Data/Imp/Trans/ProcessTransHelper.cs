@@ -138,14 +138,11 @@ namespace JalvaRen.Middleware.Common.Component.Data.Imp.Trans
 
                                 var dbParam = SQLStringList.Values.ElementAt(n);
 
+                                cmd.Parameters.Clear();
+
                                 ///添加参数
                                 if (dbParam != null && dbParam.Length > 0)
                                 {
-                                    // Parameters are cleared only when new ones are given. An
-                                    // entry with no parameters runs with the previous entry's
-                                    // parameters still attached.
-                                    cmd.Parameters.Clear();
-
                                     cmd.Parameters.AddRange(ConvertDbParameter(dbParam));
                                 }
 
