@@ -50,7 +50,7 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         public static DBHelper Create()
         {
             // A fresh helper whose ReConnStr starts empty, so it uses the default connection until
-            // CheckProduct sets one.
+            // the caller sets one.
             return new DBHelper();
         }
         #endregion
@@ -131,16 +131,11 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         /// </summary>
         private static DataloadCheck _dataloadCheck = new DataloadCheck();
         /// <summary>
-        /// The connection CheckProduct last put into ReConnStr.
+        /// Returns the connection for this call: the customer's own for SqlServer calls under
+        /// product code "15", else ConnStr. It sets nothing on the instance, so calls on the shared
+        /// Instance for different customers do not see each other's connection.
         /// </summary>
-        private string _checkedConnStr;
-        /// <summary>
-        /// Sets ReConnStr for SqlServer calls under product code "15". It must run before ConnStr
-        /// is read. When no connection is found for the id it clears a ReConnStr that an earlier
-        /// check set, and keeps one the caller set; outside that branch the instance keeps
-        /// whatever value an earlier call left.
-        /// </summary>
-        public void CheckProduct(DbModelType dbModeltype, string custId)
+        public string CheckProduct(DbModelType dbModeltype, string custId)
         {
             if (dbModeltype == DbModelType.SqlServer)
             {
@@ -151,15 +146,11 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                     // up again on every call.
                     if (check == null)
                     {
-                        if (ReConnStr == _checkedConnStr)
-                        {
-                            ReConnStr = null;
-                        }
                         long bossCustId;
-                        // An id that is not a whole number returns with an earlier check's ReConnStr cleared.
+                        // An id that is not a whole number returns ConnStr.
                         if (!long.TryParse(custId, out bossCustId))
                         {
-                            return;
+                            return ConnStr;
                         }
                         // The statement is built from the parsed long, not from custId, so only
                         // the digits of a number enter the SQL text.
@@ -176,20 +167,19 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                             _dataloadCheck.SetCheck(custId, client.ServerLinkStr);
 
-                            ReConnStr = client.ServerLinkStr;
-                            _checkedConnStr = ReConnStr;
+                            return client.ServerLinkStr;
                         }
                     }
                     else {
                         // Cache hit: reuse the stored connection string without querying
                         // CustomerDB.
                         var val = _dataloadCheck.GetCheck(custId);
-                        ReConnStr = val;
-                        _checkedConnStr = val;
+                        return val;
                     }
                    
                 }
             }
+            return ConnStr;
         }
         #endregion
 
@@ -213,11 +203,10 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
                 List<T> ts = null;
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    // Has to come before the ConnStr read on the next line, because it may set
-                    // ReConnStr.
-                    CheckProduct(dbModeltype, custId);
+                    // Gives the customer's connection when there is one, else ConnStr.
+                    string connStr = CheckProduct(dbModeltype, custId);
 
-                    dbSqlOpr.ConnectString =ConnStr;
+                    dbSqlOpr.ConnectString =connStr;
                     dbSqlOpr.Open();
                     ts = GetResult1<T>(type, stroe, pars, dbSqlOpr);
                     GetListResult(ref rm, ts);
@@ -262,8 +251,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         /// <returns></returns>
         public ReturnModel<List<T>> GetRMList<T>(string stroe, DbPars[] pars, ref object[] outputs, DbModelType dbModeltype = DbModelType.SqlUseServer2) where T : class
         {
-            // This overload takes no custId and does not call CheckProduct. It still reads
-            // ConnStr, so it uses any ReConnStr left by an earlier call on the same instance.
+            // This overload takes no custId and does not call CheckProduct. It reads ConnStr, so it
+            // uses the ReConnStr the caller set, or the default connection.
             ReturnModel<List<T>> rm = new ReturnModel<List<T>>() { Data = new List<T>() };
             try
             {
@@ -307,8 +296,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    CheckProduct(dbModeltype, custId);
-                    dbSqlOpr.ConnectString = ConnStr;
+                    string connStr = CheckProduct(dbModeltype, custId);
+                    dbSqlOpr.ConnectString = connStr;
                     dbSqlOpr.Open();
                     var ts = dbSqlOpr.SelectSqlStore<T>(stroe, pars, ref outputs);
                     // Rows go through the list builder so that status, message and count are
@@ -348,8 +337,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    CheckProduct(dbModeltype, custId);
-                    dbSqlOpr.ConnectString = ConnStr;
+                    string connStr = CheckProduct(dbModeltype, custId);
+                    dbSqlOpr.ConnectString = connStr;
                     dbSqlOpr.Open();
                     // This overload has no output parameters and always calls a stored procedure,
                     // never SQL text.
@@ -394,8 +383,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    CheckProduct(dbModeltype, custId);
-                    dbSqlOpr.ConnectString = ConnStr;
+                    string connStr = CheckProduct(dbModeltype, custId);
+                    dbSqlOpr.ConnectString = connStr;
                     dbSqlOpr.Open();
                     if (type == ProcessRMType.SQL)
                     {
@@ -478,8 +467,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
         /// <returns></returns>
         public List<T> GetList<T>(ProcessRMType type, string sqlStr, DbPars[] dbPars, DbModelType dbModeltype = DbModelType.SqlUseServer2) where T : class
         {
-            // No customer lookup here; ConnStr still reflects any earlier CheckProduct on this
-            // instance.
+            // No customer lookup here; ConnStr is the ReConnStr the caller set, or the default
+            // connection.
             List<T> list = new List<T>();
 
             try
@@ -644,8 +633,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    CheckProduct(dbModeltype, custId);
-                    dbSqlOpr.ConnectString = ConnStr;
+                    string connStr = CheckProduct(dbModeltype, custId);
+                    dbSqlOpr.ConnectString = connStr;
                     dbSqlOpr.Open();
                     if (type == ProcessRMType.SQL)
                     {
@@ -694,8 +683,8 @@ namespace JalvaRen.Middleware.Common.Imp.Sys
 
                 using (IDbSqlOpr dbSqlOpr = DbInstance.Create(dbModeltype))
                 {
-                    CheckProduct(dbModeltype, custId);
-                    dbSqlOpr.ConnectString = ConnStr;
+                    string connStr = CheckProduct(dbModeltype, custId);
+                    dbSqlOpr.ConnectString = connStr;
                     dbSqlOpr.Open();             
 
                         i = dbSqlOpr.ExecuteSqlStore(stroe, pars,ref ret);                  

@@ -69,11 +69,13 @@ namespace JalvaRen.Middleware.Tests.Part008
                 {
                     DBHelper db = DBHelper.Create();
                     db.GetRMList<Row>(ProcessRMType.SQL, "select Id from t_rows", null, DbModelType.SqlServer, "7001");
+                    db.GetList<Row>(ProcessRMType.SQL, "select Id from t_rows", null);
                     db.GetRMList<Row>(ProcessRMType.SQL, "select Id from t_rows", null, DbModelType.SqlServer, "");
                     string[] queries = stub.Log.Where(l => l.Contains("t_rows")).ToArray();
-                    Assert.Equal(2, queries.Length);
+                    Assert.Equal(3, queries.Length);
                     Assert.Contains("[custdb]", queries[0]);
                     Assert.Contains("[shopdb]", queries[1]);
+                    Assert.Contains("[shopdb]", queries[2]);
                 }
                 finally
                 {
