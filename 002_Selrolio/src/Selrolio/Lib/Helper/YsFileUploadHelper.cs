@@ -38,7 +38,7 @@ namespace Selrolio.Lib.Helper
         }
 
         /// <summary>
-        /// 逐片上传文件，partNoticeCallBack 收到 0-100 的进度
+        /// 逐片上传文件，partNoticeCallBack 收到 0-100 的进度；某片失败时返回空列表，不合并已传的部分
         /// </summary>
         public static List<PartETag> UploadParts(SysLogChannel channel, string url, string filePath, string objectName, string uploadId, string type, out long fileSize, Action<int> partNoticeCallBack)
         {
@@ -70,7 +70,7 @@ namespace Selrolio.Lib.Helper
                     if (!result.Item1)
                     {
                         SysLogHelper.Error(channel, "分片上传失败", result.Item2);
-                        return list;
+                        return new List<PartETag>();
                     }
                     list.Add(new PartETag { PartNumber = i + 1, ETag = ReadData(result.Item2) });
                     partNoticeCallBack?.Invoke((i + 1) * 100 / partCount);

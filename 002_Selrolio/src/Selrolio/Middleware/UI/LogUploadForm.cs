@@ -79,7 +79,9 @@ namespace Selrolio.Middleware.UI
 
             var completeResult = YsFileUploadHelper.CompleteUploadPart(channel, completePartHttpUrl, virtualDir, uploadId, partList, "", selectDate + ".zip", fileSize, "", 1);
 
-            MessageBoxEx.Notice("上传完成");
+            // CompleteUploadPart returns null when there is no upload id or no part, or when its request
+            // fails.
+            MessageBoxEx.Notice(completeResult == null ? "上传失败" : "上传完成");
             progressBar1.Visible = false;
         }
 
