@@ -61,12 +61,11 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                  new DbPars{ SqlDbType=System.Data.SqlDbType.VarChar,Size=255,ParameterName="@free_flag",Value=string.IsNullOrWhiteSpace(req.FreeFlag)?"":req.FreeFlag}
              };
 
-            // A non-null transaction only selects the central SQL Server database, and custId is
-            // then ignored. The transaction object itself is never passed to ProcessRM, so it does
-            // not enlist this insert.
+            // A non-null transaction runs the insert on its own connection, so the caller's commit
+            // or rollback decides whether the row stays.
             if (trans != null)
             {
-                DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, "");
+                TransDBHelper.Create(trans).ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, custId);
             }
             else
             {
@@ -119,7 +118,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                 FreeFlag = "0"
             };
             // The buyer's row is written first. If the second insert throws, this row has already
-            // been executed, since no transaction is passed to the helper.
+            // been executed, unless the caller rolls back the transaction it passed.
             this.InsertPay(trans, reqMine, custId);
             // Both discount amounts are combined into one row; the split between platform and shop
             // is not kept.
