@@ -45,10 +45,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
         }
 
         /// <summary>
-        /// Inserts one receipt header into the central SQL Server database; no customer id is used
-        /// here. This is a different database from the one InsertDetail writes to.
+        /// Inserts one receipt header into the customer database named by custid, the one
+        /// InsertDetail writes to.
         /// </summary>
-        public ReturnModel<string> InsertMaster(MaTDeliveryReceivingMasterReq req)
+        public ReturnModel<string> InsertMaster(MaTDeliveryReceivingMasterReq req,string custid)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(@"
@@ -112,7 +112,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
              };
             // Returns the helper's ReturnModel without checking it. The caller must inspect the
             // result to know whether the row was written.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, "");
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sb.ToString(), pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
         /// Inserts one receipt item line into the customer database named by custid. The header and

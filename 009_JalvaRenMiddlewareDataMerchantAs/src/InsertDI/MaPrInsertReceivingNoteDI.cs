@@ -54,11 +54,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             return DBHelper.Instance.GetRM<MaPrInsertReceivingNoteResp>("ma_pr_insert_receiving_note", pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
-        /// Inserts one header row. It goes to the MySql connection with an empty connection key,
-        /// unlike Process and InsertDetail, which use MSSql and custid, so the header and its lines
-        /// are written through different connections and are not in one transaction.
+        /// Inserts one header row into the database picked by custid, like Process and InsertDetail.
+        /// Header and lines are written through separate calls and are not in one transaction.
         /// </summary>
-        public ReturnModel<string> InsertMaster(MaTReceivingNoteMasterReq req)
+        public ReturnModel<string> InsertMaster(MaTReceivingNoteMasterReq req, string custid)
         {
             StringBuilder sberr = new StringBuilder();
             // Column order and parameter names must match pars one to one; adding a column means
@@ -120,9 +119,8 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@Memo" ,Value= string.IsNullOrWhiteSpace(req.Memo)?"":req.Memo},
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@UpFlag" ,Value= string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag}
                             };
-            // The empty last argument is the connection key passed to DBHelper for this MySql
-            // insert.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, "");
+            // custid picks the customer database, the same one Process and InsertDetail use.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
         /// Inserts one line row of a receiving note into the database picked by custid. It does not
@@ -182,8 +180,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@ProductDate" ,Value= string.IsNullOrWhiteSpace(req.ProductDate)?null:req.ProductDate},
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@SalePrice" ,Value= string.IsNullOrWhiteSpace(req.SalePrice)?"0":req.SalePrice}
                             };
-            // Runs on MSSql with custid, the same connection as Process, not the MySql one that
-            // InsertMaster uses.
+            // Runs on SqlServer with custid, the same database as Process and InsertMaster.
             return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
     }

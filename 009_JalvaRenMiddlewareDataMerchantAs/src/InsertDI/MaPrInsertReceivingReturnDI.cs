@@ -50,11 +50,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             return DBHelper.Instance.GetRM<MaPrInsertReceivingReturnResp>("ma_pr_insert_receiving_return", pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
-        /// Inserts one return header row through MySql with an empty connection key, while the
-        /// lines go through MSSql with custid, so the header and its lines are never written in one
-        /// transaction.
+        /// Inserts one return header row into the database chosen by custid, like its lines; the
+        /// header and its lines are never written in one transaction.
         /// </summary>
-        public ReturnModel<string> InsertMaster(MaPrInsertReceivingReturnMasterReq req)
+        public ReturnModel<string> InsertMaster(MaPrInsertReceivingReturnMasterReq req, string custid)
         {
             StringBuilder sberr = new StringBuilder();
             // The column list and parameter names must stay aligned with pars.
@@ -114,9 +113,8 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@Memo" ,Value= string.IsNullOrWhiteSpace(req.Memo)?"":req.Memo},
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@UpFlag" ,Value= string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag}
                             };
-            // The empty final argument is the connection key given to DBHelper for this MySql
-            // insert.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, "");
+            // custid picks the customer database, the same one Process and InsertDetail use.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
         /// <summary>
         /// Inserts one return line into the database chosen by custid. No header check is made
@@ -174,7 +172,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@ProductDate" ,Value= string.IsNullOrWhiteSpace(req.ProductDate)?null:req.ProductDate},
                             new DbPars(){ SqlDbType = SqlDbType.VarChar,  Size=500 , ParameterName = "@SalePrice" ,Value= string.IsNullOrWhiteSpace(req.SalePrice)?"0":req.SalePrice}
                             };
-            // Uses MSSql with custid, matching Process and not InsertMaster.
+            // Uses SqlServer with custid, matching Process and InsertMaster.
             return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sberr.ToString(), pars, DbModelType.SqlServer, custid);
         }
     }

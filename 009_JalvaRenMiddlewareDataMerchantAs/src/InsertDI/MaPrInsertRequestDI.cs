@@ -54,7 +54,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
         /// </summary>
         /// <param name="req"></param>
         /// <returns></returns>
-        public ReturnModel<string> InsertMaster(Model.MerchantAssistant.ReqDTO.MaTRequestMasterReq req)
+        public ReturnModel<string> InsertMaster(Model.MerchantAssistant.ReqDTO.MaTRequestMasterReq req,string custId)
         {
             // Every value goes in through parameters rather than string concatenation; the SQL
             // text itself is fixed.
@@ -119,11 +119,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value =string.IsNullOrWhiteSpace(req.Memo)?"":req.Memo},
                                 new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value =string.IsNullOrWhiteSpace(req.UpFlag)?"":req.UpFlag}
                         };
-            // The master row goes to the PDA database with an empty customer id, while
-            // InsertDetail writes to the merchant-assistant database for custId. The two inserts
-            // therefore run on separate connections and are not one transaction; a failed detail
-            // insert leaves the master row in place.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.PDADBMsSql, "");
+            // The master row goes to the merchant-assistant database for custId, like InsertDetail.
+            // The two inserts run on separate connections and are not one transaction; a failed
+            // detail insert leaves the master row in place.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sql.ToString(), pars, DbModelType.SqlServer, custId);
 
         }
 

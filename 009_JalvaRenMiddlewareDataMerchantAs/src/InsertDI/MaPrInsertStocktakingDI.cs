@@ -54,7 +54,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
         /// <returns></returns>
         public ReturnModel<string> InsertMaster(Model.MerchantAssistant.ReqDTO.MaTStocktakingMasterReq req,string custid)
         {
-            // Same column list as the request master. Unlike the request version, this insert
+            // Same column list as the request master. Like the request version, this insert
             // targets the merchant-assistant database for custid, so master and detail rows for a
             // stocktaking sheet land in the same database.
             StringBuilder sql = new StringBuilder();

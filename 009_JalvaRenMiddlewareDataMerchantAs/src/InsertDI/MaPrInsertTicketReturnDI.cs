@@ -59,7 +59,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
 
             #endregion
 
-            // Runs the stored routine ma_pr_insert_ticket_return against the local SQLite store
+            // Runs the stored routine ma_pr_insert_ticket_return against the customer database
             // chosen by custId. The result is mapped into MaPrInsertTicketReturnResp and wrapped
             // in a ReturnModel.
             return DBHelper.Instance.GetRM<MaPrInsertTicketReturnResp>("ma_pr_insert_ticket_return", pars, DbModelType.SqlServer, custId);
@@ -69,8 +69,9 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
         /// 插入主单
         /// </summary>
         /// <param name="req"></param>
+        /// <param name="custId"></param>
         /// <returns></returns>
-        public ReturnModel<string> InsertMaster(MaTSalesReturnMasterReq req)
+        public ReturnModel<string> InsertMaster(MaTSalesReturnMasterReq req, string custId)
         {
             // The column list and the VALUES list must stay in the same order and count, sixteen
             // each. Adding a column means adding a matching placeholder and a matching DbPars
@@ -137,11 +138,10 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                              new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@Memo", Value =  string.IsNullOrWhiteSpace(req.Memo)  ? "" : req.Memo },
                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value =  string.IsNullOrWhiteSpace(req.UpFlag) ? "" : req.UpFlag },
             };
-            // Unlike InsertDetail and Process, this header insert targets DbModelType.SqlServer with
-            // an empty customer id, so it does not use the per-customer SQLite store. The header
-            // and its line items may therefore be written to different databases. Each call is a
-            // separate statement, so a header can be stored even if a later detail insert fails.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, "");
+            // Like InsertDetail and Process, this header insert targets the customer database
+            // chosen by custId. Each call is a separate statement, so a header can be stored even
+            // if a later detail insert fails.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             StringBuilder sqlTxt = new StringBuilder();
             // Fourteen columns and fourteen placeholders, kept in the same order. FlowId is
             // written unbracketed while the rest are bracketed; both forms name a column the same
-            // way in SQLite.
+            // way in SQL Server.
             sqlTxt.Append(@"	 INSERT INTO  ma_t_sales_return_detail 
                        ( FlowId
                        ,[SheetNo]
@@ -211,7 +211,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                              new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value =   string.IsNullOrWhiteSpace(req.SalePrice) ? "0" : req.SalePrice },
             };
 
-            // Writes the line item into the customer's local SQLite store selected by custId. The
+            // Writes the line item into the customer database selected by custId. The
             // string result reports the outcome through ReturnModel.
             return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }

@@ -58,7 +58,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
 
             #endregion
 
-            // Runs the stored routine ma_pr_insert_transfer_in against the local SQLite store
+            // Runs the stored routine ma_pr_insert_transfer_in against the customer database
             // chosen by custId. The result is mapped into MaPrInsertTransferInResp and wrapped in
             // a ReturnModel.
             return DBHelper.Instance.GetRM<MaPrInsertTransferInResp>("ma_pr_insert_transfer_in", pars, DbModelType.SqlServer, custId);
@@ -141,7 +141,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                             new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@UpFlag", Value =  string.IsNullOrWhiteSpace(req.UpFlag) ? "" : req.UpFlag },
                              new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@TransNo", Value =  string.IsNullOrWhiteSpace(req.TransNo) ? "" : req.TransNo },
             };
-            // Writes to the customer's local SQLite store selected by custId. The header and each
+            // Writes to the customer database selected by custId. The header and each
             // detail row are separate calls, so a header can remain stored even if a later detail
             // insert fails.
             return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
@@ -160,7 +160,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
             StringBuilder sqlTxt = new StringBuilder();
             // Fourteen columns and fourteen placeholders, kept in the same order. FlowId is
             // written unbracketed while the rest are bracketed; both forms name a column the same
-            // way in SQLite.
+            // way in SQL Server.
             sqlTxt.Append(@"	 INSERT INTO  ma_t_transfer_in_detail 
                        ( FlowId
                        ,[SheetNo]
@@ -213,7 +213,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                              new DbPars() { SqlDbType = SqlDbType.VarChar, Size = 500, ParameterName = "@SalePrice", Value =   string.IsNullOrWhiteSpace(req.SalePrice) ? "0" : req.SalePrice },
             };
 
-            // Writes the line item into the customer's local SQLite store selected by custId. The
+            // Writes the line item into the customer database selected by custId. The
             // string result reports the outcome through ReturnModel.
             return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, sqlTxt.ToString(), pars, DbModelType.SqlServer, custId);
         }

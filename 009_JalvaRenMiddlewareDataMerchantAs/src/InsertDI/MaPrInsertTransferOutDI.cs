@@ -64,7 +64,7 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
         /// <summary>
         /// 提交ma_t_transfer_out_master
         /// </summary>
-        public ReturnModel<string> InsertMaster(MaTTransferOutMasterReq req)
+        public ReturnModel<string> InsertMaster(MaTTransferOutMasterReq req, string custid)
         {
             // The column list and the VALUES list must stay in the same order. Each placeholder
             // must also match a ParameterName in parsproc below.
@@ -234,11 +234,9 @@ namespace JalvaRen.Middleware.Data.MerchantAssistant.InsertDI
                     Value =string.IsNullOrWhiteSpace(req.TransNo)? "" : req.TransNo
                 }
             };
-            // The master row goes through UseSqlString2 with an empty customer argument, while the
-            // detail rows and the procedure use UseSqlString4 with custid. A change to either
-            // argument here alters which target the header is written to, independently of its
-            // lines.
-            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parsproc, DbModelType.SqlUseServer2, "");
+            // The master row goes to the customer database for custid, the same one the detail rows
+            // and the procedure use.
+            return DBHelper.Instance.ProcessRM(ProcessRMType.SQL, strSql.ToString(), parsproc, DbModelType.SqlServer, custid);
         }
 
         /// <summary>
