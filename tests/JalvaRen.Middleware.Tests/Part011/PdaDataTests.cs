@@ -1,8 +1,14 @@
+using System;
+using System.IO;
 using System.Linq;
+using JalvaRen.Middleware.Common.Imp.Base;
+using JalvaRen.Middleware.Common.Imp.Sys;
 using JalvaRen.Middleware.Data.PDA;
+using JalvaRen.Middleware.Data.PDA.InsertVipCost;
 using JalvaRen.Middleware.Data.PDA.HttpRequest;
 using JalvaRen.Middleware.Data.PDA.PayStrategy;
 using JalvaRen.Middleware.Model.PDA.RequestDTO;
+using JalvaRen.Middleware.Stubs;
 using Xunit;
 
 namespace JalvaRen.Middleware.Tests.Part011
@@ -59,6 +65,37 @@ namespace JalvaRen.Middleware.Tests.Part011
             Assert.EndsWith("/api/PDA/PDAApi/Probe?ShopKey=shop-key", probe.Url);
             Assert.False(result.Success);
             Assert.Equal("-9", result.StatusNo);
+        }
+
+        [Theory]
+        [InlineData(typeof(InsertVipCostCXDI))]
+        [InlineData(typeof(InsertVipCostWXDI))]
+        [InlineData(typeof(InsertVipCostYDDI))]
+        [InlineData(typeof(InsertVipCostYSZYDI))]
+        public void VipCost_RefusedByTheProcedure_IsNotReportedAsPaid(Type di)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vipcost-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "ss_pr_insert_vip_cost.json"), "{\"output\":{\"@ret\":\"0\",\"@msg\":\"余额不足\"}}");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    var req = new VipPayInfoRequest { CardNo = "V01", BranchNo = "0001", CashierNo = "1001", PayAmt = 5m, OrderNo = "S01", EncryptBalance = SecurityUtil2.EncryptDES("3", "<DESKEY>") };
+
+                    var result = ((AbsInsertVipCostDI)Activator.CreateInstance(di)).ToInsertVipCost(req);
+
+                    Assert.NotEqual("-100", result.StatusNo);
+                    Assert.Equal("余额不足", result.Message);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
         }
     }
 }
