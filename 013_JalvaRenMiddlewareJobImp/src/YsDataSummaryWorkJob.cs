@@ -492,8 +492,8 @@ namespace JalvaRen.Middleware.Job.Imp
             try
             {
                 // The "RunBossSummary" cache flag stops a second summary from starting while one
-                // is already running. The flag is set just below and removed only after both
-                // branches finish.
+                // is already running. The flag is set just below and removed after both
+                // branches finish, or when the run fails.
                 if (Convert.ToBoolean(DataCache.GetCache("RunBossSummary")))
                 {
                     return "助手正在执行汇总";
@@ -605,6 +605,7 @@ namespace JalvaRen.Middleware.Job.Imp
             catch (Exception ex)
             {
                 LogWriter.Current.WriteText(AllowLogType.Debug, "YS演示数据-JobData", "执行错误" + ex.ToString());
+                DataCache.Remove("RunBossSummary");
             }
             return null;
         }

@@ -166,5 +166,26 @@ namespace JalvaRen.Middleware.Tests.Part013
             Assert.False(job.IsStart());
             Assert.Null(work.Timer);
         }
+
+        [Fact]
+        public void YsSummary_AfterAFailedRun_TheNextRunStarts()
+        {
+            var model = SystemSetConfigHelper.Current.SystemSetModel;
+            string shopType = model.ShopInfo.ShopInfoSet.ShopType;
+            model.ShopInfo.ShopInfoSet.ShopType = "1";
+            MethodInfo demoData = typeof(YsDataSummaryWorkJob).GetMethod("DemoData", BindingFlags.NonPublic | BindingFlags.Instance);
+            var job = new YsDataSummaryWorkJob();
+            try
+            {
+                // no database here: the single-shop summary fails
+                Assert.Null(demoData.Invoke(job, new object[] { null }));
+                Assert.Null(demoData.Invoke(job, new object[] { null }));
+            }
+            finally
+            {
+                model.ShopInfo.ShopInfoSet.ShopType = shopType;
+                JalvaRen.Middleware.Common.Component.Common.Imp.DataCache.Remove("RunBossSummary");
+            }
+        }
     }
 }
