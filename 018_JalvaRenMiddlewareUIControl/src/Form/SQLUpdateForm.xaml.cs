@@ -53,12 +53,16 @@ namespace JalvaRen.Middleware.UI.Control.Form
 
                 try
                 {
-                    HttpHelper.HttpDownload(DownLoadUrl, ProcHelper.DownTempFile);
+                    if (!HttpHelper.HttpDownload(DownLoadUrl, ProcHelper.DownTempFile))
+                    {
+                        throw new Exception("文件下载失败");
+                    }
                 }
                 catch (Exception)
                 {
                     SetMsgText("文件下载失败 ...");
                     SuccessEvent();
+                    return;
                 }
 
                 SetMsgText("结束下载文件...");

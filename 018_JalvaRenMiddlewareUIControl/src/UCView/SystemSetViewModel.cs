@@ -743,6 +743,22 @@ namespace JalvaRen.Middleware.UI.Control.UCView
                         MsgAlertBox.Alert("提示",
                                 $"系统配置保存异常:{ex.Message}",null);
                     }
+                    finally
+                    {
+                        //更新本地库
+                        try
+                        {
+                            // The part config reload and the upload script run once the save
+                            // above has finished. Their failures are only logged.
+                            SystemSetConfigHelper.Current.LoadPart();
+                            BusinessFactory.CreateBusinessScript()
+                                .PartDataUploadScriptByCustId(this.ShopInfoConfigViewModel.SelectedCustData);
+                        }
+                        catch (Exception ex)
+                        {
+                            LogWriter.Current.WriteEx(AllowLogType.Error, "添加分库门店后重新加载!", ex);
+                        }
+                    }
                 });
 
             }
@@ -907,19 +923,6 @@ namespace JalvaRen.Middleware.UI.Control.UCView
             }
 
             OnFinishCommand(form);
-            //更新本地库
-            try
-            {
-                // The part config reload and the upload script run right after OnFinishCommand
-                // returns. Their failures are only logged.
-                SystemSetConfigHelper.Current.LoadPart();
-                BusinessFactory.CreateBusinessScript()
-                    .PartDataUploadScriptByCustId(this.ShopInfoConfigViewModel.SelectedCustData);
-            }
-            catch (Exception ex)
-            {
-                LogWriter.Current.WriteEx(AllowLogType.Error, "添加分库门店后重新加载!", ex);
-            }
         }
     }
 }
