@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.CalcPromotionBuyMap;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.GroupGood;
 using JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.MerchandiseInfo;
@@ -89,6 +90,72 @@ namespace JalvaRen.Middleware.Tests.Part004
                     ErrorItem rejected = Assert.Single(resp.ErrorItemList);
                     Assert.Equal("6901", rejected.ItemSubNo);
                     Assert.Equal("普通商品数量不能为空", rejected.Msg);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void BuyMap_APromotionWithoutBuyLimits_CoversTheWholeCount()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "buymap-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "bi_v_item_subno.json"), "[{\"item_id\":101,\"item_subno\":\"690\",\"item_no\":\"690\",\"item_name\":\"Milk\",\"unit_no\":\"box\",\"in_price\":5.5}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_info.json"), "[{\"item_subno\":\"690\",\"sx_flag\":\"\",\"sx_type\":false,\"lifecycle_flag\":\"2\",\"min_saleprice\":0.5,\"use_flag\":\"1\",\"enable_possale\":true,\"custgiving_flag\":\"0\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_branch_info.json"), "[{\"branch_id\":7}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_sup.json"), "[{\"CtrlPriceFlag\":\"10\"}]");
+            File.WriteAllText(Path.Combine(dir, "bi_t_item_i.json"), "[{\"Price\":12.5}]");
+            // A DM price with neither a per-purchase nor a total limit (buy_qty 5 keeps the N-fold rule out of 2 items).
+            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\",\"onebuy_qty\":0,\"total_buyqty\":0,\"buy_qty\":5}]");
+            foreach (string empty in new[] { "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
+                File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    List<PromotionBuyMap> map = GeneralPromotionBuyMapHelper.Create().GetBuyMapList(new CombinationReq { branchno = "0002", itemsubno = "690", count = 2, vipno = "" });
+
+                    PromotionBuyMap buy = Assert.Single(map);
+                    Assert.Equal("AA", buy.PromotionType);
+                    Assert.Equal(2m, buy.BuyCount);
+                    Assert.Equal(9.9m, buy.SalePrice);
+                }
+                finally
+                {
+                    SystemCacheHelper.Current.ConnectionString = conn;
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void BundlePrice_ReportsAnItemItCannotResolve()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bundle-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            // No product for the barcode.
+            foreach (string empty in new[] { "bi_v_item_subno", "bi_t_item_info", "bi_t_branch_info", "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
+                File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+            string conn = SystemCacheHelper.Current.ConnectionString;
+            using (var stub = new SqlServerStub(0, dir))
+            {
+                SystemCacheHelper.Current.ConnectionString = "Data Source=127.0.0.1," + stub.Port + ";Initial Catalog=shopdb;User ID=sa;Password=x;Connect Timeout=3";
+                try
+                {
+                    var promotion = new CombinationPromotion();
+                    promotion.NoFreshMerchandiseListReq.Add(new CombinationReq { branchno = "0002", itemsubno = "77", count = 1, vipno = "" });
+
+                    Assert.ThrowsAny<System.Exception>(() => promotion.GetPrice(new List<CombinationReq>()));
+
+                    ErrorItem error = Assert.Single(promotion.ErrorItemList);
+                    Assert.Equal("77", error.ItemSubNo);
+                    Assert.Empty(promotion.NoFreshMerchandiseListReq);
                 }
                 finally
                 {

@@ -23,6 +23,12 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.CalcPromotionBuy
             {
                 GetOneBuyQty(obj, list);
                 GetTotalBuyLimitCount(obj, list);
+                // A promotion with neither a per-purchase nor a total limit covers any count; zero
+                // stays for a used-up total limit.
+                if (list.Count <= 0)
+                {
+                    return decimal.MaxValue;
+                }
             }
             if (list.Count <= 0)
             {

@@ -431,9 +431,11 @@ namespace JalvaRen.Middleware.Business.PDA.Remote.SalePromotion.Combination
                 }
                 catch (Exception ex)
                 {
-                    // An item that cannot be resolved is only logged. Its itemstatus stays unset,
-                    // which keeps it out of rule matching.
+                    // An item that cannot be resolved is logged, reported as an error and left out
+                    // of every scheme, as InitReqParm does with a rejected item.
                     LogWriter.Current.WriteText(AllowLogType.Pda, "PDA:CombinationPromotion GetRealMatchAndGoodPromotionList:", "GetRealMatchAndGoodPromotionList,  result:" + ex.Message + ex.StackTrace);
+                    ErrorItemList.Add(new ErrorItem() { ItemSubNo = req[i].itemsubno, Msg = "请求商品条码不存在对应商品" });
+                    req.RemoveAt(i--);
                 }
             }
         }
