@@ -21,19 +21,25 @@ namespace JalvaRen.Middleware.Tests.Part004
     // which answers each SELECT with the rows of its first FROM table.
     public class SalePromotionTests
     {
-        [Fact]
-        public void DMPromotion_IsLookedUpByTheBranchIdOfTheBranchNo()
+        // Item 690 (regular price 12.5) at branch id 7, with the given pos_t_spec_price_new rows.
+        private static void WriteMilkTables(string dir, string specPriceRows)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "i31-dm-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "bi_v_item_subno.json"), "[{\"item_id\":101,\"item_subno\":\"690\",\"item_no\":\"690\",\"item_name\":\"Milk\",\"unit_no\":\"box\",\"in_price\":5.5}]");
             File.WriteAllText(Path.Combine(dir, "bi_t_item_info.json"), "[{\"item_subno\":\"690\",\"sx_flag\":\"\",\"sx_type\":false,\"lifecycle_flag\":\"2\",\"min_saleprice\":0.5,\"use_flag\":\"1\",\"enable_possale\":true,\"custgiving_flag\":\"0\"}]");
             File.WriteAllText(Path.Combine(dir, "bi_t_branch_info.json"), "[{\"branch_id\":7}]");
             File.WriteAllText(Path.Combine(dir, "bi_t_item_sup.json"), "[{\"CtrlPriceFlag\":\"10\"}]");
             File.WriteAllText(Path.Combine(dir, "bi_t_item_i.json"), "[{\"Price\":12.5}]");
-            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\"}]");
+            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), specPriceRows);
             foreach (string empty in new[] { "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
                 File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+        }
+
+        [Fact]
+        public void DMPromotion_IsLookedUpByTheBranchIdOfTheBranchNo()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "i31-dm-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            WriteMilkTables(dir, "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\"}]");
             string conn = SystemCacheHelper.Current.ConnectionString;
             using (var stub = new SqlServerStub(0, dir))
             {
@@ -104,15 +110,8 @@ namespace JalvaRen.Middleware.Tests.Part004
         {
             string dir = Path.Combine(Path.GetTempPath(), "buymap-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "bi_v_item_subno.json"), "[{\"item_id\":101,\"item_subno\":\"690\",\"item_no\":\"690\",\"item_name\":\"Milk\",\"unit_no\":\"box\",\"in_price\":5.5}]");
-            File.WriteAllText(Path.Combine(dir, "bi_t_item_info.json"), "[{\"item_subno\":\"690\",\"sx_flag\":\"\",\"sx_type\":false,\"lifecycle_flag\":\"2\",\"min_saleprice\":0.5,\"use_flag\":\"1\",\"enable_possale\":true,\"custgiving_flag\":\"0\"}]");
-            File.WriteAllText(Path.Combine(dir, "bi_t_branch_info.json"), "[{\"branch_id\":7}]");
-            File.WriteAllText(Path.Combine(dir, "bi_t_item_sup.json"), "[{\"CtrlPriceFlag\":\"10\"}]");
-            File.WriteAllText(Path.Combine(dir, "bi_t_item_i.json"), "[{\"Price\":12.5}]");
             // A DM price with neither a per-purchase nor a total limit (buy_qty 5 keeps the N-fold rule out of 2 items).
-            File.WriteAllText(Path.Combine(dir, "pos_t_spec_price_new.json"), "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\",\"onebuy_qty\":0,\"total_buyqty\":0,\"buy_qty\":5}]");
-            foreach (string empty in new[] { "pos_t_vip_info", "bi_t_item_unit", "sys_t_system" })
-                File.WriteAllText(Path.Combine(dir, empty + ".json"), "[]");
+            WriteMilkTables(dir, "[{\"new_saleprice\":9.9,\"spec_flag\":\"AA\",\"flow_id\":\"88\",\"onebuy_qty\":0,\"total_buyqty\":0,\"buy_qty\":5}]");
             string conn = SystemCacheHelper.Current.ConnectionString;
             using (var stub = new SqlServerStub(0, dir))
             {
