@@ -47,5 +47,18 @@ namespace JalvaRen.Middleware.Data.PDA.InsertVipCost
         {
             return null;
         }
+
+        /// <summary>
+        /// ss_pr_insert_vip_cost 的 @ret 为 "0" 时:以其 @msg 返回存储过程逻辑错误
+        /// </summary>
+        protected ReturnModel<string> RefusedByProcedure(ReturnModel<string> result, object msg)
+        {
+            return result.
+                CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.SQLServerStoreLogicError).
+                CommonResult2(msg?.ToString()).
+                CommonResult3(msg?.ToString()).
+                CommonResult4(this.GetType().ToString(), nameof(ToInsertVipCost)).
+                CommonResult5("");
+        }
     }
 }

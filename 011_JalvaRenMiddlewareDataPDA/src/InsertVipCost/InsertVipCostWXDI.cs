@@ -57,14 +57,7 @@ namespace JalvaRen.Middleware.Data.PDA.InsertVipCost
             object[] loctalOuts = new object[2];
             DBHelper.Instance.ProcessRM("ss_pr_insert_vip_cost", pars, ref loctalOuts);
             if (loctalOuts[0]?.ToString() == "0")
-            {
-                return result.
-                    CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.SQLServerStoreLogicError).
-                    CommonResult2(loctalOuts[1]?.ToString()).
-                    CommonResult3(loctalOuts[1]?.ToString()).
-                    CommonResult4(this.GetType().ToString(), MethodInfo.GetCurrentMethod().Name).
-                    CommonResult5("");
-            }
+                return RefusedByProcedure(result, loctalOuts[1]);
 
             result.
                 SuccessResult1().

@@ -42,10 +42,7 @@ namespace JalvaRen.Middleware.Data.PDA.InsertVipCost
             object[] loctalOuts = new object[2];
             DBHelper.Instance.ProcessRM("ss_pr_insert_vip_cost", pars, ref loctalOuts);
             if (loctalOuts[0]?.ToString() == "0")
-            {
-                return result.CommonResult1(JalvaRen.Middleware.REST.Util.Enum.ReturnEnum.SQLServerStoreLogicError).CommonResult2(loctalOuts[1]?.ToString())
-                    .CommonResult3(loctalOuts[1]?.ToString()).CommonResult4(this.GetType().ToString(), MethodInfo.GetCurrentMethod().Name).CommonResult5("");
-            }
+                return RefusedByProcedure(result, loctalOuts[1]);
 
             return result.SuccessResult1().SuccessResult2("成功").SuccessResult3("成功")
                 .SuccessResult4(this.GetType().ToString(), MethodInfo.GetCurrentMethod().Name).SuccessResult5(1);
